@@ -1,0 +1,13 @@
+using System;
+using ProtoBuf;
+namespace com.melretra.yangyang.protobuf
+{
+    [Serializable, ProtoContract(Name = @"GetMyUseingClothesReq")]
+    public partial class GetMyUseingClothesReq : IExtensible
+    {
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    
+}

@@ -1,0 +1,11 @@
+using com.melretra.yangyang.protobuf;using System;using System.Collections.Generic;using System.Text;using ProtoBuf;
+namespace com.melretra.yangyang.protobuf {
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"QuickUpMyWareHouseLevelResp")]
+	public partial class QuickUpMyWareHouseLevelResp : global::ProtoBuf.IExtensible {
+		public QuickUpMyWareHouseLevelResp() {}
+		private global::ProtoBuf.IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		  { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

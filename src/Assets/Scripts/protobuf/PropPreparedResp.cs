@@ -1,0 +1,12 @@
+namespace com.melretra.yangyang.protobuf {
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"PropPreparedResp")]
+  public partial class PropPreparedResp : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+  
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

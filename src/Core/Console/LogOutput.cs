@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace QFramework
+{
+    public interface ILogOutput
+    {
+        void Log(QLog.LogData logData);
+
+        void Close();
+    }
+}

@@ -1,0 +1,4 @@
+namespace UniEventDispatcher
+{
+    public delegate void OnNotification(Notification notific);
+}

@@ -1,0 +1,25 @@
+using System;
+using Random = UnityEngine.Random;
+using UnityEngine;
+using DG.Tweening;
+using yangyang;
+
+namespace Sky.Privirex
+{
+    /// <summary>
+    /// UI菜单前景消息
+    /// </summary>
+    public enum UiMsgType
+    {
+        RefreshFriend,
+        SearchFriendRefresh,
+        FansRefresh,
+        FollowRefresh,
+        RefreshUserId,
+        GetFriendInfo,
+        FollowRefresh_Fail,
+        FollowRefreshGameOver,
+		RefreshRankList,
+        RefreshRankItem
+	}
+}

@@ -1,0 +1,7 @@
+namespace Sky.Privirex
+{
+    public enum FiveDayViewEvent
+    {
+        Refresh,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Sky.Privirex
+{
+    public enum WeeklySignedViewEvent
+    {
+        Refresh,//刷新列表
+    }
+
+}

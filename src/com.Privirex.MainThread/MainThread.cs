@@ -1,0 +1,33 @@
+using UnityEngine;
+using System;
+using UnityEngine.Events;
+namespace Sky.Privirex
+{
+public class MainThreadCall:MonoBehaviour
+{
+    static MainThreadCall instance = null;
+    public Action callBack;
+    public static MainThreadCall GetInstance()
+    {
+        return instance;
+    }
+
+    // Use this for initialization
+    void Start()
+    {
+        instance = this;
+        DontDestroyOnLoad(this);
+    }
+    void OnDestroy()
+    {
+        instance = null;
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        if (callBack != null)
+            callBack();
+        callBack = null;
+    }
+}
+}
