@@ -105,4 +105,18 @@ namespace yangyang.Type
     }
 
 
+    [ProtoBuf.ProtoContract(Name = @"Result")]
+    public enum Result
+    {
+        [ProtoBuf.ProtoEnum(Name = @"OK", Value = 200)]
+        OK = 200, // 成功
+    }
+
+    [ProtoBuf.ProtoContract(Name = @"GameModsType")]
+    public enum GameModsType
+    {
+        [ProtoBuf.ProtoEnum(Name = @"MATCH", Value = 2)]
+        MATCH = 2, // 排位赛
+    }
+
 }

@@ -1,0 +1,26 @@
+using System;using System.Collections.Generic;using ProtoBuf;
+namespace com.melretra.yangyang.protobuf {
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CheckAdvertisementCodeReq")]
+	public partial class CheckAdvertisementCodeReq : global::ProtoBuf.IExtensible {
+		public CheckAdvertisementCodeReq() {}
+		
+		private string _advertisementCode = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"advertisementCode", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string advertisementCode {
+			get { return _advertisementCode; }
+			set { _advertisementCode = value; }
+		}
+		
+		private int _advertisementType = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"advertisementType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int advertisementType {
+			get { return _advertisementType; }
+			set { _advertisementType = value; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		  { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

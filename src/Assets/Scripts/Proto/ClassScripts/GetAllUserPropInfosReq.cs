@@ -1,0 +1,10 @@
+using System;using System.Collections.Generic;using ProtoBuf;
+namespace com.melretra.yangyang.protobuf {
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"GetAllUserPropInfosReq")]
+	public partial class GetAllUserPropInfosReq : global::ProtoBuf.IExtensible {
+		public GetAllUserPropInfosReq() {}
+		private global::ProtoBuf.IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		  { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,10 @@
+using System;using System.Collections.Generic;using ProtoBuf;
+namespace com.melretra.yangyang.protobuf {
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"GetGameRoundRecordVideoListReq")]
+	public partial class GetGameRoundRecordVideoListReq : global::ProtoBuf.IExtensible {
+		public GetGameRoundRecordVideoListReq() {}
+		private global::ProtoBuf.IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		  { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,26 @@
+using System;using System.Collections.Generic;using ProtoBuf;
+namespace com.melretra.yangyang.protobuf {
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SetHandSheepReq")]
+	public partial class SetHandSheepReq : global::ProtoBuf.IExtensible {
+		public SetHandSheepReq() {}
+		
+		private int _sheepId = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"sheepId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int sheepId {
+			get { return _sheepId; }
+			set { _sheepId = value; }
+		}
+		
+		private int _gridId = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"gridId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int gridId {
+			get { return _gridId; }
+			set { _gridId = value; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		  { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}
