@@ -1,6 +1,7 @@
 using UnityEngine;
 using QFramework;
 using com.melretra.yangyang.protobuf;
+using Sky.Privirex;
 
 public class GameMain : MonoBehaviour {
 

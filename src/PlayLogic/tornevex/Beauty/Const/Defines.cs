@@ -199,5 +199,12 @@ namespace Sky.Privirex
         withBackBtn = 32,
         fortune_head = withFortune | withHead,
         fortune_back = withFortune | withBackBtn,
+        normal = 0,
+        title = hideTitle,
+        coin = withFortune,
+        head = withHead,
+        backbtn = withBackBtn,
+        reset = cantBack,
+        capsule = 64,
     }
 }
