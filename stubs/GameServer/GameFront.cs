@@ -1,0 +1,178 @@
+// The game server stand-in (a plain stand-in, not the real server): the TCP game protocol.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using com.melretra.server.yangyang.client;
+using com.melretra.yangyang.protobuf;
+using ProtoBuf;
+
+namespace GameServerStandIn
+{
+    /// <summary>
+    /// Framing on both ends: protobuf-net SerializeWithLengthPrefix / DeserializeWithLengthPrefix, Base128.
+    /// Each ReqProtocol gets a NotifyProtocol: protocolId 900000 + request id, the same messageId, result 200,
+    /// and the reply message in the NotifyProtocol property of the reply type, taken from the seed.
+    /// </summary>
+    internal sealed class GameFront
+    {
+        /// <summary>The ReqProtocol payload properties and, for each, the NotifyProtocol property answering it
+        /// (type FooReq is answered by FooResp, or FooResq as InvitemessageResq; null when none, e.g. KeepAliveReq).</summary>
+        internal static readonly List<(PropertyInfo req, PropertyInfo reply)> Payloads = MapPayloads();
+
+        private readonly Seed seed;
+        private TcpListener listener;
+        private readonly List<Session> sessions = new List<Session>();
+        private volatile bool stopping;
+
+        public GameFront(Seed seed) { this.seed = seed; }
+
+        static List<(PropertyInfo, PropertyInfo)> MapPayloads()
+        {
+            var notify = typeof(NotifyProtocol).GetProperties();
+            var list = new List<(PropertyInfo, PropertyInfo)>();
+            foreach (var p in typeof(ReqProtocol).GetProperties())
+            {
+                var t = p.PropertyType;
+                if (!t.IsClass || t == typeof(string) || !t.Name.EndsWith("Req")) continue;
+                string stem = t.Name.Substring(0, t.Name.Length - 3);
+                var reply = notify.FirstOrDefault(n => n.PropertyType.Name == stem + "Resp")
+                    ?? notify.FirstOrDefault(n => n.PropertyType.Name == stem + "Resq")
+                    ?? notify.FirstOrDefault(n => string.Equals(n.Name, p.Name.Substring(0, p.Name.Length - 3) + "Resp", StringComparison.OrdinalIgnoreCase));
+                list.Add((p, reply));
+            }
+            return list;
+        }
+
+        public int Start(int port)
+        {
+            listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            new Thread(AcceptLoop) { IsBackground = true, Name = "GameServer tcp" }.Start();
+            return ((IPEndPoint)listener.LocalEndpoint).Port;
+        }
+
+        public void Stop()
+        {
+            stopping = true;
+            try { listener?.Stop(); } catch (Exception) { }
+            lock (sessions) { foreach (var s in sessions) s.Close(); sessions.Clear(); }
+        }
+
+        void AcceptLoop()
+        {
+            while (!stopping)
+            {
+                TcpClient client;
+                try { client = listener.AcceptTcpClient(); }
+                catch (Exception) { return; }
+                var s = new Session(client);
+                lock (sessions) sessions.Add(s);
+                new Thread(() => Serve(s)) { IsBackground = true, Name = "GameServer session" }.Start();
+            }
+        }
+
+        void Serve(Session s)
+        {
+            try
+            {
+                while (!stopping)
+                {
+                    var req = Serializer.DeserializeWithLengthPrefix<ReqProtocol>(s.Stream, PrefixStyle.Base128);
+                    if (req == null) break;
+                    s.Send(Answer(s, req));
+                }
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is ProtoException || e is InvalidOperationException)
+            {
+                if (!stopping) GameServer.Log("session closed: " + e.Message);
+            }
+            finally
+            {
+                s.Close();
+                lock (sessions) sessions.Remove(s);
+            }
+        }
+
+        /// <summary>The reply to one request.</summary>
+        internal NotifyProtocol Answer(Session s, ReqProtocol req)
+        {
+            var n = new NotifyProtocol
+            {
+                protocolId = ProtocolConsts_Fields.RESP_PROTOCOL_DT + req.protocolId,
+                messageId = req.messageId,
+                result = ProtocolConsts_Fields.SUCCESS,
+            };
+            var (reqProp, replyProp) = Payloads.FirstOrDefault(p => p.req.GetValue(req) != null);
+            if (reqProp == null)
+            {
+                n.result = ProtocolConsts_Fields.FAIL;
+                n.msg = "请求没有内容 (the request carries no payload)";
+                return n;
+            }
+            object payload = reqProp.GetValue(req);
+            GameServer.Log("user " + (s.Player?.userId ?? 0) + " " + req.protocolId + " " + reqProp.PropertyType.Name + " #" + req.messageId);
+            switch (payload)
+            {
+                case RegisterReq r:
+                    var created = seed.Register(r);
+                    s.Player = created;
+                    var reg = (RegisterResp)seed.Reply(typeof(RegisterResp));
+                    reg.player = created;
+                    n.registerResp = reg;
+                    return n;
+                case LoginReq l:
+                    var found = seed.Find(l.userID, l.token);
+                    if (found == null)
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "登录失败：账号或令牌不对 (no player with this userID and token)";
+                        return n;
+                    }
+                    s.Player = found;
+                    var login = (LoginResp)seed.Reply(typeof(LoginResp));
+                    login.player = found;
+                    n.loginResp = login;
+                    return n;
+            }
+            if (replyProp != null)
+                replyProp.SetValue(n, seed.Reply(replyProp.PropertyType));
+            return n;
+        }
+
+        public void Push(NotifyProtocol push, long userId)
+        {
+            Session[] all;
+            lock (sessions) all = sessions.ToArray();
+            foreach (var s in all)
+                if (s.Player != null && (userId == 0 || s.Player.userId == userId))
+                    s.Send(push);
+        }
+
+        internal sealed class Session
+        {
+            private readonly TcpClient client;
+            public readonly NetworkStream Stream;
+            public PlayerInfo Player;
+
+            public Session(TcpClient client) { this.client = client; Stream = client.GetStream(); }
+
+            public void Send(NotifyProtocol n)
+            {
+                try
+                {
+                    var buffer = new MemoryStream();
+                    Serializer.SerializeWithLengthPrefix(buffer, n, PrefixStyle.Base128);
+                    lock (this) Stream.Write(buffer.GetBuffer(), 0, (int)buffer.Length);
+                }
+                catch (Exception e) when (e is IOException || e is ObjectDisposedException) { Close(); }
+            }
+
+            public void Close() { try { client.Close(); } catch (Exception) { } }
+        }
+    }
+}

@@ -1,0 +1,154 @@
+// The game server stand-in (a plain stand-in, not the real server): its public API, its data and its state.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Threading;
+using com.melretra.yangyang.protobuf;
+
+namespace GameServerStandIn
+{
+    /// <summary>
+    /// One process, two listeners on 127.0.0.1: HTTP (the client's http_proxy target: remote config,
+    /// announcements, asset bundles) and TCP (the game protocol). Use <see cref="Start"/> in-process
+    /// (tests) or run the console program.
+    /// </summary>
+    public sealed class GameServer : IDisposable
+    {
+        public int HttpPort { get; private set; }
+        public int TcpPort { get; private set; }
+        public string DataDir { get; private set; }
+        public Seed Seed { get; private set; }
+
+        private HttpFront http;
+        private GameFront game;
+        private Timer keepAlive;
+
+        /// <summary>Starts both listeners. <paramref name="dataPath"/> is the data folder or its seed.json;
+        /// a port of 0 picks a free one. keepAliveSeconds 0 sends no KeepAliveBDC pushes.</summary>
+        public static GameServer Start(string dataPath, int httpPort = 0, int tcpPort = 0, int keepAliveSeconds = 5)
+        {
+            string dir = File.Exists(dataPath) ? Path.GetDirectoryName(Path.GetFullPath(dataPath)) : Path.GetFullPath(dataPath);
+            string seedFile = File.Exists(dataPath) ? dataPath : Path.Combine(dir, "seed.json");
+            var server = new GameServer { DataDir = dir, Seed = Seed.Load(seedFile) };
+            server.game = new GameFront(server.Seed);
+            server.TcpPort = server.game.Start(tcpPort);
+            server.http = new HttpFront(dir, () => server.TcpPort);
+            server.HttpPort = server.http.Start(httpPort);
+            if (keepAliveSeconds > 0)
+                server.keepAlive = new Timer(_ => server.PushKeepAlive(), null, keepAliveSeconds * 1000, keepAliveSeconds * 1000);
+            return server;
+        }
+
+        /// <summary>Sends a push (a NotifyProtocol with a BDC id and messageId 0) to the sessions logged in
+        /// as <paramref name="userId"/>, or to every logged-in session when it is 0.</summary>
+        public void Push(NotifyProtocol push, long userId = 0) { game.Push(push, userId); }
+
+        /// <summary>KeepAliveBDC (208) carrying the server time in milliseconds since the Unix epoch.</summary>
+        public void PushKeepAlive()
+        {
+            Push(new NotifyProtocol
+            {
+                protocolId = com.melretra.server.yangyang.client.ProtocolConsts_Fields.PROTOCOL_PLAYER_KEEP_ALIVE_BDC,
+                messageId = 0,
+                result = com.melretra.server.yangyang.client.ProtocolConsts_Fields.SUCCESS,
+                keepAliveBDC = new KeepAliveBDC { systemTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() },
+            });
+        }
+
+        public void Stop()
+        {
+            keepAlive?.Dispose();
+            keepAlive = null;
+            http?.Stop();
+            game?.Stop();
+        }
+
+        public void Dispose() { Stop(); }
+
+        internal static void Log(string text) { Console.Error.WriteLine("[GameServer] " + text); }
+    }
+
+    /// <summary>The seed file: players (the template for new ones and those already there) and, by reply type
+    /// name, the reply each request gets. Registered players and changes are kept here, in memory.</summary>
+    public sealed class Seed
+    {
+        public static readonly JsonSerializerOptions Json = new JsonSerializerOptions
+        {
+            PropertyNameCaseInsensitive = true,
+            PreferredObjectCreationHandling = JsonObjectCreationHandling.Populate,
+            ReadCommentHandling = JsonCommentHandling.Skip,
+            AllowTrailingCommas = true,
+            NumberHandling = JsonNumberHandling.AllowReadingFromString,
+        };
+
+        private readonly object gate = new object();
+        private JsonElement playerTemplate;
+        private readonly Dictionary<string, JsonElement> replies = new Dictionary<string, JsonElement>();
+        private readonly Dictionary<string, object> changed = new Dictionary<string, object>();
+        private readonly List<PlayerInfo> players = new List<PlayerInfo>();
+        private readonly Dictionary<string, long> thirdIds = new Dictionary<string, long>();
+
+        public static Seed Load(string path)
+        {
+            var seed = new Seed();
+            using (var doc = JsonDocument.Parse(File.ReadAllText(path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
+            {
+                var root = doc.RootElement;
+                seed.playerTemplate = root.GetProperty("playerTemplate").Clone();
+                if (root.TryGetProperty("players", out var list))
+                    foreach (var p in list.EnumerateArray())
+                        seed.players.Add(p.Deserialize<PlayerInfo>(Json));
+                if (root.TryGetProperty("replies", out var rs))
+                    foreach (var r in rs.EnumerateObject())
+                        seed.replies[r.Name] = r.Value.Clone();
+            }
+            return seed;
+        }
+
+        public List<PlayerInfo> Players { get { lock (gate) return new List<PlayerInfo>(players); } }
+
+        /// <summary>The reply of this type: the one a request left (if any), else a fresh copy from the seed,
+        /// else an empty message.</summary>
+        public object Reply(Type type)
+        {
+            lock (gate)
+            {
+                if (changed.TryGetValue(type.Name, out var kept)) return kept;
+                if (replies.TryGetValue(type.Name, out var el)) return el.Deserialize(type, Json);
+                return Activator.CreateInstance(type);
+            }
+        }
+
+        /// <summary>Keeps a changed reply so the next request of its kind shows the change.</summary>
+        public void Keep(object reply) { lock (gate) changed[reply.GetType().Name] = reply; }
+
+        public PlayerInfo Find(long userId, string token)
+        {
+            lock (gate) return players.Find(p => p.userId == userId && p.token == token);
+        }
+
+        /// <summary>A new player from the template: a new userId and token; a third-party id already known
+        /// gets its player back.</summary>
+        public PlayerInfo Register(RegisterReq req)
+        {
+            lock (gate)
+            {
+                if (!string.IsNullOrEmpty(req.thirdID) && thirdIds.TryGetValue(req.thirdID, out var known))
+                    return players.Find(p => p.userId == known);
+                var p = playerTemplate.Deserialize<PlayerInfo>(Json);
+                long max = p.userId;
+                foreach (var q in players) max = Math.Max(max, q.userId);
+                p.userId = max + 1;
+                p.token = Guid.NewGuid().ToString("N");
+                p.createTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                p.isBindThirdId = string.IsNullOrEmpty(req.thirdID) ? 1 : 2;
+                p.nickName = string.IsNullOrEmpty(req.nickName) ? (p.nickName ?? "") + p.userId % 10000 : req.nickName;
+                players.Add(p);
+                if (!string.IsNullOrEmpty(req.thirdID)) thirdIds[req.thirdID] = p.userId;
+                return p;
+            }
+        }
+    }
+}
