@@ -84,7 +84,8 @@ namespace GameServerStandIn
                 {
                     var req = Serializer.DeserializeWithLengthPrefix<ReqProtocol>(s.Stream, PrefixStyle.Base128);
                     if (req == null) break;
-                    s.Send(Answer(s, req));
+                    var reply = Answer(s, req);
+                    if (reply != null) s.Send(reply);
                 }
             }
             catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is ProtoException || e is InvalidOperationException)
@@ -98,7 +99,8 @@ namespace GameServerStandIn
             }
         }
 
-        /// <summary>The reply to one request.</summary>
+        /// <summary>The reply to one request (null when it was sent already, ahead of the pushes it leads to).
+        /// Mails are one list for all players; a changed name goes to the player and a PlayerInfoChangeBDC.</summary>
         internal NotifyProtocol Answer(Session s, ReqProtocol req)
         {
             var n = new NotifyProtocol
@@ -138,10 +140,41 @@ namespace GameServerStandIn
                     login.player = found;
                     n.loginResp = login;
                     return n;
+                case ChangeNameReq c when s.Player != null:
+                    seed.Change(s.Player, p => { p.nickName = c.changeName; if (p.changeNameCard > 0) p.changeNameCard--; });
+                    replyProp.SetValue(n, seed.Reply(replyProp.PropertyType));
+                    s.Send(n);
+                    Push(new NotifyProtocol { protocolId = 210, result = ProtocolConsts_Fields.SUCCESS, playerInfoChangeBDC = new PlayerInfoChangeBDC { player = s.Player } }, s.Player.userId);
+                    return null;
+                case ReadEmailReq r:
+                    seed.Change<GetUserEmailResp, bool>(m => Mail(m, r.emailId, r.isDelete, e => e.isRead = true));
+                    break;
+                case TakeEmailAttachmentReq t:
+                    seed.Change<GetUserEmailResp, bool>(m => Mail(m, t.emailId, t.isDelete, e => { e.isRead = true; e.isReceive = true; }));
+                    break;
+                case RemoveEmailReq d:
+                    seed.Change<GetUserEmailResp, bool>(m => Mail(m, d.emailId, true, e => { }));
+                    break;
+                case GetUserUnreadEmailCountReq _:
+                    n.getUserUnreadEmailCountResp = new GetUserUnreadEmailCountResp
+                    {
+                        emailCount = seed.Change<GetUserEmailResp, int>(m => m.email.Count(e => !e.isRead)),
+                    };
+                    return n;
             }
             if (replyProp != null)
                 replyProp.SetValue(n, seed.Reply(replyProp.PropertyType));
             return n;
+        }
+
+        /// <summary>Marks (or removes) one mail of the kept mail list.</summary>
+        static bool Mail(GetUserEmailResp mails, long id, bool remove, Action<Email> mark)
+        {
+            var e = mails.email.Find(m => m.id == id);
+            if (e == null) return false;
+            mark(e);
+            if (remove) mails.email.Remove(e);
+            return true;
         }
 
         public void Push(NotifyProtocol push, long userId)

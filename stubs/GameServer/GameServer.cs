@@ -121,8 +121,20 @@ namespace GameServerStandIn
             }
         }
 
-        /// <summary>Keeps a changed reply so the next request of its kind shows the change.</summary>
-        public void Keep(object reply) { lock (gate) changed[reply.GetType().Name] = reply; }
+        /// <summary>Changes the kept reply of type T (taken from the seed the first time) so that the next
+        /// request of its kind shows the change; returns what <paramref name="change"/> returns.</summary>
+        public R Change<T, R>(Func<T, R> change) where T : class
+        {
+            lock (gate)
+            {
+                var current = (T)Reply(typeof(T));
+                changed[typeof(T).Name] = current;
+                return change(current);
+            }
+        }
+
+        /// <summary>Changes a player under the seed's lock.</summary>
+        public void Change(PlayerInfo player, Action<PlayerInfo> change) { lock (gate) change(player); }
 
         public PlayerInfo Find(long userId, string token)
         {
