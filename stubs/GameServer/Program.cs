@@ -1,6 +1,7 @@
 // The game server stand-in (a plain stand-in, not the real server): the console program.
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace GameServerStandIn
@@ -35,9 +36,9 @@ namespace GameServerStandIn
             Console.Out.Flush();
 
             var done = new ManualResetEventSlim();
-            Console.CancelKeyPress += (s, e) => { e.Cancel = true; done.Set(); };
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => done.Set();
-            done.Wait();
+            using (PosixSignalRegistration.Create(PosixSignal.SIGINT, c => { c.Cancel = true; done.Set(); }))
+            using (PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => { c.Cancel = true; done.Set(); }))
+                done.Wait();
             server.Stop();
             return 0;
         }
