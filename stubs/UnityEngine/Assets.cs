@@ -1,0 +1,213 @@
+// The engine stand-in: a plain stand-in for Unity's AssetBundle, Resources and scenes, not Unity.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; } = true;
+        public float progress { get { return isDone ? 1f : 0f; } }
+        public int priority { get; set; }
+        public bool allowSceneActivation { get; set; } = true;
+    }
+    public class AssetBundleCreateRequest : AsyncOperation { public AssetBundle assetBundle { get; internal set; } }
+    public class AssetBundleRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
+        public Object[] allAssets { get; internal set; }
+    }
+    public class ResourceRequest : AsyncOperation { public Object asset { get; internal set; } }
+
+    public class TextAsset : Object
+    {
+        readonly byte[] data;
+        public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text ?? ""); }
+        internal TextAsset(byte[] bytes) { data = bytes; }
+        public string text { get { return Encoding.UTF8.GetString(data); } }
+        public byte[] bytes { get { return data; } }
+        public override string ToString() { return text; }
+    }
+
+    public struct Hash128
+    {
+        readonly uint a, b, c, d;
+        public Hash128(uint u32_0, uint u32_1, uint u32_2, uint u32_3) { a = u32_0; b = u32_1; c = u32_2; d = u32_3; }
+        public static bool operator ==(Hash128 x, Hash128 y) { return x.a == y.a && x.b == y.b && x.c == y.c && x.d == y.d; }
+        public static bool operator !=(Hash128 x, Hash128 y) { return !(x == y); }
+        public override bool Equals(object o) { return o is Hash128 h && this == h; }
+        public override int GetHashCode() { return HashCode.Combine(a, b, c, d); }
+        public override string ToString() { return a.ToString("x8") + b.ToString("x8") + c.ToString("x8") + d.ToString("x8"); }
+        internal static Hash128 Of(string s)
+        {
+            var h = System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(s));
+            return new Hash128(BitConverter.ToUInt32(h, 0), BitConverter.ToUInt32(h, 4), BitConverter.ToUInt32(h, 8), BitConverter.ToUInt32(h, 12));
+        }
+    }
+
+    /// <summary>Built from a bundle line `AssetBundleManifest UnityEngine.AssetBundleManifest bundle[:dep,dep] ...`.</summary>
+    public class AssetBundleManifest : Object
+    {
+        internal readonly Dictionary<string, string[]> bundles = new Dictionary<string, string[]>();
+        public string[] GetAllAssetBundles() { return bundles.Keys.ToArray(); }
+        public string[] GetDirectDependencies(string assetBundleName) { return bundles.TryGetValue(assetBundleName, out var d) ? d : new string[0]; }
+        public string[] GetAllDependencies(string assetBundleName)
+        {
+            var all = new List<string>(); var todo = new Stack<string>(GetDirectDependencies(assetBundleName));
+            while (todo.Count > 0) { var n = todo.Pop(); if (all.Contains(n)) continue; all.Add(n); foreach (var d in GetDirectDependencies(n)) todo.Push(d); }
+            return all.ToArray();
+        }
+        public Hash128 GetAssetBundleHash(string assetBundleName) { return bundles.ContainsKey(assetBundleName) ? Hash128.Of(assetBundleName) : default; }
+    }
+
+    /// <summary>
+    /// In its plainest form a text file, one asset a line: `assetName Namespace.ScriptType [more types]`.
+    /// LoadAsset gives a placeholder GameObject named after the asset with those scripts on its root.
+    /// </summary>
+    public class AssetBundle : Object
+    {
+        readonly Dictionary<string, string[]> entries = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+        readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+
+        AssetBundle(string text)
+        {
+            foreach (var raw in text.Split('\n'))
+            {
+                var parts = raw.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length == 0 || parts[0].StartsWith("#")) continue;
+                entries[parts[0]] = parts.Skip(1).ToArray();
+            }
+        }
+
+        public static AssetBundle LoadFromFile(string path)
+        {
+            if (!File.Exists(path)) { Debug.LogError("Unable to open archive file: " + path); return null; }
+            var ab = new AssetBundle(File.ReadAllText(path)); ab.name = Path.GetFileName(path); return ab;
+        }
+        public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return new AssetBundleCreateRequest { assetBundle = LoadFromFile(path) }; }
+        public static AssetBundle LoadFromMemory(byte[] binary) { return binary == null ? null : new AssetBundle(Encoding.UTF8.GetString(binary)); }
+        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) { return new AssetBundleCreateRequest { assetBundle = LoadFromMemory(binary) }; }
+
+        public string[] GetAllAssetNames() { return entries.Keys.ToArray(); }
+        public bool Contains(string name) { return entries.ContainsKey(name); }
+
+        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
+        public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
+        public Object LoadAsset(string name, Type type)
+        {
+            if (name == null || !entries.TryGetValue(name, out var types)) return null;
+            if (!loaded.TryGetValue(name, out var asset)) loaded[name] = asset = Make(name, types);
+            if (asset != null && !type.IsInstanceOfType(asset))
+                return asset is GameObject g && typeof(Component).IsAssignableFrom(type) ? g.GetComponent(type) : null;
+            return asset;
+        }
+        public Object[] LoadAllAssets() { return entries.Keys.Select(n => LoadAsset(n)).Where(a => a != null).ToArray(); }
+        public T[] LoadAllAssets<T>() where T : Object { return LoadAllAssets().OfType<T>().ToArray(); }
+        public AssetBundleRequest LoadAssetAsync(string name) { var a = LoadAsset(name); return new AssetBundleRequest { asset = a, allAssets = new[] { a } }; }
+        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object { var a = LoadAsset<T>(name); return new AssetBundleRequest { asset = a, allAssets = new Object[] { a } }; }
+        public AssetBundleRequest LoadAllAssetsAsync() { var all = LoadAllAssets(); return new AssetBundleRequest { asset = all.FirstOrDefault(), allAssets = all }; }
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (unloadAllLoadedObjects) foreach (var a in loaded.Values) if (a != null) a.destroyed = true;
+            loaded.Clear();
+            destroyed = true;
+        }
+
+        static Object Make(string name, string[] types)
+        {
+            if (types.Length > 0 && (types[0] == "UnityEngine.AssetBundleManifest" || types[0] == "AssetBundleManifest"))
+            {
+                var m = new AssetBundleManifest { name = name };
+                foreach (var t in types.Skip(1))
+                {
+                    var kv = t.Split(':');
+                    m.bundles[kv[0]] = kv.Length > 1 ? kv[1].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0];
+                }
+                return m;
+            }
+            var go = new GameObject(name, true, true);
+            foreach (var tn in types)
+            {
+                var t = FindType(tn);
+                if (t == null || !typeof(Component).IsAssignableFrom(t)) { Debug.LogWarning("AssetBundle: no script type " + tn + " for " + name); continue; }
+                go.AddComponent(t);
+            }
+            return go;
+        }
+
+        internal static Type FindType(string name)
+        {
+            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                var t = asm.GetType(name, false);
+                if (t != null) return t;
+            }
+            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] all;
+                try { all = asm.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { all = e.Types.Where(x => x != null).ToArray(); }
+                var t = all.FirstOrDefault(x => x.Name == name);
+                if (t != null) return t;
+            }
+            return null;
+        }
+    }
+
+    /// <summary>Files under Application.dataPath/Resources: text files load as TextAsset; a GameObject no file provides is a blank placeholder.</summary>
+    public static class Resources
+    {
+        static readonly Dictionary<string, GameObject> placeholders = new Dictionary<string, GameObject>();
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+        public static Object Load(string path, Type type)
+        {
+            if (path == null) return null;
+            string root = Path.Combine(Application.dataPath, "Resources");
+            if (type == typeof(TextAsset) || type == typeof(Object))
+            {
+                foreach (var ext in new[] { ".txt", ".json", ".bytes", ".xml", ".csv", "" })
+                {
+                    var f = Path.Combine(root, path + ext);
+                    if (File.Exists(f)) return new TextAsset(File.ReadAllBytes(f)) { name = Path.GetFileName(path) };
+                }
+                if (type == typeof(TextAsset)) return null;
+            }
+            if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                if (!placeholders.TryGetValue(path, out var go) || go == null)
+                    placeholders[path] = go = new GameObject(Path.GetFileName(path), true, true);
+                return typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : go;
+            }
+            return null;
+        }
+        public static ResourceRequest LoadAsync(string path) { return new ResourceRequest { asset = Load(path) }; }
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return new ResourceRequest { asset = Load<T>(path) }; }
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single, Additive }
+
+    public struct Scene
+    {
+        public string name { get; internal set; }
+        public bool IsValid() { return name != null; }
+    }
+
+    /// <summary>Scenes are not written: loading one destroys what is not kept and hands its name to the host (EngineLoop.SceneLoaded) at frame end.</summary>
+    public static class SceneManager
+    {
+        public static event Action<Scene, LoadSceneMode> sceneLoaded;
+        public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
+        public static void LoadScene(string sceneName, LoadSceneMode mode) { EngineLoop.RequestScene(sceneName); }
+        public static AsyncOperation LoadSceneAsync(string sceneName) { return EngineLoop.RequestScene(sceneName); }
+        public static Scene GetActiveScene() { return new Scene { name = EngineLoop.CurrentScene }; }
+        internal static void RaiseLoaded(string name) { sceneLoaded?.Invoke(new Scene { name = name }, LoadSceneMode.Single); }
+    }
+}
