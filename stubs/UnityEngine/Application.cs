@@ -21,15 +21,12 @@ namespace UnityEngine
         public static void LogFormat(string format, params object[] args) { Write("", string.Format(format, args)); }
         public static void LogWarning(object message) { Write("Warning: ", message); }
         public static void LogWarning(object message, Object context) { Write("Warning: ", message); }
-        public static void LogWarningFormat(string format, params object[] args) { Write("Warning: ", string.Format(format, args)); }
         public static void LogError(object message) { Write("Error: ", message); }
         public static void LogError(object message, Object context) { Write("Error: ", message); }
-        public static void LogErrorFormat(string format, params object[] args) { Write("Error: ", string.Format(format, args)); }
         public static void LogException(Exception exception) { Write("Exception: ", exception); }
         public static void LogException(Exception exception, Object context) { Write("Exception: ", exception); }
         public static void Assert(bool condition) { if (!condition) Write("Assertion failed", ""); }
         public static void Assert(bool condition, object message) { if (!condition) Write("Assertion failed: ", message); }
-        public static bool isDebugBuild { get { return true; } }
     }
 
     public static class Time
@@ -39,11 +36,9 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
-        public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        static float levelLoadTime;
 
         internal static void Advance(float dt)
         {
@@ -54,7 +49,6 @@ namespace UnityEngine
             realtimeSinceStartup += dt;
             frameCount++;
         }
-        internal static void LevelLoaded() { levelLoadTime = time; }
     }
 
     /// <summary>Kept as JSON in persistentDataPath/PlayerPrefs.json.</summary>
@@ -122,15 +116,9 @@ namespace UnityEngine
         }
         public static string dataPath { get; set; } = AppContext.BaseDirectory;
         public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
-        public static string temporaryCachePath { get { return Path.GetTempPath(); } }
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         public static string version { get; set; } = "1.0";
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return false; } }
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static string loadedLevelName { get { return EngineLoop.CurrentScene; } }
 
         /// <summary>Set once the game called Quit; the host sees it and stops.</summary>
         public static bool quitRequested { get; private set; }
@@ -138,7 +126,7 @@ namespace UnityEngine
         /// <summary>The URLs the game asked to open, in order (nothing is opened here).</summary>
         public static readonly List<string> openedUrls = new List<string>();
         public static void OpenURL(string url) { openedUrls.Add(url); Debug.Log("OpenURL " + url); }
-        public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
+        public static void LoadLevel(string name) { EngineLoop.RequestScene(name); }
         public static void CaptureScreenshot(string filename) { Debug.Log("CaptureScreenshot " + filename + " (no screen here)"); }
     }
 
@@ -146,9 +134,7 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
     }
 

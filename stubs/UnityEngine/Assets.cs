@@ -52,7 +52,6 @@ namespace UnityEngine
     public class AssetBundleManifest : Object
     {
         internal readonly Dictionary<string, string[]> bundles = new Dictionary<string, string[]>();
-        public string[] GetAllAssetBundles() { return bundles.Keys.ToArray(); }
         public string[] GetDirectDependencies(string assetBundleName) { return bundles.TryGetValue(assetBundleName, out var d) ? d : new string[0]; }
         public string[] GetAllDependencies(string assetBundleName)
         {
@@ -89,10 +88,7 @@ namespace UnityEngine
         }
         public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return new AssetBundleCreateRequest { assetBundle = LoadFromFile(path) }; }
         public static AssetBundle LoadFromMemory(byte[] binary) { return binary == null ? null : new AssetBundle(Encoding.UTF8.GetString(binary)); }
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) { return new AssetBundleCreateRequest { assetBundle = LoadFromMemory(binary) }; }
 
-        public string[] GetAllAssetNames() { return entries.Keys.ToArray(); }
-        public bool Contains(string name) { return entries.ContainsKey(name); }
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
@@ -109,6 +105,7 @@ namespace UnityEngine
         public AssetBundleRequest LoadAssetAsync(string name) { var a = LoadAsset(name); return new AssetBundleRequest { asset = a, allAssets = new[] { a } }; }
         public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object { var a = LoadAsset<T>(name); return new AssetBundleRequest { asset = a, allAssets = new Object[] { a } }; }
         public AssetBundleRequest LoadAllAssetsAsync() { var all = LoadAllAssets(); return new AssetBundleRequest { asset = all.FirstOrDefault(), allAssets = all }; }
+        public AssetBundleRequest LoadAllAssetsAsync<T>() where T : Object { var all = LoadAllAssets<T>(); return new AssetBundleRequest { asset = all.FirstOrDefault(), allAssets = all }; }
         public void Unload(bool unloadAllLoadedObjects)
         {
             if (unloadAllLoadedObjects) foreach (var a in loaded.Values) if (a != null) a.destroyed = true;
@@ -186,28 +183,6 @@ namespace UnityEngine
         }
         public static ResourceRequest LoadAsync(string path) { return new ResourceRequest { asset = Load(path) }; }
         public static ResourceRequest LoadAsync<T>(string path) where T : Object { return new ResourceRequest { asset = Load<T>(path) }; }
-        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
     }
 }
 
-namespace UnityEngine.SceneManagement
-{
-    public enum LoadSceneMode { Single, Additive }
-
-    public struct Scene
-    {
-        public string name { get; internal set; }
-        public bool IsValid() { return name != null; }
-    }
-
-    /// <summary>Scenes are not written: loading one destroys what is not kept and hands its name to the host (EngineLoop.SceneLoaded) at frame end.</summary>
-    public static class SceneManager
-    {
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
-        public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
-        public static void LoadScene(string sceneName, LoadSceneMode mode) { EngineLoop.RequestScene(sceneName); }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return EngineLoop.RequestScene(sceneName); }
-        public static Scene GetActiveScene() { return new Scene { name = EngineLoop.CurrentScene }; }
-        internal static void RaiseLoaded(string name) { sceneLoaded?.Invoke(new Scene { name = name }, LoadSceneMode.Single); }
-    }
-}

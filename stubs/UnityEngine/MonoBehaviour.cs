@@ -16,6 +16,11 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (routine == null) return null;
+            if (go == null || !go.activeInHierarchy)
+            {
+                Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+                return null;
+            }
             var co = new Coroutine(this, routine);
             routines.Add(co);
             co.Step();
@@ -48,7 +53,6 @@ namespace UnityEngine
         public bool IsInvoking() { return invokes.Count > 0; }
         public bool IsInvoking(string methodName) { return invokes.Any(i => i.name == methodName); }
 
-        public static void print(object message) { Debug.Log(message); }
     }
 
     internal class InvokeEntry { public string name; public float at; public float rate; }
@@ -63,6 +67,7 @@ namespace UnityEngine
         internal string methodName;
         internal object waitingOn;
         internal float waitUntil;
+        internal int stepFrame = -1;
         internal bool done;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; root = routine; stack.Push(routine); }
@@ -70,13 +75,13 @@ namespace UnityEngine
         // Is the thing this routine waits on over? (end-of-frame waits are resumed by the loop's own phase.)
         internal bool Ready(bool endOfFrame)
         {
+            if (!endOfFrame && stepFrame == Time.frameCount) return false; // resumes no sooner than the next frame
             switch (waitingOn)
             {
                 case null: return !endOfFrame;
                 case WaitForEndOfFrame _: return endOfFrame;
                 case WaitForSeconds _: return !endOfFrame && Time.time >= waitUntil;
                 case WaitForSecondsRealtime _: return !endOfFrame && Time.realtimeSinceStartup >= waitUntil;
-                case WaitForFixedUpdate _: return !endOfFrame;
                 case Coroutine c: return !endOfFrame && c.done;
                 case AsyncOperation op: return !endOfFrame && op.isDone;
                 default: return !endOfFrame;
@@ -87,6 +92,7 @@ namespace UnityEngine
         internal void Step()
         {
             waitingOn = null;
+            stepFrame = Time.frameCount;
             while (!done)
             {
                 if (stack.Count == 0) { Finish(); return; }
@@ -113,7 +119,6 @@ namespace UnityEngine
     public sealed class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
     public sealed class WaitForSecondsRealtime : YieldInstruction { internal readonly float seconds; public WaitForSecondsRealtime(float time) { seconds = time; } }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -127,12 +132,6 @@ namespace UnityEngine
         readonly Func<bool> predicate;
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting { get { return !predicate(); } }
-    }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
     }
 
     // Finds and calls messages (Awake, Update, ...) by name, as Unity does.
@@ -394,9 +393,7 @@ namespace UnityEngine
             pendingScene = null;
             foreach (var r in Roots) if (!r.keep) DestroyNow(r);
             CurrentScene = name;
-            Time.LevelLoaded();
             SceneLoaded?.Invoke(name);
-            SceneManagement.SceneManager.RaiseLoaded(name);
             if (pendingOp != null) { pendingOp.isDone = true; pendingOp = null; }
         }
     }
@@ -412,7 +409,14 @@ namespace UnityEngine
             return go.transform;
         }
 
+        static int depth;
         internal static void FillFields(Component c)
+        {
+            if (depth > 8) return; // a script whose fields hold its own type
+            depth++;
+            try { Fill(c); } finally { depth--; }
+        }
+        static void Fill(Component c)
         {
             for (var t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
