@@ -199,16 +199,19 @@ namespace UnityEngine
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
+        /// <summary>An active object by name, or by path ("a/b/c"; a leading '/' means from a root).</summary>
         public static GameObject Find(string name)
         {
             if (name == null) return null;
+            bool fromRoot = name.StartsWith("/");
             string path = name.TrimStart('/');
             int slash = path.IndexOf('/');
             foreach (var go in EngineLoop.SceneObjects())
             {
                 if (!go.activeInHierarchy) continue;
+                if (fromRoot && go.tf.parentTf != null) continue;
                 if (slash < 0) { if (go.name == path) return go; }
-                else if (go.tf.parentTf == null && go.name == path.Substring(0, slash))
+                else if (go.name == path.Substring(0, slash))
                 {
                     var t = go.tf.FindPlain(path.Substring(slash + 1));
                     if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
