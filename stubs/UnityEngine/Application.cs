@@ -162,14 +162,20 @@ namespace UnityEngine
     public static class SystemInfo
     {
         static string id;
-        /// <summary>Kept in PlayerPrefs so it stays the same across runs on one machine.</summary>
+        /// <summary>Made once and kept in persistentDataPath/deviceUniqueIdentifier, so it stays the same across runs.</summary>
         public static string deviceUniqueIdentifier
         {
             get
             {
                 if (id != null) return id;
-                id = PlayerPrefs.GetString("__deviceUniqueIdentifier", "");
-                if (id.Length == 0) { id = Guid.NewGuid().ToString("N"); PlayerPrefs.SetString("__deviceUniqueIdentifier", id); }
+                var path = Path.Combine(Application.persistentDataPath, "deviceUniqueIdentifier");
+                if (File.Exists(path)) id = File.ReadAllText(path).Trim();
+                if (string.IsNullOrEmpty(id))
+                {
+                    id = Guid.NewGuid().ToString("N");
+                    Directory.CreateDirectory(Application.persistentDataPath);
+                    File.WriteAllText(path, id);
+                }
                 return id;
             }
         }

@@ -351,10 +351,13 @@ namespace UnityEngine
             RunSceneLoad();
         }
 
+        // Invokes go on while a behaviour is disabled, as in Unity; not while its object is inactive.
         static void RunInvokes()
         {
-            foreach (var mb in Live().ToList())
+            var all = SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+            foreach (var mb in all)
             {
+                if (mb.destroyed || !mb.awoken) continue;
                 foreach (var inv in mb.invokes.ToList())
                 {
                     if (inv.at > Time.time || !mb.invokes.Contains(inv)) continue;
