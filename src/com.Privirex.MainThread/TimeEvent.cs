@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using UnityEngine.Events;
 namespace Sky.Privirex
 {
 public class TimeEvent : MonoBehaviour

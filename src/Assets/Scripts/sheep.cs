@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using MonsterLove.StateMachine;
 using UniEventDispatcher;
+using UnityEngine.SceneManagement;
 using myGame.Protocol;
 
 using com.melretra.yangyang.protobuf;

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MonsterLove.StateMachine;
+using UnityEngine.UI;
 using DG.Tweening;
 using com.melretra.framework;
 using QFramework;
