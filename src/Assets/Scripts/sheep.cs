@@ -3,7 +3,6 @@ using UnityEngine;
 using MonsterLove.StateMachine;
 using UniEventDispatcher;
 using UnityEngine.SceneManagement;
-using myGame.Protocol;
 
 using com.melretra.yangyang.protobuf;
 

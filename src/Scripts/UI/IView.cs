@@ -1,5 +1,3 @@
-using HitScript;
-using Spine.Unity.Modules;
 using Sky.Privirex;
 using System;
 using System.Runtime.InteropServices;

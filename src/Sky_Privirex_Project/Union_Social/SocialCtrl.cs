@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using Lite.Collections;
-using yangyang.Socre;
-using MelreTra.Crash.Detect;
-using Ixlarel.Asset;
 using com.melretra.yangyang.protobuf;
 using yangyang.Type;
-using yangyang.msg.player;
 
 namespace Sky.Privirex
 {

@@ -7,8 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MonsterLove.StateMachine;
 using UnityEngine.UI;
-using DG.Tweening;
-using com.melretra.framework;
 using QFramework;
 
 

@@ -1,5 +1,3 @@
-using Sky.ConsortiaSkirmish;
-using Sky.Web;
 using System;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using protocol.live;
 using System;
 using com.melretra.yangyang.protobuf;
 using QFramework;

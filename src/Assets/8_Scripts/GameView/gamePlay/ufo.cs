@@ -1,7 +1,6 @@
 using UnityEngine;
 using ProtoBuf;
 using com.melretra.yangyang.protobuf;
-using User;
 using MonsterLove.StateMachine;
 
 namespace Sky.Privirex

@@ -1,4 +1,3 @@
-using DG.Tweening;
 using Sky;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using QFramework;
 using UnityEngine;
 using System;
-using DG.Tweening;
 
 namespace Sky.Privirex
 {

@@ -2,7 +2,6 @@ using QFramework;
 using UnityEngine;
 using System;
 using System.Collections;
-using DG.Tweening;
 
 namespace Sky.Privirex
 {

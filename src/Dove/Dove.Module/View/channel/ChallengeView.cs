@@ -1,4 +1,3 @@
-using LibNet;
 using MonsterLove.StateMachine;
 using QFramework;
 using System;

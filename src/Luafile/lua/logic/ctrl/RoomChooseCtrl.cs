@@ -1,5 +1,4 @@
 using UnityEngine;
-using Com.Melretra.Asura;
 using QFramework;
 
 namespace Sky.Privirex

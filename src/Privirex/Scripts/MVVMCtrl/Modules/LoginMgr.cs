@@ -1,6 +1,5 @@
 using System;
 using com.melretra.yangyang.protobuf;
-using Asset.Script.Utils;
 using System.Security.Cryptography;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using com.melretra.yangyang.data;
 using com.melretra.yangyang.protobuf;
 using QFramework;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using yangyang.Type;
 using com.melretra.yangyang.protobuf;
-using com.melretra.yangyang.data;
 using QFramework;
 using UnityEngine;
 using System.Linq;

@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using DG.Tweening;
 using Sky;
-using GameCore.Data;
-using GameCore;
 
 namespace Sky.Privirex
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Avatar.protobuf;
-using Kopio.JsonContracts;
 using QFramework;
 using UniEventDispatcher;
 using com.melretra.yangyang.protobuf;

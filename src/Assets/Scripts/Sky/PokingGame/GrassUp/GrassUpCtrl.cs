@@ -1,5 +1,4 @@
 using com.melretra.yangyang.protobuf;
-using Sky.Common.Pattern;
 using Sky.Privirex;
 using UniEventDispatcher;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FMSocketlib;
 using com.melretra.yangyang.protobuf;
 using UniEventDispatcher;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using Sky.Data;
 using UniEventDispatcher;
 using com.melretra.yangyang.protobuf;
 

@@ -1,4 +1,3 @@
-using UnityEffect;
 using System.Collections.Generic;
 using MonsterLove.StateMachine;
 

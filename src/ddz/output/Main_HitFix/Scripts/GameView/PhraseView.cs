@@ -1,8 +1,6 @@
 using UnityEngine;
 using XLua;
 using System.Collections.Generic;
-using JsonFx.Json;
-using GameCore;
 
 namespace Sky.Privirex{
 	[Hotfix]

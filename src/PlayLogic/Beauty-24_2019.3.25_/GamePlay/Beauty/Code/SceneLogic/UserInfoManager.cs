@@ -1,7 +1,5 @@
 using yangyang;
 using UnityEngine;
-using DG.Tweening;
-using common.com.melretra.yangyang.json;
 using yangyang.Type;
 
 namespace Sky.Privirex

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using yangyang.Base;
 using UnityEngine;
 using UniEventDispatcher;
 using com.melretra.yangyang.protobuf;
-using MsgPack;
 using yangyang.Type;
 
 namespace Sky.Privirex

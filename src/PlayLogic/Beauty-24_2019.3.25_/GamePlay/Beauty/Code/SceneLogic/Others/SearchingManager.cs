@@ -1,7 +1,6 @@
 using System;
 using Random = UnityEngine.Random;
 using UnityEngine;
-using DG.Tweening;
 using yangyang;
 
 namespace Sky.Privirex

@@ -1,10 +1,8 @@
 using System;
 using Random = UnityEngine.Random;
 using UnityEngine;
-using DG.Tweening;
 using yangyang;
 using yangyang.Type;
-using common.com.melretra.yangyang.json;
 
 namespace Sky.Privirex
 {
