@@ -1,0 +1,64 @@
+// The scenes' root objects, as the game's code implies them (it finds them by name, tag or type).
+// Scenes are not written in this project; this table is what the host builds for each one.
+using System.Collections.Generic;
+
+namespace Example
+{
+    /// <summary>One object: its path from a root, its tag (null: Untagged), whether it starts active,
+    /// and the game's scripts on it, in Unity order (looked up by type name; a type not in the build is skipped).</summary>
+    sealed class Obj
+    {
+        public readonly string Path, Tag;
+        public readonly bool Active;
+        public readonly string[] Scripts;
+        public Obj(string path, string tag, bool active, params string[] scripts) { Path = path; Tag = tag; Active = active; Scripts = scripts; }
+    }
+
+    static class Scenes
+    {
+        public const string First = "login";
+
+        // The NGUI root every scene has: IView.Root is FindGameObjectWithTag("rootPanel"),
+        // gameManager finds "UI Root/Camera/Panel", LoadingHandler finds "UI Root".
+        static Obj UiRoot() { return new Obj("UI Root/Camera/Panel", "rootPanel", true); }
+
+        public static readonly Dictionary<string, Obj[]> Table = new Dictionary<string, Obj[]>
+        {
+            // The first scene. "GameMain" is kept across loads (MemoryPool and MainThreadCall call DontDestroyOnLoad).
+            [First] = new[]
+            {
+                new Obj("GameMain", null, true,
+                    "Sky.Privirex.MemoryPool",    // MemoryPool.Instance, set in its Awake, used by GameMain.Start and IView
+                    "Sky.Privirex.ViewManager",   // ViewManager.Instance, set in Awake; its navigation stack must outlive scenes
+                    "Sky.Privirex.MainThreadCall",
+                    "GameMain",
+                    "Sky.Privirex.NetWorkView"),
+                // NetworkConfig.GetInstance() is FindObjectOfType; it keeps itself (DontDestroyOnLoad).
+                // Its `notice` is switched on once the config came back; its `popUpTipSeed` is the PopupTip prefab.
+                new Obj("NetworkConfig/notice", null, false, "Sky.Privirex.NoticeMgr"),
+                new Obj("NetworkConfig/popUpTipSeed", null, false, "Sky.Privirex.PopupTip"),
+                new Obj("NetworkConfig", null, true, "Sky.Privirex.NetworkConfig"),
+                UiRoot(),
+                new Obj("UI Root/Camera/Panel/Login", null, true, "Sky.Privirex.LoginCtrl"),
+            },
+            // Loaded by NetWorkManager (reconnect) and AssetBundleLoad; LoadingHandler finds "ctrl".
+            ["StartLoading"] = new[] { UiRoot(), new Obj("UI Root/Camera/Panel/ctrl", null, true) },
+            // The hall: its views (MainMenu, ...) are prefabs the view system puts under IView.Root.
+            ["start"] = new[] { UiRoot() },
+            // The battle: gameManager is FindObjectOfType; "LevelUI", "left_team", "right_team", "Prop" are found by name.
+            ["level"] = new[]
+            {
+                UiRoot(),
+                new Obj("UI Root/Camera/Panel/LevelUI", null, true),
+                new Obj("left_team/cd", null, true),
+                new Obj("left_team/extraSheep", null, true),
+                new Obj("right_team/extraSheep", null, true),
+                new Obj("Prop", null, true),
+                new Obj("gameManager", null, true, "Sky.Privirex.gameManager"),
+            },
+        };
+
+        /// <summary>A scene not in the table still gets the NGUI root.</summary>
+        public static Obj[] For(string scene) { return Table.TryGetValue(scene, out var objs) ? objs : new[] { UiRoot() }; }
+    }
+}
