@@ -95,12 +95,12 @@ namespace Sky.Privirex
             propInfo.name = (string) propData[KEY_PROP_NAME];
             propInfo.attribute = (string)propData[KEY_PROP_ATTR];
             propInfo.instruction = (string)propData[KEY_PROP_DESC];
-            propInfo.price = new Coin()
+            propInfo.price = new com.melretra.yangyang.protobuf.Coin()
             {
                 type = (int)(long)(propData[KEY_UNIT_PRICE_TYPE] ?? 0L),
                 price = (int)(long)(propData[KEY_UNIT_PRICE] ?? 0L)
             };
-            propInfo.unLockPrice = new Coin()
+            propInfo.unLockPrice = new com.melretra.yangyang.protobuf.Coin()
             {
                 type = (int)(long)(propData[KEY_UNLOCK_PRICE_TYPE] ?? 0L),
                 price = (int)(long)(propData[KEY_UNLOCK_PRICE] ?? 0L)
