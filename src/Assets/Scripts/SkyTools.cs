@@ -43,7 +43,7 @@ namespace Sky.Privirex
         }
 
         /// <summary>
-        /// 段位名称：段位名 + 等级，如 “黄金” + “III”
+        /// 段位名称：段位表的 name + lv
         /// </summary>
         public static string GetRankName(long score)
         {
