@@ -16,7 +16,7 @@ namespace Example
 
     static class Scenes
     {
-        public const string First = "login";
+        public const string First = "StartLoading";
 
         // The NGUI root every scene has: IView.Root is FindGameObjectWithTag("rootPanel"),
         // gameManager finds "UI Root/Camera/Panel", LoadingHandler finds "UI Root".
@@ -24,25 +24,35 @@ namespace Example
 
         public static readonly Dictionary<string, Obj[]> Table = new Dictionary<string, Obj[]>
         {
-            // The first scene. "GameMain" is kept across loads (MemoryPool and MainThreadCall call DontDestroyOnLoad).
+            // The first scene: NetworkConfig fetches the remote config; GameLoadResource loads the config tables,
+            // then has AssetBundleLoad download the bundles from its gameResUrl and loads "login". AssetBundleLoad
+            // reloads this scene when a download fails; NetWorkManager reloads it to go back to login.
             [First] = new[]
             {
-                new Obj("GameMain", null, true,
-                    "Sky.Privirex.MemoryPool",    // MemoryPool.Instance, set in its Awake, used by GameMain.Start and IView
-                    "Sky.Privirex.ViewManager",   // ViewManager.Instance, set in Awake; its navigation stack must outlive scenes
-                    "Sky.Privirex.MainThreadCall",
-                    "GameMain",
-                    "Sky.Privirex.NetWorkView"),
                 // NetworkConfig.GetInstance() is FindObjectOfType; it keeps itself (DontDestroyOnLoad).
                 // Its `notice` is switched on once the config came back; its `popUpTipSeed` is the PopupTip prefab.
                 new Obj("NetworkConfig/notice", null, false, "Sky.Privirex.NoticeMgr"),
                 new Obj("NetworkConfig/popUpTipSeed", null, false, "Sky.Privirex.PopupTip"),
                 new Obj("NetworkConfig", null, true, "Sky.Privirex.NetworkConfig"),
+                new Obj("GameLoadResource", null, true, "Sky.Privirex.AssetBundleLoad", "Sky.Privirex.GameLoadResource"),
+                UiRoot(),
+            },
+            // The login scene. "GameMain" is kept across loads (MemoryPool and MainThreadCall call DontDestroyOnLoad);
+            // GameMain.Start has MemoryPool.init load the downloaded bundles through AssetBundleLoad (FindObjectOfType).
+            ["login"] = new[]
+            {
+                new Obj("GameMain", null, true,
+                    "Sky.Privirex.MemoryPool",    // MemoryPool.Instance, set in its Awake, used by GameMain.Start and IView
+                    "Sky.Privirex.AssetBundleLoad",
+                    "Sky.Privirex.ViewManager",   // ViewManager.Instance, set in Awake; its navigation stack must outlive scenes
+                    "Sky.Privirex.MainThreadCall",
+                    "GameMain",
+                    "Sky.Privirex.NetWorkView"),
                 UiRoot(),
                 new Obj("UI Root/Camera/Panel/Login", null, true, "Sky.Privirex.LoginCtrl"),
+                // The car and the opening mask, then its `Login` tween shows the login panel.
+                new Obj("UI Root/Camera/Panel", "rootPanel", true, "Sky.Privirex.LoadingToLoginAnim"),
             },
-            // Loaded by NetWorkManager (reconnect) and AssetBundleLoad; LoadingHandler finds "ctrl".
-            ["StartLoading"] = new[] { UiRoot(), new Obj("UI Root/Camera/Panel/ctrl", null, true) },
             // The hall: its views (MainMenu, ...) are prefabs the view system puts under IView.Root.
             ["start"] = new[] { UiRoot() },
             // The battle: gameManager is FindObjectOfType; "LevelUI", "left_team", "right_team", "Prop" are found by name.
@@ -50,6 +60,7 @@ namespace Example
             {
                 UiRoot(),
                 new Obj("UI Root/Camera/Panel/LevelUI", null, true),
+                new Obj("UI Root/Camera/Panel/ctrl", null, true), // LoadingHandler's parent (gameManager shows and hides it)
                 new Obj("left_team/cd", null, true),
                 new Obj("left_team/extraSheep", null, true),
                 new Obj("right_team/extraSheep", null, true),

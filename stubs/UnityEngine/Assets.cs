@@ -52,6 +52,7 @@ namespace UnityEngine
     public class AssetBundleManifest : Object
     {
         internal readonly Dictionary<string, string[]> bundles = new Dictionary<string, string[]>();
+        public string[] GetAllAssetBundles() { return bundles.Keys.ToArray(); }
         public string[] GetDirectDependencies(string assetBundleName) { return bundles.TryGetValue(assetBundleName, out var d) ? d : new string[0]; }
         public string[] GetAllDependencies(string assetBundleName)
         {

@@ -27,7 +27,7 @@ namespace Sky.Privirex
         {
            
         }
-        public IEnumerator GetLoadAssetFromLocalFileAsync_IEnumerator<T>(string RootAssetsName, string AssetName, string LocalPath)
+        public IEnumerator GetLoadAssetFromLocalFileAsync_IEnumerator<T>(string RootAssetsName, string AssetName, string LocalPath) where T : UnityEngine.Object
         {
             Debug.LogError("AssetBundleLoad.SheepAbs 0 ");
             AssetBundle assetBundle =AssetBundleLoad.SheepAbs;
