@@ -27,6 +27,13 @@ namespace com.melretra.yangyang.protobuf {
 			get { return _propId; }
 			set { _propId = value; }
 		}
+		private long _tagUserid = default(long);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"tagUserid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(long))]
+		public long tagUserid {
+			get { return _tagUserid; }
+			set { _tagUserid = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		  { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
