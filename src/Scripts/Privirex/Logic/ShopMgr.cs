@@ -544,5 +544,20 @@ namespace Sky.Privirex
             
             return true;
         }
+
+        /// <summary>
+        /// 平台支付结果(PlatformInterFace.PurchaseResult): 有商品id为支付成功,否则支付失败
+        /// </summary>
+        public void OnPurchaseResult(string productId)
+        {
+            if (!string.IsNullOrEmpty(productId))
+            {
+                DispachNotify(MgrNotify.ShopMgr_purchaseSuccess, productId);
+            }
+            else
+            {
+                DispachNotify(MgrNotify.ShopMgr_purchaseFailed, productId);
+            }
+        }
     }
 }

@@ -123,7 +123,7 @@ namespace Sky.Privirex
 
         public virtual void PurchaseResult(string productId)
         {
-            IapShopMgr.Instance.OnPurchaseResult("" + productId);
+            ShopMgr.Instance.OnPurchaseResult("" + productId);
         }
 
 
