@@ -4,6 +4,14 @@ using UnityEngine;
 
 public abstract class UIRect : MonoBehaviour
 {
+    /// <summary>One side's anchor: its offset in pixels (kept; the stand-in does no anchoring layout). A value, so that a copied widget keeps its own.</summary>
+    public struct AnchorPoint
+    {
+        public int absolute;
+    }
+    public AnchorPoint leftAnchor;
+    public AnchorPoint rightAnchor;
+
     public abstract float alpha { get; set; }
     /// <summary>Alpha times the alphas of the UIRects above it.</summary>
     public float finalAlpha

@@ -22,6 +22,11 @@ namespace UnityEngine
             var local = new Vector3((p.x / Screen.width * 2f - 1f) * w, (p.y / Screen.height * 2f - 1f) * h, p.z);
             return transform.TransformPoint(local);
         }
+        /// <summary>A ray from the screen point on the camera's plane along the camera's forward.</summary>
+        public Ray ScreenPointToRay(Vector3 p)
+        {
+            return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0f)), transform.forward);
+        }
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
             var l = transform.InverseTransformPoint(p);

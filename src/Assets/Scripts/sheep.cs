@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using MonsterLove.StateMachine;
 using UniEventDispatcher;
-using UnityEngine.SceneManagement;
 
 using com.melretra.yangyang.protobuf;
 

@@ -31,7 +31,7 @@ namespace Sky.Privirex
 
                     Vector3 point = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z - Camera.main.gameObject.transform.position.z);
                     Vector3 realPoint = Camera.main.ScreenToWorldPoint(point);
-                    GameObject particle = ClickParticlePool.GetInstance().PopFreeObject(true);
+                    GameObject particle = Singleton<ClickParticlePool>.GetInstance().PopFreeObject(true);
                     particle.transform.position = new Vector3(realPoint.x, realPoint.y, 0);
                     particle.GetComponent<TweenAlpha>().ResetToBeginning();
                     particle.GetComponent<TweenAlpha>().PlayForward();

@@ -12,7 +12,7 @@ namespace Sky.Privirex
 
         public void FreeParticle()
         {
-            ClickParticlePool.GetInstance().PushFreeObject(gameObject);
+            Singleton<ClickParticlePool>.GetInstance().PushFreeObject(gameObject);
         }
     }
 }

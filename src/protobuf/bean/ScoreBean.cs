@@ -8,6 +8,7 @@ namespace com.melretra.yangyang.protobuf
 		private global::ProtoBuf.IExtension extensionObject;
 
 		public Score() { }
+		public Score(int addScore, int totalScore) { _addScore = addScore; _totalScore = totalScore; }
 
 		private int _addScore;
 		[global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MonsterLove.StateMachine;
-using UnityEngine.UI;
 using QFramework;
 
 
@@ -2346,7 +2345,7 @@ namespace Sky.Privirex
                     getCardCtrl(msg.newSheepQueue[temp].userId).sheepIconInit();
 
                 };
-                if (msg.propType == PropType.REFESH_ENEMY_CARD)
+                if (msg.propType == (int)PropType.REFESH_ENEMY_CARD)
                 {
                     if (msg.newSheepQueue[i].userId == _userid)
                     {
@@ -2360,7 +2359,7 @@ namespace Sky.Privirex
 
                     }
                 }
-                else if (msg.propType == PropType.REFESH_MY_CARD)
+                else if (msg.propType == (int)PropType.REFESH_MY_CARD)
                 {
 
                     if (msg.newSheepQueue[i].userId == _userid)

@@ -52,7 +52,7 @@ namespace Sky.Privirex
                     }, () =>
                     {
                         var userState = NetworkGameData.userStatus;
-                        return userState == UserStatus.none || userState == UserStatus.settlement;
+                        return userState == UserStatus.free || userState == UserStatus.settlement;
 
                     });
             }

@@ -362,10 +362,10 @@ namespace Sky.Privirex
                 var agreeInvitemessageResp = notify.agreeInvitemessageResp;
                 switch (agreeInvitemessageResp.handleMsg)
                 {
-                    case (int)yangyang.Type.HandleMsg.HandleMsgAgree:
+                    case (int)yangyang.Type.HandleMsg.Accept:
                         Accept(agreeInvitemessageResp.roomId);
                         break;
-                    case (int)yangyang.Type.HandleMsg.HandleMsgRefuse:
+                    case (int)yangyang.Type.HandleMsg.Refuse:
                         
                         Debuger.Log("receiveAgreeInvitemessageResp Refuse " + agreeInvitemessageResp.inviterid);
                         inviteUserID.Remove(agreeInvitemessageResp.inviterid);
@@ -389,10 +389,10 @@ namespace Sky.Privirex
                 var invitemessageBDC = _msg.invitemessageBDC;
                 switch (invitemessageBDC.handleMsg)
                 {
-                    case (int)yangyang.Type.HandleMsg.HandleMsgAgree:
+                    case (int)yangyang.Type.HandleMsg.Accept:
                         Accept(invitemessageBDC.roomId);
                         break;
-                    case (int)yangyang.Type.HandleMsg.HandleMsgRefuse:
+                    case (int)yangyang.Type.HandleMsg.Refuse:
                         {
                             if (invitemessageBDC.playerInfo.userId != NetworkGameData.Users.userId)
                             {
@@ -403,12 +403,12 @@ namespace Sky.Privirex
                             }
                         }
                         break;
-                    case (int)yangyang.Type.HandleMsg.HandleMsgCancel:
+                    case (int)yangyang.Type.HandleMsg.Cancel:
                         inviteUserID.Remove(invitemessageBDC.playerInfo.userId);
                         UniEventDispatcher.NotificationCenter.GetInstance()
                             .DispatchEvent(INVITETYPE.REMOVE_INVITT_POPUP + string.Empty, invitemessageBDC.playerInfo.userId);
                         break;
-                    case (int)yangyang.Type.HandleMsg.HandleMsgInvite:
+                    case (int)yangyang.Type.HandleMsg.Invite:
                         inviteUserID.Add(invitemessageBDC.playerInfo.userId);
                         UniEventDispatcher.NotificationCenter.GetInstance()
                             .DispatchEvent(INVITETYPE.ADD_INVITT_POPUP + string.Empty, invitemessageBDC.playerInfo);

@@ -105,7 +105,7 @@ namespace Sky.Privirex
             }
 
             int type = dicProp[commnd.propId].type;
-            if(type== (int)PropType.PROP_REMOVE)
+            if(type== (int)PropType.GAMEOBJECT_TRAP)
             {
                 Debug.Log("消羊" + commnd.sheepId);
                 sheep s = sheep.getSheep(commnd.sheepId);

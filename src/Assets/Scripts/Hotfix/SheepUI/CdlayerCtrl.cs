@@ -54,7 +54,7 @@ namespace Sky.Privirex {
             int level = 1;
             if (gameManager.GetInstance() != null && canCrazy) //加载阶段没有gameMangaer
             {
-                level = gameManager.GetInstance().Mode_fsm.State != GameModeState.NORMAL ? 2 : 1;
+                level = gameManager.GetInstance().Mode_fsm.State != GameMode.Normal ? 2 : 1;
             }
             if (LockCDTime > 0)
             {

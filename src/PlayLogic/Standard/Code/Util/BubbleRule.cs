@@ -16,5 +16,6 @@ namespace Sky.Privirex
         BUBBLE_RULE_TYPE_GetGlass = 0x70,			// 得到记分卡, 获得1~3分
         BUBBLE_RULE_TYPE_GetProp = 0x60,			// 得到道具
         BUBBLE_RULE_TYPE_RemoveProp = 0x50,			// 没有得到道具, 道具没有了
+        PRIROTY_MASK = 0xF0,                        // 优先级掩码(高4位)
     }
 }

@@ -90,6 +90,7 @@ namespace Sky.Privirex
     {
         WIND = 1, //挡风Buff
         DOUBLE_SCORE,//双倍积分Buff
+        TempReduceSpeed = DOUBLE_SCORE,//道具Buff(按线路)的上界，其上为水果Buff
         AddWeight,//加体重
         AddSpeed,//狂暴，加速度
         AddScoreMin,//加积分下限

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 using QFramework;
+using com.melretra.yangyang.protobuf;
 
 namespace Sky.Privirex
 {

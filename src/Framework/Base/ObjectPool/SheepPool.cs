@@ -1,0 +1,6 @@
+using UnityEngine;
+using Sky.Privirex;
+public class SheepPool : ObjectPool
+{
+
+}
