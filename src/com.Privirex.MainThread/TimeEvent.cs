@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityEngine.Events;
 namespace Sky.Privirex
 {
 public class TimeEvent : MonoBehaviour

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using com.melretra.yangyang.protobuf;
 
-using System.Message2Server;
-using System.Message2Client;
 
 namespace Sky.Privirex
 {

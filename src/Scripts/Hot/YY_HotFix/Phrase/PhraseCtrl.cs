@@ -2,7 +2,6 @@ using com.melretra.yangyang.protobuf;
 using QFramework;
 using System;
 using System.Collections.Generic;
-using UnityEngine.Assertions;
 using yangyang;
 using yangyang.Type;
 

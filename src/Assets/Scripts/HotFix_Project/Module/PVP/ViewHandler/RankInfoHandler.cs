@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Common;
-using System.Protocols;
 using com.melretra.yangyang.protobuf;
 using UnityEngine;
 
