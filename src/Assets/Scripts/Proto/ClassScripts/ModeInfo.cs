@@ -27,6 +27,22 @@ namespace com.melretra.yangyang.protobuf {
 			get { return _instruction; }
 			set { _instruction = value; }
 		}
+		
+		private string _name = "";
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string name {
+			get { return _name; }
+			set { _name = value; }
+		}
+		
+		private int _pointsMinLimit = default(int);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"pointsMinLimit", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int pointsMinLimit {
+			get { return _pointsMinLimit; }
+			set { _pointsMinLimit = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		  { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -140,18 +140,18 @@ namespace Sky.Privirex
             InitSlots();
             InitProps();
             Debuger.Log("sendPropResp");
-            if (IMgr.Notify.ContainsKey(IMgr.MgrNotify.ReadyFightMgr_InitedFinshed))
+            if (Notify.ContainsKey(IMgr.MgrNotify.ReadyFightMgr_InitedFinshed))
             {
-                IMgr.Notify[IMgr.MgrNotify.ReadyFightMgr_InitedFinshed](notifyPro);
+                Notify[IMgr.MgrNotify.ReadyFightMgr_InitedFinshed](notifyPro);
             }
 
             return true;
         }
         private bool ReadyFinshedResp(object notifyPro)
         {
-            if (IMgr.Notify.ContainsKey(IMgr.MgrNotify.ReadyFightMgr_ReadyFinshed))
+            if (Notify.ContainsKey(IMgr.MgrNotify.ReadyFightMgr_ReadyFinshed))
             {
-                IMgr.Notify[IMgr.MgrNotify.ReadyFightMgr_ReadyFinshed](notifyPro);
+                Notify[IMgr.MgrNotify.ReadyFightMgr_ReadyFinshed](notifyPro);
             }
             return true;
         }
@@ -163,23 +163,23 @@ namespace Sky.Privirex
             {
                 InitSlots();
             }
-            if (IMgr.Notify.ContainsKey(IMgr.MgrNotify.ReadyFightMgr_OpenSlot))
-                IMgr.Notify[IMgr.MgrNotify.ReadyFightMgr_OpenSlot](notifyPro);
+            if (Notify.ContainsKey(IMgr.MgrNotify.ReadyFightMgr_OpenSlot))
+                Notify[IMgr.MgrNotify.ReadyFightMgr_OpenSlot](notifyPro);
             return true;
         }
 
         private bool SaveSlotResp(object notifyPro)
         {
-            if (IMgr.Notify.ContainsKey(IMgr.MgrNotify.ReadyFightMgr_SaveSlots))
-                IMgr.Notify[IMgr.MgrNotify.ReadyFightMgr_SaveSlots](notifyPro);
+            if (Notify.ContainsKey(IMgr.MgrNotify.ReadyFightMgr_SaveSlots))
+                Notify[IMgr.MgrNotify.ReadyFightMgr_SaveSlots](notifyPro);
             return true;
         }
 
         
         private bool OpponenReadyBDC(NotifyProtocol notifyPro)
         {
-            if (IMgr.Notify.ContainsKey(IMgr.MgrNotify.ReadyFightMgr_OppoReadyBDC))
-                IMgr.Notify[IMgr.MgrNotify.ReadyFightMgr_OppoReadyBDC](notifyPro);
+            if (Notify.ContainsKey(IMgr.MgrNotify.ReadyFightMgr_OppoReadyBDC))
+                Notify[IMgr.MgrNotify.ReadyFightMgr_OppoReadyBDC](notifyPro);
             return true;
         }
     }

@@ -37,9 +37,9 @@ namespace Sky.Privirex
                 NotifyProtocol notify = new NotifyProtocol();
                 notify.result=9999;
                 notify.msg = "请先选择对战模式";
-                if (IMgr.Notify.ContainsKey(IMgr.MgrNotify.RoomChooseMgr_ShowView))
+                if (Notify.ContainsKey(IMgr.MgrNotify.RoomChooseMgr_ShowView))
                 {
-                    IMgr.Notify[IMgr.MgrNotify.RoomChooseMgr_ShowView](notify);
+                    Notify[IMgr.MgrNotify.RoomChooseMgr_ShowView](notify);
                 }
                 return;
             }
@@ -71,8 +71,8 @@ namespace Sky.Privirex
                 m_Rooms = notify.roomResp.roomInfo;
             }
 
-            if (IMgr.Notify.ContainsKey(IMgr.MgrNotify.RoomChooseMgr_ShowView))
-                IMgr.Notify[IMgr.MgrNotify.RoomChooseMgr_ShowView](notifyPro);
+            if (Notify.ContainsKey(IMgr.MgrNotify.RoomChooseMgr_ShowView))
+                Notify[IMgr.MgrNotify.RoomChooseMgr_ShowView](notifyPro);
             return true;
         }
 
@@ -88,8 +88,8 @@ namespace Sky.Privirex
                 }
             }
 
-            if (IMgr.Notify.ContainsKey(IMgr.MgrNotify.RoomChooseMgr_SignUp))
-                IMgr.Notify[IMgr.MgrNotify.RoomChooseMgr_SignUp](notifyPro);
+            if (Notify.ContainsKey(IMgr.MgrNotify.RoomChooseMgr_SignUp))
+                Notify[IMgr.MgrNotify.RoomChooseMgr_SignUp](notifyPro);
             return true;
         }
 
@@ -98,8 +98,8 @@ namespace Sky.Privirex
             NotifyProtocol notify = notifyPro as NotifyProtocol;
 
             Debug.Log(notify.roomResp.roomInfo.Count + " RoomCount");
-            if (IMgr.Notify.ContainsKey(IMgr.MgrNotify.RoomChooseMgr_MatchRank))
-                IMgr.Notify[IMgr.MgrNotify.RoomChooseMgr_MatchRank](notifyPro);
+            if (Notify.ContainsKey(IMgr.MgrNotify.RoomChooseMgr_MatchRank))
+                Notify[IMgr.MgrNotify.RoomChooseMgr_MatchRank](notifyPro);
             return true;
         }
 
