@@ -244,10 +244,10 @@ namespace Sky.Privirex
                             info.name = (string)prop["prop_name"];
                             info.instruction = (string)prop["prop_desc"];
                             info.attribute = (string)prop["prop_attr"];
-                            info.price = new Coin();
+                            info.price = new com.melretra.yangyang.protobuf.Coin();
                             info.price.type = (int)(long)prop["unit_price_type"];
                             info.price.price = (int)(long)prop["unit_price"];
-                            info.unLockPrice = new Coin();
+                            info.unLockPrice = new com.melretra.yangyang.protobuf.Coin();
                             info.unLockPrice.type = (int)(long?)(prop["unlock_price_type"] ?? 0L);
                             info.unLockPrice.price = (int)(long?)(prop["unlock_price"] ?? 0L);
                             notify.propInfoResp.propInfo.Add(info);

@@ -125,7 +125,7 @@ namespace Sky.Privirex
 
         public void InitPhraseList()
         {
-            phraseList = ShopMgr.Instance.GetShopContentWithTabId((int)ShopMgr.shopTabId.phrase);
+            phraseList = ShopMgr.Instance.GetShopContentWithTabId((int)ShopMgr.ProductEnum.phrase);
             CacheDic_PhraseName2PhraseItem();
         }
 

@@ -314,7 +314,7 @@ namespace Sky.Privirex
                 }
                 
             }
-            DispachNotify(MgrNotify.ShopMgr_renewChangeed);
+            DispachNotify(MgrNotify.ShopMgr_renewChangeed, renews);
             if (change)
             {
                 SaveRenewsData();

@@ -11,14 +11,14 @@ namespace Sky.Privirex
 	{
 		[SerializeField]
 		private ShopMgr.PopEnum curType;
-		public Dictionary<int, sheepFashionSheepType> sheepType;
+		public Dictionary<int, shopItemType> sheepType;
 		
 		public sheepFashionRoot()
 		{
-			this.sheepType = new Dictionary<int, sheepFashionSheepType>();
+			this.sheepType = new Dictionary<int, shopItemType>();
 			for (int i = 1; i < 6; i++)
 			{
-				this.sheepType.Add(i, new sheepFashionSheepType());
+				this.sheepType.Add(i, new shopItemType());
 			}
 		}
 

@@ -26,7 +26,7 @@ namespace Sky.Privirex
         /// </summary>
         public List<object> AllProductList;
         public List<object> productList;
-        public shopItemRoot productRoot = new shopItemRoot();
+        public sheepFashionRoot productRoot = new sheepFashionRoot();
 
         private sheepFashionShopCtrl()
         {
