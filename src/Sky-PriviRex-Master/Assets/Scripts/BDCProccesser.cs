@@ -29,6 +29,12 @@ namespace Sky.Privirex
         public const string SEASON_CHANGE = "SEASON_CHANGE";
         public const string RANKLEVEL_CHANGE = "RANKLEVEL_CHANGE";  //排位星数变化
         public const string RP_EMAIL_NEW_EMAILS = "RP_EMAIL_NEW_EMAILS";//新邮件红点数
+        //红点的key, ToString()与上面的常量相同
+        public enum BDCStringKey
+        {
+            RP_SOCIAL_NEW_CHAT,
+            RP_SOCIAL_NEW_FANS,
+        }
         private Dictionary<long, bool> FansMap;
 
         private UniEventDispatcher.NotificationCenter wacher
