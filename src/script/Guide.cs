@@ -1,4 +1,5 @@
 using UnityEngine;
+using Sky.Privirex;
 
 public class Guide : MonoBehaviour {
 

@@ -198,7 +198,7 @@ namespace Sky.Privirex
             Debug.LogError(QSingleton<GrassUpManager>.Instance.CurGrassState.nextLevelCost[0].num+" / "+ NetworkGameData.Users.gold);
             if (!QSingleton<GrassUpManager>.Instance.CheckIsMoneyEnough())
             {
-                AdsPopupTips((int)AdsViewManager.EntranceType.GrassUpGold);
+                AdsPopupTips((int)AdsViewCtrl.EntranceType.GrassUpGold);
             }
             else
             {
@@ -214,7 +214,7 @@ namespace Sky.Privirex
             int needDiamond = (int)span.TotalMinutes / 5 + 1;
             if (needDiamond > NetworkGameData.Users.diamond)
             {
-                AdsPopupTips((int)AdsViewManager.EntranceType.GrassUpDiamond);
+                AdsPopupTips((int)AdsViewCtrl.EntranceType.GrassUpDiamond);
             }
             else
                 ctrl.GrassUpSpeed();

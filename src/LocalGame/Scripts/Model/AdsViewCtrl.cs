@@ -10,6 +10,13 @@ public class AdsViewCtrl : ICtrl
 {
 	public static readonly AdsViewCtrl Instance = new AdsViewCtrl();
 
+	//看广告的入口 (广告奖励类型)
+	public enum EntranceType
+	{
+		GrassUpGold = (int)yangyang.Type.CoinType.GOLD,     //草场升级金币不足
+		GrassUpDiamond = (int)yangyang.Type.CoinType.JEW,   //草场加速嫩草不足
+	}
+
 	public int leftAdsTime ;
 
     public int MaxAdsCount = 20;

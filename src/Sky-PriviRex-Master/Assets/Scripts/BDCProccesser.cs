@@ -48,7 +48,7 @@ namespace Sky.Privirex
         }
         void Awake()
         {
-            BDCProccesser.SetInstance(this);
+            SetInstance(this);
         }
         // Use this for initialization
         void Start()

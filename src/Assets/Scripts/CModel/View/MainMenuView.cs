@@ -110,7 +110,7 @@ namespace Sky.Privirex
             string guideName = "FirstGuide" + level;
 
             if(NetworkGameData.FinishGuide != null && NetworkGameData.FinishGuide.Contains(guideName)
-                || PlayerPrefsManager.getVal<int>(guideName) == 1)
+                || PlayerPrefsManager.getVal<int>(guideName, 0) == 1)
             {
                 bret = true;
 
@@ -293,7 +293,7 @@ namespace Sky.Privirex
         }
         void GrassUpRedPointRefresh(Notification obj)
         {
-            if ((int)obj.param == (int)GrassState.GRASSUP_AWAIT_READY || (int)obj.param == (int)GrassState.GRASSUP_READY_DOWN)
+            if ((int)obj.param == (int)GrassUpManager.StateType.Busy || (int)obj.param == (int)GrassUpManager.StateType.CanUpgrade)
             {
                 transform.Find("content/Grid/menu_home/redpoint").gameObject.SetActive(true);
             }

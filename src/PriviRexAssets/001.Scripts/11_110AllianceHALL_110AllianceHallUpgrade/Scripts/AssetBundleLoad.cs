@@ -75,9 +75,9 @@ namespace Sky.Privirex
             //当www请求returnData错误
             if (www.error != null)
             {
-                    PopupTip.Show(IView.Root, string.Empty, "无法连接更新服务器，请检查网络", btn1Str: "重新加载", btn2Str: "退出",_Action1:()=> {                        
+                    PopupTip.Show(IView.Root, string.Empty, "无法连接更新服务器，请检查网络", btn_confirm: "重新加载", btn_cancel: "退出",action_confirm:()=> {                        
                         Application.LoadLevel("StartLoading");
-                    },_Action2:()=> {                       
+                    },action_cancel:()=> {                       
                         Application.Quit();
                     });
                 var error = www.error + " => " + message;
@@ -253,7 +253,7 @@ namespace Sky.Privirex
             }
             catch (Exception)
             {
-                PopupTip.Show(IView.Root, string.Empty, "解压资源文件失败,请检查权限或重启手机", string.Empty, btn2Str: "退出", _Action2: () => {                 
+                PopupTip.Show(IView.Root, string.Empty, "解压资源文件失败,请检查权限或重启手机", string.Empty, btn_cancel: "退出", action_cancel: () => {                 
                     Application.Quit();
                 });
                 throw;

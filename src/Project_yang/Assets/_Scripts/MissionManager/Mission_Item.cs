@@ -1,3 +1,4 @@
+using QFramework;
 using UnityEngine;
 
 namespace Sky.Privirex

@@ -97,7 +97,7 @@ namespace Sky.Privirex
 
         public void OnClickExit()
         {
-            IView.BackView();
+            BackView();
         }
 
         public void OnClickTeachLevel()
