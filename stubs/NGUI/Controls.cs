@@ -1,4 +1,4 @@
-// Stands in for NGUI's controls (UIButtonColor, UIButton, UIInput, UIToggle, UIProgressBar, UIScrollBar, UICamera, UIDragScrollView): they hold their state and fire their EventDelegate lists.
+// Stands in for NGUI's controls (UIButtonColor, UIButton, UIEventTrigger, UIInput, UIToggle, UIProgressBar, UIScrollBar, UICamera, UIDragScrollView): they hold their state and fire their EventDelegate lists.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -72,6 +72,19 @@ public class UIButton : UIButtonColor
         if (current != null || !isEnabled) return;
         current = this;
         try { EventDelegate.Execute(onClick); } finally { current = null; }
+    }
+}
+
+public class UIEventTrigger : MonoBehaviour
+{
+    public List<EventDelegate> onPress = new List<EventDelegate>();
+    public List<EventDelegate> onRelease = new List<EventDelegate>();
+
+    /// <summary>NGUI's OnPress message: runs onPress when pressed, onRelease when let go.</summary>
+    void OnPress(bool pressed)
+    {
+        if (!enabled) return;
+        EventDelegate.Execute(pressed ? onPress : onRelease);
     }
 }
 

@@ -162,6 +162,8 @@ public class UIScrollView : MonoBehaviour
     /// <summary>The last drag amount set (0..1 on each axis).</summary>
     public Vector2 DragAmount { get { return dragAmount; } }
     public Bounds bounds { get { return NGUIMath.CalculateRelativeWidgetBounds(transform, transform); } }
+    /// <summary>The UICenterOnChild that centres this view's content (on the content under the view).</summary>
+    public UICenterOnChild centerOnChild { get { return GetComponentInChildren<UICenterOnChild>(); } }
 
     void Awake() { list.Add(this); }
     void OnDestroy() { list.Remove(this); }
@@ -271,12 +273,12 @@ public class UIWrapContent : MonoBehaviour
         }
         WrapContent();
     }
-    /// <summary>The real (data) index of an item at a local position: position / itemSize along the axis (as NGUI: x, or y for vertical lists).</summary>
+    /// <summary>The real (data) index of an item at a local position: position / itemSize along the axis (x, or -y for vertical lists, so that indices count down the list from 0).</summary>
     public int getRealIndex(Vector3 pos)
     {
         var sv = GetComponentInParent<UIScrollView>();
         bool horizontal = sv == null || sv.movement != UIScrollView.Movement.Vertical;
-        return horizontal ? Mathf.RoundToInt(pos.x / itemSize) : Mathf.RoundToInt(pos.y / itemSize);
+        return horizontal ? Mathf.RoundToInt(pos.x / itemSize) : Mathf.RoundToInt(-pos.y / itemSize);
     }
     public virtual void SortAlphabetically() { SortBasedOnScrollMovement(); }
 
@@ -295,6 +297,125 @@ public class UIWrapContent : MonoBehaviour
                 if (onInitializeItem != null) onInitializeItem(t.gameObject, i, realIndex);
             }
         }
+    }
+
+    // This game's extended UIWrapContent: the limits are the data range [minIndex, maxIndex) (maxIndex a count),
+    // the scroll view's local position is the scroll position (0 = first item at the panel's start edge).
+
+    /// <summary>Items go round: real indices taken modulo the range, and the scroll position is not limited.</summary>
+    public bool wrapInCircle;
+
+    bool horizontalList { get { var sv = GetComponentInParent<UIScrollView>(); return sv == null || sv.movement != UIScrollView.Movement.Vertical; } }
+    /// <summary>How many whole items the scroll view's panel shows along the axis (at least 1).</summary>
+    int visibleCount
+    {
+        get
+        {
+            var sv = GetComponentInParent<UIScrollView>();
+            var p = sv != null ? sv.panel : null;
+            if (p == null || itemSize <= 0) return 1;
+            Vector2 view = p.GetViewSize();
+            return Mathf.Max(1, Mathf.FloorToInt((horizontalList ? view.x : view.y) / itemSize));
+        }
+    }
+    /// <summary>The scroll position (scroll view local position) in items: -x / itemSize, or y / itemSize for vertical lists.</summary>
+    float scrolledItems(Vector3 scrollPos) { return (horizontalList ? -scrollPos.x : scrollPos.y) / itemSize; }
+    Vector3 withScrolledItems(Vector3 scrollPos, int items)
+    {
+        if (horizontalList) scrollPos.x = -items * itemSize; else scrollPos.y = items * itemSize;
+        return scrollPos;
+    }
+    /// <summary>The real index passed to onInitializeItem: modulo the range when wrapInCircle.</summary>
+    int dataIndex(int realIndex)
+    {
+        int count = maxIndex - minIndex;
+        if (!wrapInCircle || count <= 0) return realIndex;
+        return minIndex + ((realIndex - minIndex) % count + count) % count;
+    }
+    void collectChildren()
+    {
+        mChildren.Clear();
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            var t = transform.GetChild(i);
+            if (!hideInactive || t.gameObject.activeInHierarchy) mChildren.Add(t);
+        }
+    }
+    /// <summary>Puts the children at consecutive real indices from `first` and fills each through onInitializeItem (out-of-range indices included: the callback hides those).</summary>
+    void placeChildrenFrom(int first)
+    {
+        for (int i = 0; i < mChildren.Count; i++)
+        {
+            var t = mChildren[i];
+            if (t == null) continue;
+            var pos = getRealShouldPos(first + i);
+            t.localPosition = new Vector3(pos.x, pos.y, t.localPosition.z);
+            if (onInitializeItem != null) onInitializeItem(t.gameObject, i, dataIndex(first + i));
+        }
+    }
+    /// <summary>The first real index the children should cover so that `index` is among them, kept within the limits (unless wrapInCircle).</summary>
+    int firstChildIndex(int index)
+    {
+        if (wrapInCircle) return index;
+        return Mathf.Clamp(index, minIndex, Mathf.Max(minIndex, maxIndex - mChildren.Count));
+    }
+    int currentScrollIndex()
+    {
+        var sv = GetComponentInParent<UIScrollView>();
+        return sv != null ? Mathf.FloorToInt(scrolledItems(sv.transform.localPosition) + 0.001f) : 0;
+    }
+
+    /// <summary>The local position (in this wrap's space) of the item with a real index: index * itemSize along x, or down y for vertical lists.</summary>
+    public Vector3 getRealShouldPos(int realIndex)
+    {
+        return horizontalList ? new Vector3(realIndex * itemSize, 0, 0) : new Vector3(0, -realIndex * itemSize, 0);
+    }
+    /// <summary>Rounds a scroll view position to whole items and keeps it within the limits: from minIndex to the last position that still fills the panel (not limited when wrapInCircle).</summary>
+    public void RoundSpringLimit(ref Vector3 scrollPos)
+    {
+        int items = Mathf.RoundToInt(scrolledItems(scrollPos));
+        if (!wrapInCircle) items = Mathf.Clamp(items, minIndex, Mathf.Max(minIndex, maxIndex - visibleCount));
+        scrollPos = withScrolledItems(scrollPos, items);
+    }
+    /// <summary>The scroll view position that shows the item of a real index first, within the limits.</summary>
+    public Vector3 getRealIndexShouldSpringPOS(int realIndex)
+    {
+        var sv = GetComponentInParent<UIScrollView>();
+        Vector3 pos = withScrolledItems(sv != null ? sv.transform.localPosition : Vector3.zero, realIndex);
+        RoundSpringLimit(ref pos);
+        return pos;
+    }
+    /// <summary>Whether the scroll view can page back towards minIndex.</summary>
+    public bool couldSpringBack()
+    {
+        if (wrapInCircle) return maxIndex > minIndex;
+        var sv = GetComponentInParent<UIScrollView>();
+        return sv != null && Mathf.RoundToInt(scrolledItems(sv.transform.localPosition)) > minIndex;
+    }
+    /// <summary>Whether the scroll view can page on towards maxIndex (items left beyond the panel's end).</summary>
+    public bool couldSpringForward()
+    {
+        if (wrapInCircle) return maxIndex > minIndex;
+        var sv = GetComponentInParent<UIScrollView>();
+        return sv != null && Mathf.RoundToInt(scrolledItems(sv.transform.localPosition)) < maxIndex - visibleCount;
+    }
+    /// <summary>Lines the children up again from real index 0 (the scroll view at its start) and refills them.</summary>
+    public void ResetChildPositions()
+    {
+        collectChildren();
+        placeChildrenFrom(firstChildIndex(0));
+    }
+    /// <summary>Moves the children to cover the items the scroll view now shows and refills them (after the limits or the data changed).</summary>
+    public void RefreshChildData()
+    {
+        collectChildren();
+        placeChildrenFrom(firstChildIndex(currentScrollIndex()));
+    }
+    /// <summary>Moves the children to cover the item of a real index (and those after it) and refills them.</summary>
+    public void WrapChildPosWithRealIndex(int realIndex)
+    {
+        collectChildren();
+        placeChildrenFrom(firstChildIndex(realIndex));
     }
 }
 
