@@ -399,6 +399,12 @@ public class UIWrapContent : MonoBehaviour
         var sv = GetComponentInParent<UIScrollView>();
         return sv != null && Mathf.RoundToInt(scrolledItems(sv.transform.localPosition)) < maxIndex - visibleCount;
     }
+    /// <summary>Whether the scroll view shows the last items (nothing left beyond the panel's end).</summary>
+    public bool isInBottom()
+    {
+        var sv = GetComponentInParent<UIScrollView>();
+        return sv != null && Mathf.RoundToInt(scrolledItems(sv.transform.localPosition)) >= maxIndex - visibleCount;
+    }
     /// <summary>Lines the children up again from real index 0 (the scroll view at its start) and refills them.</summary>
     public void ResetChildPositions()
     {

@@ -40,7 +40,7 @@ namespace XLua
     [HotfixDelegate]
     public delegate UnityEngine.Texture2D __Gen_Hotfix_Delegate375(object p0);
     [HotfixDelegate]
-    public delegate Sky.Privirex.Guide __Gen_Hotfix_Delegate376(object p0);
+    public delegate global::Guide __Gen_Hotfix_Delegate376(object p0);
     [HotfixDelegate]
     public delegate System.Collections.IEnumerator __Gen_Hotfix_Delegate377(object p0, float p1, int p2);
     [HotfixDelegate]
@@ -206,9 +206,9 @@ namespace XLua
     [HotfixDelegate]
     public delegate bool __Gen_Hotfix_Delegate45(object p0, long p1, int p2);
     [HotfixDelegate]
-    public delegate bool __Gen_Hotfix_Delegate450(System.Collections.Generic.KeyValuePair<long, Sky.Privirex.GameFrame> p0);
+    public delegate bool __Gen_Hotfix_Delegate450(System.Collections.Generic.KeyValuePair<long, com.melretra.yangyang.protobuf.GameFrameBDC> p0);
     [HotfixDelegate]
-    public delegate Sky.Privirex.LoadingView __Gen_Hotfix_Delegate451();
+    public delegate Sky.Privirex.LoadingHandler __Gen_Hotfix_Delegate451();
     [HotfixDelegate]
     public delegate void __Gen_Hotfix_Delegate452(object p0, object p1, float p2);
     [HotfixDelegate]
