@@ -12,7 +12,7 @@ example_dll="$root/example/bin/Debug/net10.0/Example.dll"
 if [ ! -f "$server_dll" ] || [ ! -f "$example_dll" ] || \
    [ -n "$(find "$root/src" "$root/stubs" "$root/example" \( -name '*.cs' -o -name '*.csproj' \) -not -path '*/obj/*' -not -path '*/bin/*' -newer "$example_dll" -print -quit)" ]; then
   echo "[start] building" >&2
-  (cd "$root" && dotnet build Sheep.slnx -v q -nologo >&2)
+  (cd "$root" && dotnet build Sheep.slnx -v q -nologo -clp:ErrorsOnly >&2)
 fi
 
 # The server stand-in, in the background; its first stdout line gives the ports.
