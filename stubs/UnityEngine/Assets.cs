@@ -9,7 +9,10 @@ namespace UnityEngine
 {
     public class AsyncOperation : YieldInstruction
     {
-        public bool isDone { get; internal set; } = true;
+        // As in Unity, a load is never done in the frame that asked for it: it is done from the next frame on.
+        readonly int startFrame = Time.frameCount;
+        bool? done;
+        public bool isDone { get { return done ?? Time.frameCount > startFrame; } internal set { done = value; } }
         public float progress { get { return isDone ? 1f : 0f; } }
         public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
