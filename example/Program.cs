@@ -124,8 +124,23 @@ namespace Example
             Say("scene '" + scene + "': building its roots");
             var kept = EngineLoop.Roots.Select(r => r.name).ToHashSet();
             var made = new List<(Obj obj, GameObject go)>();
+            var prefabs = new Dictionary<string, GameObject>(); // "owner path/field" -> the prefab asset
+            foreach (var o in Scenes.For(scene).Where(o => o.AssetName != null))
+            {
+                if (kept.Contains(o.Path.Split('/')[0])) continue;
+                var asset = EngineLoop.CreatePlaceholderAsset(o.AssetName);
+                foreach (var s in o.Scripts)
+                {
+                    var t = FindType(s);
+                    if (t == null || !typeof(Component).IsAssignableFrom(t)) { Say("  skipped " + s + " on prefab " + o.AssetName + ": type not in the build"); continue; }
+                    asset.AddComponent(t);
+                }
+                prefabs[o.Path] = asset;
+                Say("  " + o.Path + ": the prefab " + o.AssetName + " {" + string.Join(", ", o.Scripts) + "}");
+            }
             foreach (var o in Scenes.For(scene))
             {
+                if (o.AssetName != null) continue;
                 var parts = o.Path.Split('/');
                 if (kept.Contains(parts[0])) { Say("  " + o.Path + ": kept from the last scene"); continue; }
                 var go = EngineLoop.Roots.FirstOrDefault(r => r.name == parts[0]) ?? EngineLoop.CreatePlaceholder(parts[0]);
@@ -140,8 +155,25 @@ namespace Example
                 {
                     var t = FindType(s);
                     if (t == null || !typeof(Component).IsAssignableFrom(t)) { Say("  skipped " + s + " on " + o.Path + ": type not in the build"); continue; }
-                    go.AddComponent(t);
+                    var owner = o;
+                    EngineLoop.AddComponent(go, t, c => Deserialize(c, owner, prefabs));
                     Say("  " + o.Path + ": " + t.FullName);
+                }
+            }
+        }
+
+        // The scene's serialized values for one script: its prefab references and the table's field values.
+        static void Deserialize(Component c, Obj o, Dictionary<string, GameObject> prefabs)
+        {
+            const BindingFlags F = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            for (var t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            {
+                foreach (var f in t.GetFields(F | BindingFlags.DeclaredOnly))
+                {
+                    if (prefabs.TryGetValue(o.Path + "/" + f.Name, out var asset))
+                        f.SetValue(c, f.FieldType == typeof(GameObject) ? asset : (object)asset.GetComponent(f.FieldType));
+                    else if (o.Fields.TryGetValue(f.Name, out var value))
+                        f.SetValue(c, value());
                 }
             }
         }

@@ -222,6 +222,21 @@ namespace UnityEngine
 
         /// <summary>Makes a blank placeholder GameObject in the scene (missing art): its missing children and components are made on demand.</summary>
         public static GameObject CreatePlaceholder(string name) { return new GameObject(name, false, true); }
+        /// <summary>Makes a blank placeholder asset (a prefab a scene refers to: not in the scene, no messages until instantiated).</summary>
+        public static GameObject CreatePlaceholderAsset(string name) { return new GameObject(name, true, true); }
+
+        /// <summary>As a scene load does: the component is made, its serialized fields are set (<paramref name="deserialize"/>), then Awake.</summary>
+        public static Component AddComponent(GameObject go, Type type, Action<Component> deserialize)
+        {
+            if (deserialize == null) return go.AddComponent(type);
+            var c = (Component)Activator.CreateInstance(type, true);
+            c.go = go;
+            go.components.Add(c);
+            deserialize(c);
+            if (go.placeholder && c is MonoBehaviour) Placeholders.FillFields(c);
+            if (!go.isAsset && go.activeInHierarchy) Awaken(c);
+            return c;
+        }
 
         /// <summary>Finds a scene object by path from a root ("UI Root/Camera/Panel"), active or not.</summary>
         public static GameObject FindByPath(string path)
