@@ -157,7 +157,8 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Files under Application.dataPath/Resources: text files load as TextAsset; a GameObject no file provides is a blank placeholder.</summary>
+    /// <summary>Files under Application.dataPath/Resources: text files load as TextAsset; a prefab is a `.prefab` file in the bundle form
+    /// (its root's scripts); a GameObject no file provides is a blank placeholder.</summary>
     public static class Resources
     {
         static readonly Dictionary<string, GameObject> placeholders = new Dictionary<string, GameObject>();
@@ -180,7 +181,14 @@ namespace UnityEngine
             if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 if (!placeholders.TryGetValue(path, out var go) || go == null)
-                    placeholders[path] = go = new GameObject(Path.GetFileName(path), true, true);
+                {
+                    // A prefab file is, in its plainest form, the bundle line of its root: `name Namespace.ScriptType ...`.
+                    var prefab = Path.Combine(root, path + ".prefab");
+                    go = File.Exists(prefab)
+                        ? AssetBundle.LoadFromMemory(File.ReadAllBytes(prefab)).LoadAsset<GameObject>(Path.GetFileName(path))
+                        : null;
+                    placeholders[path] = go = go ?? new GameObject(Path.GetFileName(path), true, true);
+                }
                 return typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : go;
             }
             return null;
