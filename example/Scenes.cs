@@ -59,6 +59,10 @@ namespace Example
                     "Sky.Privirex.MainThreadCall",
                     "GameMain",
                     "Sky.Privirex.NetWorkView",
+                    // Singleton2Mono instances set in Awake: BDCProccesser listens for the login and serves the hall's red points,
+                    // FlyLblStack shows the flying tips; both live on across scenes.
+                    "Sky.Privirex.BDCProccesser",
+                    "Sky.Privirex.FlyLblStack",
                     // SoundManager.Instance (set in Awake) plays the menus' and the battle's sounds, so it lives on the kept object.
                     "Sky.Privirex.SoundManager")
                     .With("audios", () => Clips("Sky.Privirex.SoundManager+SoundEnum")),
