@@ -68,7 +68,8 @@ namespace UnityEngine
 
     /// <summary>
     /// In its plainest form a text file, one asset a line: `assetName Namespace.ScriptType [more types]`.
-    /// LoadAsset gives a placeholder GameObject named after the asset with those scripts on its root.
+    /// LoadAsset gives a placeholder GameObject named after the asset with those scripts on its root; a line
+    /// `assetName/child/path Namespace.ScriptType ...` names an object inside it (made in line order) and its scripts.
     /// </summary>
     public class AssetBundle : Object
     {
@@ -99,12 +100,27 @@ namespace UnityEngine
         public Object LoadAsset(string name, Type type)
         {
             if (name == null || !entries.TryGetValue(name, out var types)) return null;
-            if (!loaded.TryGetValue(name, out var asset)) loaded[name] = asset = Make(name, types);
+            if (!loaded.TryGetValue(name, out var asset))
+            {
+                loaded[name] = asset = Make(name, types);
+                // Lines `asset/child/path Script ...` name objects inside the prefab that the code walks (GetChild) and their scripts.
+                if (asset is GameObject root)
+                    foreach (var e in entries.Where(e => e.Key.StartsWith(name + "/", StringComparison.OrdinalIgnoreCase)))
+                    {
+                        var child = root.transform.Find(e.Key.Substring(name.Length + 1)).gameObject;
+                        foreach (var tn in e.Value)
+                        {
+                            var t = FindType(tn);
+                            if (t == null || !typeof(Component).IsAssignableFrom(t)) { Debug.LogWarning("AssetBundle: no script type " + tn + " for " + e.Key); continue; }
+                            child.AddComponent(t);
+                        }
+                    }
+            }
             if (asset != null && !type.IsInstanceOfType(asset))
                 return asset is GameObject g && typeof(Component).IsAssignableFrom(type) ? g.GetComponent(type) : null;
             return asset;
         }
-        public Object[] LoadAllAssets() { return entries.Keys.Select(n => LoadAsset(n)).Where(a => a != null).ToArray(); }
+        public Object[] LoadAllAssets() { return entries.Keys.Where(n => !n.Contains('/')).Select(n => LoadAsset(n)).Where(a => a != null).ToArray(); }
         public T[] LoadAllAssets<T>() where T : Object { return LoadAllAssets().OfType<T>().ToArray(); }
         public AssetBundleRequest LoadAssetAsync(string name) { var a = LoadAsset(name); return new AssetBundleRequest { asset = a, allAssets = new[] { a } }; }
         public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object { var a = LoadAsset<T>(name); return new AssetBundleRequest { asset = a, allAssets = new Object[] { a } }; }
