@@ -289,6 +289,7 @@ namespace UnityEngine
             Messages.Send(mb, now ? "OnEnable" : "OnDisable");
         }
 
+        static readonly HashSet<GameObject> dying = new HashSet<GameObject>();
         internal static void ScheduleDestroy(Object o, float t) { pendingDestroy.Add((o, Time.time + t)); }
 
         internal static void DestroyNow(Object o)
@@ -296,20 +297,30 @@ namespace UnityEngine
             if (o.destroyed) return;
             if (o is GameObject go)
             {
-                foreach (var ch in go.transform.children.ToArray()) DestroyNow(ch.gameObject);
-                bool active = go.activeInHierarchy;
-                foreach (var c in go.components.ToArray())
+                // As in Unity, the whole hierarchy gets its OnDisable and OnDestroy while all of it can still be reached;
+                // only then is it gone.
+                if (!dying.Add(go)) return;
+                var all = new List<GameObject>();
+                void Collect(GameObject g) { all.Add(g); foreach (var ch in g.transform.children.ToArray()) Collect(ch.gameObject); }
+                Collect(go);
+                var active = all.ToDictionary(g => g, g => g.activeInHierarchy);
+                foreach (var g in all)
+                    foreach (var c in g.components.ToArray())
+                        if (c is MonoBehaviour mb && mb.awoken && active[g] && mb.enabledFlag && !mb.destroyed) Messages.Send(mb, "OnDisable");
+                foreach (var g in all)
+                    foreach (var c in g.components.ToArray())
+                        if (c is MonoBehaviour mb && mb.awoken && !mb.destroyed)
+                        {
+                            Messages.Send(mb, "OnDestroy");
+                            mb.StopAllCoroutines(); mb.CancelInvoke();
+                        }
+                foreach (var g in all)
                 {
-                    if (c is MonoBehaviour mb && mb.awoken)
-                    {
-                        if (active && mb.enabledFlag) Messages.Send(mb, "OnDisable");
-                        Messages.Send(mb, "OnDestroy");
-                        mb.StopAllCoroutines(); mb.CancelInvoke();
-                    }
-                    c.destroyed = true;
+                    foreach (var c in g.components) c.destroyed = true;
+                    g.destroyed = true;
                 }
                 go.transform.parentTf?.children.Remove(go.transform);
-                go.destroyed = true;
+                dying.Remove(go);
             }
             else if (o is Transform tr) { DestroyNow(tr.gameObject); }
             else if (o is Component c)

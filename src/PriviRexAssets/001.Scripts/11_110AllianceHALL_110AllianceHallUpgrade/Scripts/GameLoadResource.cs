@@ -22,7 +22,7 @@ namespace Sky.Privirex
         /// <summary>
         /// 随游戏发布的配置表(Resources下的json), 按文件名装配到 SheepJsonDate
         /// </summary>
-        static readonly string[] jsonTables = { "localization", "tbl_system_config", "bubble", "tbl_prop_info", "tbl_prop_mall", "ShopConfig", "tbl_season_level_rewards", "tbl_mission_info" };
+        static readonly string[] jsonTables = { "localization", "tbl_system_config", "bubble", "tbl_prop_info", "tbl_prop_mall", "ShopConfig", "tbl_season_level_rewards", "tbl_mission_info", "tbl_res_warehouse_level_info" };
 
         void Awake()
         {
