@@ -2,6 +2,8 @@
 # The start command: builds if needed, starts the game server stand-in, then runs the example host
 # with stdin passed through (typed commands), and stops the server when the example exits.
 # Usage: bash example/start.sh [profile dir]      e.g. printf 'wait 3\nshow\nquit\n' | bash example/start.sh /tmp/p1
+# The server keeps its players beside the profile (<profile dir>.server.json): a fresh profile is a fresh world,
+# starting again with the same profile finds the player it registered.
 set -euo pipefail
 root="$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)"
 profile="${1:-${SHEEP_PROFILE:-./profile}}"
@@ -17,7 +19,8 @@ fi
 
 # The server stand-in, in the background; its first stdout line gives the ports.
 server_out="$(mktemp)"
-dotnet "$server_dll" --http 0 --tcp 0 >"$server_out" 2>&1 &
+mkdir -p "$profile"
+dotnet "$server_dll" --http 0 --tcp 0 --state "${profile%/}.server.json" >"$server_out" 2>&1 &
 server_pid=$!
 trap 'kill "$server_pid" 2>/dev/null; wait "$server_pid" 2>/dev/null; rm -f "$server_out"' EXIT
 ready=""

@@ -26,12 +26,13 @@ namespace GameServerStandIn
         private Timer keepAlive;
 
         /// <summary>Starts both listeners. <paramref name="dataPath"/> is the data folder or its seed.json;
-        /// a port of 0 picks a free one. keepAliveSeconds 0 sends no KeepAliveBDC pushes.</summary>
-        public static GameServer Start(string dataPath, int httpPort = 0, int tcpPort = 0, int keepAliveSeconds = 5)
+        /// a port of 0 picks a free one. keepAliveSeconds 0 sends no KeepAliveBDC pushes. <paramref name="statePath"/>, when
+        /// given, is the file where the players and changed replies are kept across runs (as a server keeps its accounts).</summary>
+        public static GameServer Start(string dataPath, int httpPort = 0, int tcpPort = 0, int keepAliveSeconds = 5, string statePath = null)
         {
             string dir = File.Exists(dataPath) ? Path.GetDirectoryName(Path.GetFullPath(dataPath)) : Path.GetFullPath(dataPath);
             string seedFile = File.Exists(dataPath) ? dataPath : Path.Combine(dir, "seed.json");
-            var server = new GameServer { DataDir = dir, Seed = Seed.Load(seedFile) };
+            var server = new GameServer { DataDir = dir, Seed = Seed.Load(seedFile, statePath) };
             server.game = new GameFront(server.Seed);
             server.TcpPort = server.game.Start(tcpPort);
             server.http = new HttpFront(dir, () => server.TcpPort);
@@ -71,7 +72,8 @@ namespace GameServerStandIn
     }
 
     /// <summary>The seed file: players (the template for new ones and those already there) and, by reply type
-    /// name, the reply each request gets. Registered players and changes are kept here, in memory.</summary>
+    /// name, the reply each request gets. Registered players and changes are kept here, in memory, and in the
+    /// state file when there is one.</summary>
     public sealed class Seed
     {
         public static readonly JsonSerializerOptions Json = new JsonSerializerOptions
@@ -89,10 +91,20 @@ namespace GameServerStandIn
         private readonly Dictionary<string, object> changed = new Dictionary<string, object>();
         private readonly List<PlayerInfo> players = new List<PlayerInfo>();
         private readonly Dictionary<string, long> thirdIds = new Dictionary<string, long>();
+        private string statePath;
 
-        public static Seed Load(string path)
+        /// <summary>What a run leaves for the next: the players (the seed's and the registered ones), the known
+        /// third-party ids and the replies requests changed.</summary>
+        private sealed class State
         {
-            var seed = new Seed();
+            public List<PlayerInfo> players { get; set; }
+            public Dictionary<string, long> thirdIds { get; set; }
+            public Dictionary<string, JsonElement> replies { get; set; }
+        }
+
+        public static Seed Load(string path, string statePath = null)
+        {
+            var seed = new Seed { statePath = statePath };
             using (var doc = JsonDocument.Parse(File.ReadAllText(path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
             {
                 var root = doc.RootElement;
@@ -104,7 +116,23 @@ namespace GameServerStandIn
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();
             }
+            if (statePath != null && File.Exists(statePath))
+            {
+                var state = JsonSerializer.Deserialize<State>(File.ReadAllText(statePath), Json);
+                if (state.players != null) { seed.players.Clear(); seed.players.AddRange(state.players); }
+                if (state.thirdIds != null) foreach (var kv in state.thirdIds) seed.thirdIds[kv.Key] = kv.Value;
+                if (state.replies != null) foreach (var kv in state.replies) seed.replies[kv.Key] = kv.Value.Clone();
+            }
             return seed;
+        }
+
+        // Writes the state file (under the lock).
+        private void Save()
+        {
+            if (statePath == null) return;
+            var state = new State { players = players, thirdIds = thirdIds, replies = new Dictionary<string, JsonElement>() };
+            foreach (var kv in changed) state.replies[kv.Key] = JsonSerializer.SerializeToElement(kv.Value, kv.Value.GetType(), Json);
+            File.WriteAllText(statePath, JsonSerializer.Serialize(state, Json));
         }
 
         public List<PlayerInfo> Players { get { lock (gate) return new List<PlayerInfo>(players); } }
@@ -129,12 +157,14 @@ namespace GameServerStandIn
             {
                 var current = (T)Reply(typeof(T));
                 changed[typeof(T).Name] = current;
-                return change(current);
+                var r = change(current);
+                Save();
+                return r;
             }
         }
 
         /// <summary>Changes a player under the seed's lock.</summary>
-        public void Change(PlayerInfo player, Action<PlayerInfo> change) { lock (gate) change(player); }
+        public void Change(PlayerInfo player, Action<PlayerInfo> change) { lock (gate) { change(player); Save(); } }
 
         public PlayerInfo Find(long userId, string token)
         {
@@ -159,6 +189,7 @@ namespace GameServerStandIn
                 p.nickName = string.IsNullOrEmpty(req.nickName) ? (p.nickName ?? "") + p.userId % 10000 : req.nickName;
                 players.Add(p);
                 if (!string.IsNullOrEmpty(req.thirdID)) thirdIds[req.thirdID] = p.userId;
+                Save();
                 return p;
             }
         }
