@@ -453,6 +453,11 @@ namespace UnityEngine
                 {
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     if (f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
+                    // As Unity's deserialization leaves them, a serialized array or list is never null: empty here.
+                    if (f.FieldType.IsArray && f.FieldType.GetArrayRank() == 1 && f.GetValue(c) == null)
+                    { f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0)); continue; }
+                    if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(c) == null)
+                    { f.SetValue(c, Activator.CreateInstance(f.FieldType)); continue; }
                     bool isGo = f.FieldType == typeof(GameObject);
                     bool isComp = typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract;
                     if (!isGo && !isComp) continue;
