@@ -222,6 +222,21 @@ namespace UnityEngine
 
         /// <summary>Makes a blank placeholder GameObject in the scene (missing art): its missing children and components are made on demand.</summary>
         public static GameObject CreatePlaceholder(string name) { return new GameObject(name, false, true); }
+        /// <summary>Makes a blank placeholder asset (a prefab a scene refers to: not in the scene, no messages until instantiated).</summary>
+        public static GameObject CreatePlaceholderAsset(string name) { return new GameObject(name, true, true); }
+
+        /// <summary>As a scene load does: the component is made, its serialized fields are set (<paramref name="deserialize"/>), then Awake.</summary>
+        public static Component AddComponent(GameObject go, Type type, Action<Component> deserialize)
+        {
+            if (deserialize == null) return go.AddComponent(type);
+            var c = (Component)Activator.CreateInstance(type, true);
+            c.go = go;
+            go.components.Add(c);
+            deserialize(c);
+            if (go.placeholder && c is MonoBehaviour) Placeholders.FillFields(c);
+            if (!go.isAsset && go.activeInHierarchy) Awaken(c);
+            return c;
+        }
 
         /// <summary>Finds a scene object by path from a root ("UI Root/Camera/Panel"), active or not.</summary>
         public static GameObject FindByPath(string path)
@@ -274,6 +289,7 @@ namespace UnityEngine
             Messages.Send(mb, now ? "OnEnable" : "OnDisable");
         }
 
+        static readonly HashSet<GameObject> dying = new HashSet<GameObject>();
         internal static void ScheduleDestroy(Object o, float t) { pendingDestroy.Add((o, Time.time + t)); }
 
         internal static void DestroyNow(Object o)
@@ -281,20 +297,30 @@ namespace UnityEngine
             if (o.destroyed) return;
             if (o is GameObject go)
             {
-                foreach (var ch in go.transform.children.ToArray()) DestroyNow(ch.gameObject);
-                bool active = go.activeInHierarchy;
-                foreach (var c in go.components.ToArray())
+                // As in Unity, the whole hierarchy gets its OnDisable and OnDestroy while all of it can still be reached;
+                // only then is it gone.
+                if (!dying.Add(go)) return;
+                var all = new List<GameObject>();
+                void Collect(GameObject g) { all.Add(g); foreach (var ch in g.transform.children.ToArray()) Collect(ch.gameObject); }
+                Collect(go);
+                var active = all.ToDictionary(g => g, g => g.activeInHierarchy);
+                foreach (var g in all)
+                    foreach (var c in g.components.ToArray())
+                        if (c is MonoBehaviour mb && mb.awoken && active[g] && mb.enabledFlag && !mb.destroyed) Messages.Send(mb, "OnDisable");
+                foreach (var g in all)
+                    foreach (var c in g.components.ToArray())
+                        if (c is MonoBehaviour mb && mb.awoken && !mb.destroyed)
+                        {
+                            Messages.Send(mb, "OnDestroy");
+                            mb.StopAllCoroutines(); mb.CancelInvoke();
+                        }
+                foreach (var g in all)
                 {
-                    if (c is MonoBehaviour mb && mb.awoken)
-                    {
-                        if (active && mb.enabledFlag) Messages.Send(mb, "OnDisable");
-                        Messages.Send(mb, "OnDestroy");
-                        mb.StopAllCoroutines(); mb.CancelInvoke();
-                    }
-                    c.destroyed = true;
+                    foreach (var c in g.components) c.destroyed = true;
+                    g.destroyed = true;
                 }
                 go.transform.parentTf?.children.Remove(go.transform);
-                go.destroyed = true;
+                dying.Remove(go);
             }
             else if (o is Transform tr) { DestroyNow(tr.gameObject); }
             else if (o is Component c)
@@ -427,6 +453,11 @@ namespace UnityEngine
                 {
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     if (f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
+                    // As Unity's deserialization leaves them, a serialized array or list is never null: empty here.
+                    if (f.FieldType.IsArray && f.FieldType.GetArrayRank() == 1 && f.GetValue(c) == null)
+                    { f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0)); continue; }
+                    if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(c) == null)
+                    { f.SetValue(c, Activator.CreateInstance(f.FieldType)); continue; }
                     bool isGo = f.FieldType == typeof(GameObject);
                     bool isComp = typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract;
                     if (!isGo && !isComp) continue;
