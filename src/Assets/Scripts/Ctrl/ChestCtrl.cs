@@ -304,7 +304,7 @@ namespace Sky.Privirex
 
 			bool isnew = RedPointDic == null ? false : (RedPointDic.ContainsKey(prop.PropId) ? RedPointDic[prop.PropId] : false) ;
 
-			im.setMsgToView(index, new object[] { prop, info, isnew });
+			im.setMsgToView(index, prop, info, isnew);
 		}
 
         public void SetChestLevel(int index,ChestItemMsg im)

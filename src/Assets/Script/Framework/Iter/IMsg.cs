@@ -38,6 +38,10 @@ namespace Sky.Privirex
             this.index = index;
             this.body = body;
         }
+        public void setMsgToView(int index, params object[] body)
+        {
+            this.setMsgToView(index, (object)body);
+        }
         public void onClickBtn()
         {
             if (this.Notify != null) this.Notify(this);

@@ -431,7 +431,7 @@ namespace Sky.Privirex
             {
                 im.Notify = onTapProductItem;
             }
-            im.setMsgToView(index, new object[] { product, value });
+            im.setMsgToView(index, product, value);
         }
         #endregion
         #region 加载产品

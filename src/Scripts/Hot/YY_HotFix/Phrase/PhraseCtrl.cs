@@ -385,7 +385,7 @@ namespace Sky.Privirex
 
             im.gameObject.SetActive(true);
             var item = List_buyItem[index];
-            im.setMsgToView(index, new object[] { toggleStatus[index], item });
+            im.setMsgToView(index, toggleStatus[index], item);
         }
 
         public void setHavPhraseItemMsg(int index, IMsg im)

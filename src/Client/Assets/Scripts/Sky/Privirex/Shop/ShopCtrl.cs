@@ -489,7 +489,7 @@ namespace Sky.Privirex
             PropInv prop = AllHavPropList[prop_id];
             if(im.Notify == null)
                 im.Notify = onTapProductItem;
-            im.setMsgToView(index, new object[] { product, prop });
+            im.setMsgToView(index, product, prop);
         }
 
         /// <summary>
