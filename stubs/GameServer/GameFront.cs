@@ -146,6 +146,33 @@ namespace GameServerStandIn
                     s.Send(n);
                     Push(new NotifyProtocol { protocolId = 210, result = ProtocolConsts_Fields.SUCCESS, playerInfoChangeBDC = new PlayerInfoChangeBDC { player = s.Player } }, s.Player.userId);
                     return null;
+                case BuyMallPropReq b when s.Player != null:
+                    var bought = new List<Prop>();
+                    n.result = seed.Buy(s.Player, b.mallId, bought);
+                    if (n.result != ProtocolConsts_Fields.SUCCESS)
+                    {
+                        n.msg = n.result == 11014 ? "金币不足" : n.result == 11015 ? "嫩草不足" : "没有这个商品";
+                        return n;
+                    }
+                    PushPlayer(s.Player);
+                    n.buyMallPropResp = new BuyMallPropResp();
+                    n.buyMallPropResp.props.AddRange(bought);
+                    return n;
+                case ChangeHeadReq h when s.Player != null:
+                    // 1 puts the head on (it must be in the bag), 2 takes it off (back to the default head)
+                    if (h.headState == 1 && h.headId != seed.DefaultHeadId && !seed.Owns(h.headId))
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "没有这个头像";
+                        return n;
+                    }
+                    seed.Change(s.Player, p => p.headId = h.headState == 2 ? seed.DefaultHeadId : h.headId);
+                    PushPlayer(s.Player);
+                    n.changeHeadResp = new ChangeHeadResp { headState = h.headState };
+                    return n;
+                case ChangeMyGameSettingReq c:
+                    seed.Change<GetMyGameSettingResp, bool>(m => { if (c.chatSet != 0) m.chatSet = c.chatSet; if (c.inviteSet != 0) m.inviteSet = c.inviteSet; return true; });
+                    break;
                 case ReadEmailReq r:
                     seed.Change<GetUserEmailResp, bool>(m => Mail(m, r.emailId, r.isDelete, e => e.isRead = true));
                     break;
@@ -165,6 +192,13 @@ namespace GameServerStandIn
             if (replyProp != null)
                 replyProp.SetValue(n, seed.Reply(replyProp.PropertyType));
             return n;
+        }
+
+        /// <summary>PlayerInfoChangeBDC (210) with the player as the server now has it, to the player's sessions
+        /// (sent ahead of the reply to the request that changed it).</summary>
+        void PushPlayer(PlayerInfo player)
+        {
+            Push(new NotifyProtocol { protocolId = 210, result = ProtocolConsts_Fields.SUCCESS, playerInfoChangeBDC = new PlayerInfoChangeBDC { player = player } }, player.userId);
         }
 
         /// <summary>Marks (or removes) one mail of the kept mail list.</summary>

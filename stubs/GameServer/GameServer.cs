@@ -91,7 +91,19 @@ namespace GameServerStandIn
         private readonly Dictionary<string, object> changed = new Dictionary<string, object>();
         private readonly List<PlayerInfo> players = new List<PlayerInfo>();
         private readonly Dictionary<string, long> thirdIds = new Dictionary<string, long>();
+        private readonly List<MallItem> mall = new List<MallItem>();
         private string statePath;
+
+        /// <summary>One mall item (the server's copy of tbl_prop_mall): what it gives and what it costs.
+        /// price_type 1001 is gold, 1002 grass (the player's diamond).</summary>
+        public sealed class MallItem
+        {
+            public int id { get; set; }
+            public int prop_id { get; set; }
+            public int count { get; set; }
+            public int price_type { get; set; }
+            public int price { get; set; }
+        }
 
         /// <summary>What a run leaves for the next: the players (the seed's and the registered ones), the known
         /// third-party ids and the replies requests changed.</summary>
@@ -112,6 +124,9 @@ namespace GameServerStandIn
                 if (root.TryGetProperty("players", out var list))
                     foreach (var p in list.EnumerateArray())
                         seed.players.Add(p.Deserialize<PlayerInfo>(Json));
+                if (root.TryGetProperty("mall", out var items))
+                    foreach (var m in items.EnumerateArray())
+                        seed.mall.Add(m.Deserialize<MallItem>(Json));
                 if (root.TryGetProperty("replies", out var rs))
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();
@@ -161,6 +176,55 @@ namespace GameServerStandIn
                 Save();
                 return r;
             }
+        }
+
+        /// <summary>The head a player wears when none is put on (the template's).</summary>
+        public int DefaultHeadId { get { return playerTemplate.GetProperty("headId").GetInt32(); } }
+
+        /// <summary>Buys mall items for a player: the prices are taken from the player's gold (1001) or
+        /// diamond (1002), the props are added to the kept bag (GetAllUserPropInfosResp, one bag for all
+        /// players, as the mails). Returns the result code (200, 11014 not enough gold, 11015 not enough
+        /// grass, 500 no such item) and the props bought.</summary>
+        public int Buy(PlayerInfo player, List<int> mallIds, List<Prop> bought)
+        {
+            lock (gate)
+            {
+                var items = new List<MallItem>();
+                foreach (var id in mallIds)
+                {
+                    var item = mall.Find(m => m.id == id);
+                    if (item == null) return com.melretra.server.yangyang.client.ProtocolConsts_Fields.FAIL;
+                    items.Add(item);
+                }
+                long gold = 0, grass = 0;
+                foreach (var item in items)
+                {
+                    if (item.price_type == 1001) gold += item.price;
+                    else if (item.price_type == 1002) grass += item.price;
+                    else return com.melretra.server.yangyang.client.ProtocolConsts_Fields.FAIL;
+                }
+                if (gold > player.gold) return 11014;
+                if (grass > player.diamond) return 11015;
+                player.gold -= gold;
+                player.diamond -= grass;
+                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
+                changed[typeof(GetAllUserPropInfosResp).Name] = bag;
+                foreach (var item in items)
+                {
+                    var prop = bag.userProps.Find(p => p.id == item.prop_id);
+                    if (prop == null) bag.userProps.Add(prop = new Prop { id = item.prop_id });
+                    prop.num += item.count;
+                    bought.Add(new Prop { id = item.prop_id, num = prop.num, expireDate = prop.expireDate });
+                }
+                Save();
+                return com.melretra.server.yangyang.client.ProtocolConsts_Fields.SUCCESS;
+            }
+        }
+
+        /// <summary>Whether the kept bag holds this prop.</summary>
+        public bool Owns(int propId)
+        {
+            lock (gate) return ((GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp))).userProps.Exists(p => p.id == propId && p.num > 0);
         }
 
         /// <summary>Changes a player under the seed's lock.</summary>

@@ -20,6 +20,7 @@ namespace Sky.Privirex {
         public static readonly string PrefabName = "ShopHeadIconView";
 
         public ShopItem item;
+        public UIWrapContent wrap;
 
         //==============================================================
         public void scrollReleaseLeft() {
@@ -169,6 +170,7 @@ namespace Sky.Privirex {
                 poplist.onValueChanged = onPopListChanged;
             }
             preVaule = scrollVaule.value;
+            wrap.onInitializeItem = onInitlizeMsgItem;
         }
 
         public void InitData() {
@@ -369,6 +371,7 @@ namespace Sky.Privirex {
             Debug.Log("ProductCur set over");
             item.CurLimit = item.CurLimit;
             Debug.Log("CurLimit set over");
+            wrap.RefreshChildData();
         }
 
         #endregion
