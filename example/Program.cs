@@ -258,17 +258,14 @@ namespace Example
             Say("no component on " + PathOf(go) + " has a method '" + method + "' taking " + args.Length + " argument(s)");
         }
 
-        // click <object path>: NGUI's click: the UIButton's onClick delegates, UIEventListener.onClick, then OnClick.
+        // click <object path>: NGUI's click: UIEventListener.onClick, then the OnClick message (a UIButton's OnClick
+        // runs its onClick delegates with UIButton.current set, as NGUI does).
         static void Click(string s)
         {
             var (go, _) = Target(s);
             bool any = false;
             var button = Comp(go, "UIButton");
-            if (button != null && Member(button, "onClick") is IList list)
-            {
-                var execute = FindType("EventDelegate")?.GetMethod("Execute", BindingFlags.Public | BindingFlags.Static, null, new[] { list.GetType() }, null);
-                if (execute != null) { execute.Invoke(null, new object[] { list }); any = true; Say("UIButton.onClick: " + list.Count + " delegate(s)"); }
-            }
+            if (button != null && Member(button, "onClick") is IList list) { any = true; Say("UIButton.onClick: " + list.Count + " delegate(s)"); }
             var listener = Comp(go, "UIEventListener");
             if (listener != null && Member(listener, "onClick") is Delegate d) { d.DynamicInvoke(go); any = true; Say("UIEventListener.onClick"); }
             go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
