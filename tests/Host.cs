@@ -11,7 +11,10 @@ static class Host
 
     public static string NewProfile() { return Directory.CreateTempSubdirectory("sheep-profile").FullName; }
 
-    public static string Run(string profile, params string[] commands)
+    public static string Run(string profile, params string[] commands) { return Run(Server, profile, commands); }
+
+    /// <summary>The same against another server stand-in (e.g. one started on a changed copy of the data).</summary>
+    public static string Run(GameServer server, string profile, params string[] commands)
     {
         var start = new ProcessStartInfo("dotnet")
         {
@@ -22,7 +25,7 @@ static class Host
         };
         start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Example.dll"));
         start.ArgumentList.Add(profile);
-        start.Environment["http_proxy"] = "http://127.0.0.1:" + Server.HttpPort;
+        start.Environment["http_proxy"] = "http://127.0.0.1:" + server.HttpPort;
         using var host = Process.Start(start);
         host.ErrorDataReceived += (_, _) => { };
         host.BeginErrorReadLine();

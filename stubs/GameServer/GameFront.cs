@@ -100,7 +100,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>The reply to one request (null when it was sent already, ahead of the pushes it leads to).
-        /// Mails are one list for all players; a changed name goes to the player and a PlayerInfoChangeBDC.</summary>
+        /// Mails are one list for all players; a changed name goes to the player and a PlayerInfoChangeBDC;
+        /// a bound third-party id is kept on the player (a third-party register finds it).</summary>
         internal NotifyProtocol Answer(Session s, ReqProtocol req)
         {
             var n = new NotifyProtocol
@@ -146,6 +147,18 @@ namespace GameServerStandIn
                     s.Send(n);
                     Push(new NotifyProtocol { protocolId = 210, result = ProtocolConsts_Fields.SUCCESS, playerInfoChangeBDC = new PlayerInfoChangeBDC { player = s.Player } }, s.Player.userId);
                     return null;
+                case CheckBindPlayerReq cb:
+                    n.checkBindPlayerResp = new CheckBindPlayerResp { binded = seed.IsBound(cb.thirdId) };
+                    return n;
+                case BindThirdIdReq b when s.Player != null:
+                    if (!seed.Bind(s.Player, b.thirdId))
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "绑定失败：该账号已绑定其他玩家 (the third id is empty or bound to another player)";
+                        return n;
+                    }
+                    n.bindThirdIdResp = new BindThirdIdResp();
+                    return n;
                 case ReadEmailReq r:
                     seed.Change<GetUserEmailResp, bool>(m => Mail(m, r.emailId, r.isDelete, e => e.isRead = true));
                     break;

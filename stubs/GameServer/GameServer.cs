@@ -171,6 +171,26 @@ namespace GameServerStandIn
             lock (gate) return players.Find(p => p.userId == userId && p.token == token);
         }
 
+        /// <summary>Whether a third-party id is bound to a player already.</summary>
+        public bool IsBound(string thirdId)
+        {
+            lock (gate) return !string.IsNullOrEmpty(thirdId) && thirdIds.ContainsKey(thirdId);
+        }
+
+        /// <summary>Binds a third-party id to this player (who is then no guest: isBindThirdId 2); false when
+        /// the id is empty or bound to another player.</summary>
+        public bool Bind(PlayerInfo player, string thirdId)
+        {
+            lock (gate)
+            {
+                if (string.IsNullOrEmpty(thirdId) || (thirdIds.TryGetValue(thirdId, out var owner) && owner != player.userId)) return false;
+                thirdIds[thirdId] = player.userId;
+                player.isBindThirdId = 2;
+                Save();
+                return true;
+            }
+        }
+
         /// <summary>A new player from the template: a new userId and token; a third-party id already known
         /// gets its player back.</summary>
         public PlayerInfo Register(RegisterReq req)

@@ -139,11 +139,14 @@ namespace Sky.Privirex
         {
             replaying = true;
             Close();
+            connecting = false;
             callBack.receiveFun.Clear();
             loadingIds.Clear();
             if (UnShowNetLoading != null)
                 UnShowNetLoading();
-            Application.LoadLevel("StartLoading");
+            // 经页面导航回到启动场景, 登录后重新进入大厅场景
+            ViewManager.JumpToScene("StartLoading", true);
+            ViewManager.ClearViewStack();
         }
 
         void Update()

@@ -12,6 +12,7 @@ namespace Sky.Privirex
             if (instance == null)
             {
                 instance = new StandaloneInterface();
+                instance.Initialize();
             }
             return instance;
         }
