@@ -8,6 +8,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 using com.melretra.yangyang.protobuf;
 using ProtoBuf;
 
@@ -100,7 +101,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>The reply to one request (null when it was sent already, ahead of the pushes it leads to).
-        /// Mails are one list for all players; a changed name goes to the player and a PlayerInfoChangeBDC.</summary>
+        /// Mails are one list for all players; a changed name goes to the player and a PlayerInfoChangeBDC, a refused one
+        /// gets its error code only.</summary>
         internal NotifyProtocol Answer(Session s, ReqProtocol req)
         {
             var n = new NotifyProtocol
@@ -141,6 +143,8 @@ namespace GameServerStandIn
                     n.loginResp = login;
                     return n;
                 case ChangeNameReq c when s.Player != null:
+                    n.result = ChangeNameRefusal(c.changeName, s.Player);
+                    if (n.result != ProtocolConsts_Fields.SUCCESS) return n;
                     seed.Change(s.Player, p => { p.nickName = c.changeName; if (p.changeNameCard > 0) p.changeNameCard--; });
                     replyProp.SetValue(n, seed.Reply(replyProp.PropertyType));
                     s.Send(n);
@@ -165,6 +169,15 @@ namespace GameServerStandIn
             if (replyProp != null)
                 replyProp.SetValue(n, seed.Reply(replyProp.PropertyType));
             return n;
+        }
+
+        /// <summary>Why a new name is refused (SUCCESS when it is not): a blank name or one holding white space breaks
+        /// the name rule (NAME_NOT_CORRECT_RULE 10006), a name another player has is taken (NAME_REPEAT 10017).</summary>
+        int ChangeNameRefusal(string name, PlayerInfo player)
+        {
+            if (string.IsNullOrWhiteSpace(name) || name.Any(char.IsWhiteSpace)) return ErrorCodes_Fields.NAME_NOT_CORRECT_RULE;
+            if (seed.Players.Any(p => p != player && p.nickName == name)) return ErrorCodes_Fields.NAME_REPEAT;
+            return ProtocolConsts_Fields.SUCCESS;
         }
 
         /// <summary>Marks (or removes) one mail of the kept mail list.</summary>

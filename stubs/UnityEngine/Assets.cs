@@ -70,6 +70,8 @@ namespace UnityEngine
     /// In its plainest form a text file, one asset a line: `assetName Namespace.ScriptType [more types]`.
     /// LoadAsset gives a placeholder GameObject named after the asset with those scripts on its root; a line
     /// `assetName/child/path Namespace.ScriptType ...` names an object inside it (made in line order) and its scripts.
+    /// A word `field=path,path,...` on a line fills that serialized array field of the line's script with the objects
+    /// at those paths inside the prefab (or their components of the element type), as the editor's inspector does.
     /// </summary>
     public class AssetBundle : Object
     {
@@ -105,16 +107,21 @@ namespace UnityEngine
                 loaded[name] = asset = Make(name, types);
                 // Lines `asset/child/path Script ...` name objects inside the prefab that the code walks (GetChild) and their scripts.
                 if (asset is GameObject root)
+                {
+                    var lines = new List<(GameObject, string[])> { (root, types) };
                     foreach (var e in entries.Where(e => e.Key.StartsWith(name + "/", StringComparison.OrdinalIgnoreCase)))
                     {
                         var child = root.transform.Find(e.Key.Substring(name.Length + 1)).gameObject;
-                        foreach (var tn in e.Value)
+                        lines.Add((child, e.Value));
+                        foreach (var tn in e.Value.Where(w => !w.Contains('=')))
                         {
                             var t = FindType(tn);
                             if (t == null || !typeof(Component).IsAssignableFrom(t)) { Debug.LogWarning("AssetBundle: no script type " + tn + " for " + e.Key); continue; }
                             child.AddComponent(t);
                         }
                     }
+                    foreach (var (go, words) in lines) SetArrays(root, go, words);
+                }
             }
             if (asset != null && !type.IsInstanceOfType(asset))
                 return asset is GameObject g && typeof(Component).IsAssignableFrom(type) ? g.GetComponent(type) : null;
@@ -146,13 +153,40 @@ namespace UnityEngine
                 return m;
             }
             var go = new GameObject(name, true, true);
-            foreach (var tn in types)
+            foreach (var tn in types.Where(w => !w.Contains('=')))
             {
                 var t = FindType(tn);
                 if (t == null || !typeof(Component).IsAssignableFrom(t)) { Debug.LogWarning("AssetBundle: no script type " + tn + " for " + name); continue; }
                 go.AddComponent(t);
             }
             return go;
+        }
+
+        /// <summary>Each word `field=path,...` of a line: the serialized array field of the object's script, filled.</summary>
+        static void SetArrays(GameObject root, GameObject go, string[] words)
+        {
+            foreach (var word in words.Where(w => w.Contains('=')))
+            {
+                var kv = word.Split('=', 2);
+                var paths = kv[1].Split(',', StringSplitOptions.RemoveEmptyEntries);
+                var field = go.GetComponents<MonoBehaviour>().SelectMany(c => Fields(c.GetType()).Select(f => (c, f))).FirstOrDefault(x => x.f.Name == kv[0] && x.f.FieldType.IsArray);
+                if (field.f == null) { Debug.LogWarning("AssetBundle: no array field " + kv[0] + " on " + go.name); continue; }
+                var type = field.f.FieldType.GetElementType();
+                var array = Array.CreateInstance(type, paths.Length);
+                for (int i = 0; i < paths.Length; i++)
+                {
+                    var target = root.transform.Find(paths[i]).gameObject;
+                    array.SetValue(type == typeof(GameObject) ? target : (object)target.GetComponent(type), i);
+                }
+                field.f.SetValue(field.c, array);
+            }
+        }
+
+        static IEnumerable<System.Reflection.FieldInfo> Fields(Type t)
+        {
+            for (; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    yield return f;
         }
 
         internal static Type FindType(string name)

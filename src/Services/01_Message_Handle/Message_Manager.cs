@@ -281,6 +281,7 @@ namespace Sky.Privirex
                 if (info != null)
                 {
                     NetworkGameData.Users = info.player;
+                    UniEventDispatcher.NotificationCenter.GetInstance().DispatchEvent("EVENT_USERINFO_REFRESH");
                 }
                 return true;
             }
