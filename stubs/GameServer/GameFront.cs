@@ -171,11 +171,11 @@ namespace GameServerStandIn
             return n;
         }
 
-        /// <summary>Why a new name is refused (SUCCESS when it is not): a blank name or one holding white space breaks
-        /// the name rule (NAME_NOT_CORRECT_RULE 10006), a name another player has is taken (NAME_REPEAT 10017).</summary>
+        /// <summary>Why a new name is refused (SUCCESS when it is not): an empty name or one holding anything but letters
+        /// and digits breaks the name rule (NAME_NOT_CORRECT_RULE 10006), a name another player has is taken (NAME_REPEAT 10017).</summary>
         int ChangeNameRefusal(string name, PlayerInfo player)
         {
-            if (string.IsNullOrWhiteSpace(name) || name.Any(char.IsWhiteSpace)) return ErrorCodes_Fields.NAME_NOT_CORRECT_RULE;
+            if (string.IsNullOrEmpty(name) || !name.All(char.IsLetterOrDigit)) return ErrorCodes_Fields.NAME_NOT_CORRECT_RULE;
             if (seed.Players.Any(p => p != player && p.nickName == name)) return ErrorCodes_Fields.NAME_REPEAT;
             return ProtocolConsts_Fields.SUCCESS;
         }
