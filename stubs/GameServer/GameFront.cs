@@ -198,6 +198,24 @@ namespace GameServerStandIn
                 case RemoveEmailReq d:
                     seed.Change<GetUserEmailResp, bool>(m => Mail(m, d.emailId, true, e => { }));
                     break;
+                case GetMyWareHouseInfoReq _ when s.Player != null:
+                    n.getMyWareHouseInfoResp = seed.WareHouse(s.Player);
+                    return n;
+                case UpMyWareHouseLevelReq _ when s.Player != null:
+                    n.result = seed.UpWareHouse(s.Player);
+                    if (n.result != ProtocolConsts_Fields.SUCCESS) { n.msg = n.result == 11014 ? "金币不足" : "草场不能升级"; return n; }
+                    PushPlayer(s.Player);
+                    n.upMyWareHouseLevelResp = new UpMyWareHouseLevelResp { finishTime = seed.WareHouse(s.Player).finishTime };
+                    return n;
+                case QuickUpMyWareHouseLevelReq _ when s.Player != null:
+                    n.result = seed.QuickUpWareHouse(s.Player);
+                    if (n.result != ProtocolConsts_Fields.SUCCESS) { n.msg = n.result == 11015 ? "嫩草不足" : "草场没有在升级"; return n; }
+                    PushPlayer(s.Player);
+                    n.quickUpMyWareHouseLevelResp = new QuickUpMyWareHouseLevelResp();
+                    s.Send(n);
+                    // the upgrade is done: UpMyWareHouseLevelBDC (243)
+                    Push(new NotifyProtocol { protocolId = 243, result = ProtocolConsts_Fields.SUCCESS, upMyWareHouseLevelBDC = new UpMyWareHouseLevelBDC() }, s.Player.userId);
+                    return null;
                 case GetUserUnreadEmailCountReq _:
                     n.getUserUnreadEmailCountResp = new GetUserUnreadEmailCountResp
                     {

@@ -92,6 +92,8 @@ namespace GameServerStandIn
         private readonly List<PlayerInfo> players = new List<PlayerInfo>();
         private readonly Dictionary<string, long> thirdIds = new Dictionary<string, long>();
         private readonly List<MallItem> mall = new List<MallItem>();
+        private readonly List<WareHouseLevel> wareHouseLevels = new List<WareHouseLevel>();
+        private Dictionary<long, GetMyWareHouseInfoResp> wareHouses = new Dictionary<long, GetMyWareHouseInfoResp>();
         private string statePath;
 
         /// <summary>One mall item (the server's copy of tbl_prop_mall): what it gives and what it costs.
@@ -105,6 +107,15 @@ namespace GameServerStandIn
             public int price { get; set; }
         }
 
+        /// <summary>One warehouse level (the server's copy of tbl_res_warehouse_level_info): the gold (1001) it costs
+        /// to go up to it and the seconds that takes.</summary>
+        public sealed class WareHouseLevel
+        {
+            public int level { get; set; }
+            public int gold { get; set; }
+            public int seconds { get; set; }
+        }
+
         /// <summary>What a run leaves for the next: the players (the seed's and the registered ones), the known
         /// third-party ids and the replies requests changed.</summary>
         private sealed class State
@@ -112,6 +123,7 @@ namespace GameServerStandIn
             public List<PlayerInfo> players { get; set; }
             public Dictionary<string, long> thirdIds { get; set; }
             public Dictionary<string, JsonElement> replies { get; set; }
+            public Dictionary<long, GetMyWareHouseInfoResp> wareHouses { get; set; }
         }
 
         public static Seed Load(string path, string statePath = null)
@@ -127,6 +139,9 @@ namespace GameServerStandIn
                 if (root.TryGetProperty("mall", out var items))
                     foreach (var m in items.EnumerateArray())
                         seed.mall.Add(m.Deserialize<MallItem>(Json));
+                if (root.TryGetProperty("wareHouse", out var levels))
+                    foreach (var l in levels.EnumerateArray())
+                        seed.wareHouseLevels.Add(l.Deserialize<WareHouseLevel>(Json));
                 if (root.TryGetProperty("replies", out var rs))
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();
@@ -135,6 +150,7 @@ namespace GameServerStandIn
             {
                 var state = JsonSerializer.Deserialize<State>(File.ReadAllText(statePath), Json);
                 if (state.players != null) { seed.players.Clear(); seed.players.AddRange(state.players); }
+                if (state.wareHouses != null) seed.wareHouses = state.wareHouses;
                 if (state.thirdIds != null) foreach (var kv in state.thirdIds) seed.thirdIds[kv.Key] = kv.Value;
                 if (state.replies != null) foreach (var kv in state.replies) seed.replies[kv.Key] = kv.Value.Clone();
             }
@@ -145,7 +161,7 @@ namespace GameServerStandIn
         private void Save()
         {
             if (statePath == null) return;
-            var state = new State { players = players, thirdIds = thirdIds, replies = new Dictionary<string, JsonElement>() };
+            var state = new State { players = players, thirdIds = thirdIds, wareHouses = wareHouses, replies = new Dictionary<string, JsonElement>() };
             foreach (var kv in changed) state.replies[kv.Key] = JsonSerializer.SerializeToElement(kv.Value, kv.Value.GetType(), Json);
             File.WriteAllText(statePath, JsonSerializer.Serialize(state, Json));
         }
@@ -216,6 +232,61 @@ namespace GameServerStandIn
                     prop.num += item.count;
                     bought.Add(new Prop { id = item.prop_id, num = prop.num, expireDate = prop.expireDate });
                 }
+                Save();
+                return com.melretra.server.yangyang.client.ProtocolConsts_Fields.SUCCESS;
+            }
+        }
+
+        /// <summary>A player's warehouse (the seed's GetMyWareHouseInfoResp the first time): state 1 free with the
+        /// next level's cost, 2 upgrading until finishTime (ms), level 10 the last. An upgrade whose time has come is
+        /// finished here, as the server's clock does.</summary>
+        public GetMyWareHouseInfoResp WareHouse(PlayerInfo player)
+        {
+            lock (gate)
+            {
+                if (!wareHouses.TryGetValue(player.userId, out var w))
+                    wareHouses[player.userId] = w = (GetMyWareHouseInfoResp)Reply(typeof(GetMyWareHouseInfoResp));
+                if (w.wareHouseState == 2 && w.finishTime <= DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()) FinishWareHouse(w);
+                w.upLevelExpend.Clear();
+                var next = wareHouseLevels.Find(l => l.level == w.wareHouseLevel + 1);
+                if (next != null) w.upLevelExpend.Add(new Prop { id = 1001, num = next.gold });
+                Save();
+                return w;
+            }
+        }
+
+        void FinishWareHouse(GetMyWareHouseInfoResp w) { w.wareHouseLevel++; w.wareHouseState = 1; w.finishTime = 0; }
+
+        /// <summary>Starts the upgrade to the next level: its gold is taken, the warehouse is busy for the level's
+        /// seconds. Returns 200, 11014 not enough gold, or 500 (busy or at the last level).</summary>
+        public int UpWareHouse(PlayerInfo player)
+        {
+            lock (gate)
+            {
+                var w = WareHouse(player);
+                var next = wareHouseLevels.Find(l => l.level == w.wareHouseLevel + 1);
+                if (w.wareHouseState != 1 || next == null) return com.melretra.server.yangyang.client.ProtocolConsts_Fields.FAIL;
+                if (next.gold > player.gold) return 11014;
+                player.gold -= next.gold;
+                w.wareHouseState = 2;
+                w.finishTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + next.seconds * 1000L;
+                Save();
+                return com.melretra.server.yangyang.client.ProtocolConsts_Fields.SUCCESS;
+            }
+        }
+
+        /// <summary>Finishes the running upgrade now for diamonds: one for each started five minutes left (the
+        /// client's rule, GrassUpView). Returns 200, 11015 not enough diamonds, or 500 (no upgrade running).</summary>
+        public int QuickUpWareHouse(PlayerInfo player)
+        {
+            lock (gate)
+            {
+                var w = WareHouse(player);
+                if (w.wareHouseState != 2) return com.melretra.server.yangyang.client.ProtocolConsts_Fields.FAIL;
+                long diamonds = (long)TimeSpan.FromMilliseconds(w.finishTime - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()).TotalMinutes / 5 + 1;
+                if (diamonds > player.diamond) return 11015;
+                player.diamond -= diamonds;
+                FinishWareHouse(w);
                 Save();
                 return com.melretra.server.yangyang.client.ProtocolConsts_Fields.SUCCESS;
             }
