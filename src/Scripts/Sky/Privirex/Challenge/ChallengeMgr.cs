@@ -232,7 +232,7 @@ namespace Sky.Privirex
                 //我领到了什么
                 myinfo.awards = new awards_Props();
                 myinfo.awards.array = new System.Collections.Generic.List<awards_Prop>();
-                for (int i = 0; i < _resp.rewards.oriProps.Count; i++)
+                for (int i = 0; i < _resp.rewards.finalProps.Count; i++)
                 {
                     awards_Prop _awardProp = new awards_Prop();
                     _awardProp.count = _resp.rewards.finalProps[i].num;
