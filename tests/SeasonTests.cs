@@ -35,4 +35,16 @@ public class SeasonTests
         Assert.Matches("diamond\\s+lbl_num {UILabel} text=\"26\"", shows[4]);
         Assert.Matches("gold\\s+lbl_num {UILabel} text=\"2000\"", shows[4]);
     }
+
+    [Fact]
+    public void ChallengeCardShowsTheRulesTheFewestAndMostRewardsAndTheSignInFee()
+    {
+        string output = Host.Run(LoggedIn("100062"), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
+            "call UI Root/Camera/Panel/MainMenu onClickChallenge", "wait 2", "show UI Root/Camera/Panel/Challenge/content/free");
+
+        Assert.Contains("rule2 {UILabel} text=\"失败3场或胜利12场后结束，可领取奖励\"", output);
+        Assert.Matches("min_award\\s+Grid {PropGrid, UIGrid}\\s+prop\\s+prop\\(Clone\\).* sprite=icon_gold\\s+num {UILabel} text=\"\\+100\"", output);
+        Assert.Matches("max_award\\s+Grid {PropGrid, UIGrid}\\s+prop\\s+prop\\(Clone\\).* sprite=icon_gold\\s+num {UILabel} text=\"\\+1300\"", output);
+        Assert.Contains("Label (4) {UILabel} text=\"金币500\"", output);   // the fee: 500 gold
+    }
 }

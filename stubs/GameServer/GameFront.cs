@@ -216,6 +216,20 @@ namespace GameServerStandIn
                     // the upgrade is done: UpMyWareHouseLevelBDC (243)
                     Push(new NotifyProtocol { protocolId = 243, result = ProtocolConsts_Fields.SUCCESS, upMyWareHouseLevelBDC = new UpMyWareHouseLevelBDC() }, s.Player.userId);
                     return null;
+                case MyChallengeInfoReq _ when s.Player != null:
+                    n.myChallengeInfoResp = seed.Challenge(s.Player);
+                    return n;
+                case SignInChallengeReq _ when s.Player != null:
+                    n.result = seed.SignInChallenge(s.Player);
+                    if (n.result != ProtocolConsts_Fields.SUCCESS) { n.msg = n.result == 11014 ? "金币不足" : n.result == 11015 ? "嫩草不足" : "已经报名"; return n; }
+                    PushPlayer(s.Player);
+                    break;
+                case TakeChallengeRewardsReq _ when s.Player != null:
+                    var rewards = seed.TakeChallengeRewards(s.Player);
+                    if (rewards == null) { n.result = ProtocolConsts_Fields.FAIL; n.msg = "没有报名"; return n; }
+                    PushPlayer(s.Player);
+                    n.takeChallengeRewardsResp = new TakeChallengeRewardsResp { rewards = rewards };
+                    return n;
                 case GetUserUnreadEmailCountReq _:
                     n.getUserUnreadEmailCountResp = new GetUserUnreadEmailCountResp
                     {

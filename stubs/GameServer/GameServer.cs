@@ -94,6 +94,9 @@ namespace GameServerStandIn
         private readonly List<MallItem> mall = new List<MallItem>();
         private readonly List<WareHouseLevel> wareHouseLevels = new List<WareHouseLevel>();
         private Dictionary<long, GetMyWareHouseInfoResp> wareHouses = new Dictionary<long, GetMyWareHouseInfoResp>();
+        private Prop challengeFee;
+        private readonly List<List<Prop>> challengeRewards = new List<List<Prop>>();
+        private Dictionary<long, MyChallengeInfoResp> challenges = new Dictionary<long, MyChallengeInfoResp>();
         private string statePath;
 
         /// <summary>One mall item (the server's copy of tbl_prop_mall): what it gives and what it costs.
@@ -124,6 +127,7 @@ namespace GameServerStandIn
             public Dictionary<string, long> thirdIds { get; set; }
             public Dictionary<string, JsonElement> replies { get; set; }
             public Dictionary<long, GetMyWareHouseInfoResp> wareHouses { get; set; }
+            public Dictionary<long, MyChallengeInfoResp> challenges { get; set; }
         }
 
         public static Seed Load(string path, string statePath = null)
@@ -139,6 +143,12 @@ namespace GameServerStandIn
                 if (root.TryGetProperty("mall", out var items))
                     foreach (var m in items.EnumerateArray())
                         seed.mall.Add(m.Deserialize<MallItem>(Json));
+                if (root.TryGetProperty("challenge", out var ch))
+                {
+                    seed.challengeFee = ch.GetProperty("signFee").Deserialize<Prop>(Json);
+                    foreach (var r in ch.GetProperty("rewards").EnumerateArray())
+                        seed.challengeRewards.Add(r.Deserialize<List<Prop>>(Json));
+                }
                 if (root.TryGetProperty("wareHouse", out var levels))
                     foreach (var l in levels.EnumerateArray())
                         seed.wareHouseLevels.Add(l.Deserialize<WareHouseLevel>(Json));
@@ -151,6 +161,7 @@ namespace GameServerStandIn
                 var state = JsonSerializer.Deserialize<State>(File.ReadAllText(statePath), Json);
                 if (state.players != null) { seed.players.Clear(); seed.players.AddRange(state.players); }
                 if (state.wareHouses != null) seed.wareHouses = state.wareHouses;
+                if (state.challenges != null) seed.challenges = state.challenges;
                 if (state.thirdIds != null) foreach (var kv in state.thirdIds) seed.thirdIds[kv.Key] = kv.Value;
                 if (state.replies != null) foreach (var kv in state.replies) seed.replies[kv.Key] = kv.Value.Clone();
             }
@@ -161,7 +172,7 @@ namespace GameServerStandIn
         private void Save()
         {
             if (statePath == null) return;
-            var state = new State { players = players, thirdIds = thirdIds, wareHouses = wareHouses, replies = new Dictionary<string, JsonElement>() };
+            var state = new State { players = players, thirdIds = thirdIds, wareHouses = wareHouses, challenges = challenges, replies = new Dictionary<string, JsonElement>() };
             foreach (var kv in changed) state.replies[kv.Key] = JsonSerializer.SerializeToElement(kv.Value, kv.Value.GetType(), Json);
             File.WriteAllText(statePath, JsonSerializer.Serialize(state, Json));
         }
@@ -289,6 +300,69 @@ namespace GameServerStandIn
                 FinishWareHouse(w);
                 Save();
                 return com.melretra.server.yangyang.client.ProtocolConsts_Fields.SUCCESS;
+            }
+        }
+
+        /// <summary>A player's challenge (the seed's MyChallengeInfoResp the first time), with the sign-in fee
+        /// while not signed in.</summary>
+        public MyChallengeInfoResp Challenge(PlayerInfo player)
+        {
+            lock (gate)
+            {
+                if (!challenges.TryGetValue(player.userId, out var c))
+                    challenges[player.userId] = c = (MyChallengeInfoResp)Reply(typeof(MyChallengeInfoResp));
+                c.signFee = c.signIn ? null : challengeFee;
+                return c;
+            }
+        }
+
+        /// <summary>Signs the player in: the fee (1001 gold, 1002 diamond) is taken, the run starts at 0 wins 0 losses.
+        /// Returns 200, 11014/11015 not enough gold/diamonds, or 500 (signed in already).</summary>
+        public int SignInChallenge(PlayerInfo player)
+        {
+            lock (gate)
+            {
+                var c = Challenge(player);
+                if (c.signIn) return com.melretra.server.yangyang.client.ProtocolConsts_Fields.FAIL;
+                if (challengeFee.id == 1001 && challengeFee.num > player.gold) return 11014;
+                if (challengeFee.id == 1002 && challengeFee.num > player.diamond) return 11015;
+                if (challengeFee.id == 1001) player.gold -= challengeFee.num; else player.diamond -= challengeFee.num;
+                c.signIn = true;
+                c.userChallengeInfo = new UserChallengeInfo { playerId = player.userId };
+                Save();
+                return com.melretra.server.yangyang.client.ProtocolConsts_Fields.SUCCESS;
+            }
+        }
+
+        /// <summary>Ends the player's run and gives the rewards of its win count (the seed's challenge rewards, the same
+        /// as the client's challenge_rewards_win_counts_N): gold and diamonds to the player, other props to the kept
+        /// bag; nothing is exchanged (finalProps = oriProps). Null when the player is not signed in.</summary>
+        public ExchangedProps TakeChallengeRewards(PlayerInfo player)
+        {
+            lock (gate)
+            {
+                var c = Challenge(player);
+                if (!c.signIn) return null;
+                var ex = new ExchangedProps();
+                foreach (var r in challengeRewards[Math.Min(c.userChallengeInfo.winCount, challengeRewards.Count - 1)])
+                {
+                    ex.oriProps.Add(new Prop { id = r.id, num = r.num });
+                    ex.finalProps.Add(new Prop { id = r.id, num = r.num });
+                    if (r.id == 1001) player.gold += r.num;
+                    else if (r.id == 1002) player.diamond += r.num;
+                    else
+                    {
+                        var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
+                        changed[typeof(GetAllUserPropInfosResp).Name] = bag;
+                        var prop = bag.userProps.Find(p => p.id == r.id);
+                        if (prop == null) bag.userProps.Add(prop = new Prop { id = r.id });
+                        prop.num += r.num;
+                    }
+                }
+                c.signIn = false;
+                c.userChallengeInfo = null;
+                Save();
+                return ex;
             }
         }
 

@@ -162,15 +162,22 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Each word `field=path,...` of a line: the serialized array field of the object's script, filled.</summary>
+        /// <summary>Each word `field=path,...` of a line: the serialized array field of the object's script, filled (a field that is no array gets the one object at its path).</summary>
         static void SetArrays(GameObject root, GameObject go, string[] words)
         {
             foreach (var word in words.Where(w => w.Contains('=')))
             {
                 var kv = word.Split('=', 2);
                 var paths = kv[1].Split(',', StringSplitOptions.RemoveEmptyEntries);
-                var field = go.GetComponents<MonoBehaviour>().SelectMany(c => Fields(c.GetType()).Select(f => (c, f))).FirstOrDefault(x => x.f.Name == kv[0] && x.f.FieldType.IsArray);
-                if (field.f == null) { Debug.LogWarning("AssetBundle: no array field " + kv[0] + " on " + go.name); continue; }
+                var field = go.GetComponents<MonoBehaviour>().SelectMany(c => Fields(c.GetType()).Select(f => (c, f))).FirstOrDefault(x => x.f.Name == kv[0]);
+                if (field.f == null) { Debug.LogWarning("AssetBundle: no field " + kv[0] + " on " + go.name); continue; }
+                if (!field.f.FieldType.IsArray)
+                {
+                    // a single reference (e.g. a template object): the one object at that path
+                    var one = root.transform.Find(paths[0]).gameObject;
+                    field.f.SetValue(field.c, field.f.FieldType == typeof(GameObject) ? one : (object)one.GetComponent(field.f.FieldType));
+                    continue;
+                }
                 var type = field.f.FieldType.GetElementType();
                 var array = Array.CreateInstance(type, paths.Length);
                 for (int i = 0; i < paths.Length; i++)
