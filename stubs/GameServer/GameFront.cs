@@ -101,7 +101,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>The reply to one request (null when it was sent already, ahead of the pushes it leads to).
-        /// Mails are one list for all players; a changed name goes to the player and a PlayerInfoChangeBDC, a refused one
+        /// Mails are one list for all players (taking an attachment adds its props to the player, refused when taken
+        /// already or expired); a changed name goes to the player and a PlayerInfoChangeBDC, a refused one
         /// gets its error code only; a bound third-party id is kept on the player (a third-party register finds it).</summary>
         internal NotifyProtocol Answer(Session s, ReqProtocol req)
         {
@@ -190,11 +191,24 @@ namespace GameServerStandIn
                     n.bindThirdIdResp = new BindThirdIdResp();
                     return n;
                 case ReadEmailReq r:
-                    seed.Change<GetUserEmailResp, bool>(m => Mail(m, r.emailId, r.isDelete, e => e.isRead = true));
+                    // auto-delete removes a read mail only when it holds no attachment left to take
+                    seed.Change<GetUserEmailResp, bool>(m => Mail(m, r.emailId, r.isDelete && m.email.Exists(e => e.id == r.emailId && (e.prop.Count == 0 || e.isReceive)), e => e.isRead = true));
                     break;
-                case TakeEmailAttachmentReq t:
+                case TakeEmailAttachmentReq t when s.Player != null:
+                    var taken = seed.Change<GetUserEmailResp, Email>(m => m.email.Find(e => e.id == t.emailId));
+                    if (taken == null || taken.isReceive || taken.expireDate < DateTimeOffset.UtcNow.ToUnixTimeMilliseconds())
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = taken == null ? "没有这封邮件" : taken.isReceive ? "附件已领取" : "邮件已过期";
+                        return n;
+                    }
                     seed.Change<GetUserEmailResp, bool>(m => Mail(m, t.emailId, t.isDelete, e => { e.isRead = true; e.isReceive = true; }));
-                    break;
+                    seed.Take(s.Player, taken.prop);
+                    PushPlayer(s.Player);
+                    n.takeEmailAttachmentResp = new TakeEmailAttachmentResp { rewards = new ExchangedProps() };
+                    n.takeEmailAttachmentResp.rewards.oriProps.AddRange(taken.prop);
+                    n.takeEmailAttachmentResp.rewards.finalProps.AddRange(taken.prop);
+                    return n;
                 case RemoveEmailReq d:
                     seed.Change<GetUserEmailResp, bool>(m => Mail(m, d.emailId, true, e => { }));
                     break;

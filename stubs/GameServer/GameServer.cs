@@ -221,6 +221,26 @@ namespace GameServerStandIn
             }
         }
 
+        /// <summary>Gives a player a mail's attachment: gold (1 or 1001) and grass (2 or 1002) go to the player, any
+        /// other prop to the kept bag (GetAllUserPropInfosResp).</summary>
+        public void Take(PlayerInfo player, List<Prop> props)
+        {
+            lock (gate)
+            {
+                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
+                changed[typeof(GetAllUserPropInfosResp).Name] = bag;
+                foreach (var p in props)
+                {
+                    if (p.id == 1 || p.id == 1001) { player.gold += p.num; continue; }
+                    if (p.id == 2 || p.id == 1002) { player.diamond += p.num; continue; }
+                    var kept = bag.userProps.Find(b => b.id == p.id);
+                    if (kept == null) bag.userProps.Add(kept = new Prop { id = p.id, expireDate = p.expireDate });
+                    kept.num += p.num;
+                }
+                Save();
+            }
+        }
+
         /// <summary>Whether the kept bag holds this prop.</summary>
         public bool Owns(int propId)
         {

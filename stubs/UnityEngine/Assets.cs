@@ -72,6 +72,8 @@ namespace UnityEngine
     /// `assetName/child/path Namespace.ScriptType ...` names an object inside it (made in line order) and its scripts.
     /// A word `field=path,path,...` on a line fills that serialized array field of the line's script with the objects
     /// at those paths inside the prefab (or their components of the element type), as the editor's inspector does.
+    /// A word `field=value` sets a plain (bool, number) serialized field of the line's script, e.g. `hideInactive=true`.
+    /// A word in double quotes is one word (a name with spaces, e.g. `"Email/content/Scroll View" UIScrollView`).
     /// </summary>
     public class AssetBundle : Object
     {
@@ -82,7 +84,7 @@ namespace UnityEngine
         {
             foreach (var raw in text.Split('\n'))
             {
-                var parts = raw.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                var parts = System.Text.RegularExpressions.Regex.Matches(raw.Trim(), "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToArray();
                 if (parts.Length == 0 || parts[0].StartsWith("#")) continue;
                 entries[parts[0]] = parts.Skip(1).ToArray();
             }
@@ -162,15 +164,17 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Each word `field=path,...` of a line: the serialized array field of the object's script, filled.</summary>
+        /// <summary>Each word `field=path,...` of a line: the serialized array field of the object's script, filled
+        /// (or `field=value`: a plain field set).</summary>
         static void SetArrays(GameObject root, GameObject go, string[] words)
         {
             foreach (var word in words.Where(w => w.Contains('=')))
             {
                 var kv = word.Split('=', 2);
                 var paths = kv[1].Split(',', StringSplitOptions.RemoveEmptyEntries);
-                var field = go.GetComponents<MonoBehaviour>().SelectMany(c => Fields(c.GetType()).Select(f => (c, f))).FirstOrDefault(x => x.f.Name == kv[0] && x.f.FieldType.IsArray);
-                if (field.f == null) { Debug.LogWarning("AssetBundle: no array field " + kv[0] + " on " + go.name); continue; }
+                var field = go.GetComponents<MonoBehaviour>().SelectMany(c => Fields(c.GetType()).Select(f => (c, f))).FirstOrDefault(x => x.f.Name == kv[0] && (x.f.FieldType.IsArray || x.f.FieldType.IsPrimitive));
+                if (field.f == null) { Debug.LogWarning("AssetBundle: no array or plain field " + kv[0] + " on " + go.name); continue; }
+                if (field.f.FieldType.IsPrimitive) { field.f.SetValue(field.c, Convert.ChangeType(kv[1], field.f.FieldType, System.Globalization.CultureInfo.InvariantCulture)); continue; }
                 var type = field.f.FieldType.GetElementType();
                 var array = Array.CreateInstance(type, paths.Length);
                 for (int i = 0; i < paths.Length; i++)

@@ -114,6 +114,7 @@ namespace Sky.Privirex
             {
                 if (_msg.newEmailBDC.NewEmail)
                 {
+                    newEmailBDC?.Invoke();
                     sendEmailReq();
                 }
                 return true;
