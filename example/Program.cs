@@ -230,6 +230,7 @@ namespace Example
             if (to == typeof(string) || to == typeof(object)) return s;
             if (to.IsEnum) return Enum.Parse(to, s, true);
             if (to == typeof(GameObject)) return EngineLoop.FindByPath(s);
+            if (to == typeof(Vector3)) { var v = s.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray(); return new Vector3(v[0], v[1], v[2]); }
             return System.Convert.ChangeType(s, Nullable.GetUnderlyingType(to) ?? to, CultureInfo.InvariantCulture);
         }
 
