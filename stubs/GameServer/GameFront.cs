@@ -198,6 +198,28 @@ namespace GameServerStandIn
                 case RemoveEmailReq d:
                     seed.Change<GetUserEmailResp, bool>(m => Mail(m, d.emailId, true, e => { }));
                     break;
+                case TakeWeeklySignRewardsReq w when s.Player != null:
+                    // a day of the week (1..7, or 101.. on Sunday) is taken once; one weekday a day
+                    var weekly = seed.Change<GetWeeklySignInfoResp, FreshManSignInfo>(m =>
+                    {
+                        var info = m.weeklySignInfos.Find(i => i.day == w.takeDay % 100);
+                        if (info == null || m.tookDays.Contains(w.takeDay) || (w.takeDay < 100 && m.isTook)) return null;
+                        m.tookDays.Add(w.takeDay);
+                        if (w.takeDay < 100) m.isTook = true;
+                        return info;
+                    });
+                    if (weekly == null)
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "今日奖励已领取";
+                        return n;
+                    }
+                    seed.Grant(s.Player, weekly.rewards);
+                    PushPlayer(s.Player);
+                    n.takeWeeklySignRewardsResp = new TakeWeeklySignRewardsResp { rewards = new ExchangedProps() };
+                    n.takeWeeklySignRewardsResp.rewards.oriProps.AddRange(weekly.rewards);
+                    n.takeWeeklySignRewardsResp.rewards.finalProps.AddRange(weekly.rewards);
+                    return n;
                 case GetUserUnreadEmailCountReq _:
                     n.getUserUnreadEmailCountResp = new GetUserUnreadEmailCountResp
                     {

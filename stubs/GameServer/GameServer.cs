@@ -221,6 +221,29 @@ namespace GameServerStandIn
             }
         }
 
+        /// <summary>Gives a player rewards: gold (1, 1001) and grass (2, 1002, the player's diamond) to the player,
+        /// other props to the kept bag.</summary>
+        public void Grant(PlayerInfo player, List<Prop> rewards)
+        {
+            lock (gate)
+            {
+                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
+                changed[typeof(GetAllUserPropInfosResp).Name] = bag;
+                foreach (var r in rewards)
+                {
+                    if (r.id == 1 || r.id == 1001) player.gold += r.num;
+                    else if (r.id == 2 || r.id == 1002) player.diamond += r.num;
+                    else
+                    {
+                        var prop = bag.userProps.Find(p => p.id == r.id);
+                        if (prop == null) bag.userProps.Add(prop = new Prop { id = r.id });
+                        prop.num += r.num;
+                    }
+                }
+                Save();
+            }
+        }
+
         /// <summary>Whether the kept bag holds this prop.</summary>
         public bool Owns(int propId)
         {

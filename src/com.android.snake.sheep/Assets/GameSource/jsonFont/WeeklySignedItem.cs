@@ -101,6 +101,7 @@ namespace Sky.Privirex
                 
                 isGet.SetActive(true);
                 particleBox.SetActive(false);
+                WeeklySignedManager.Instance.SendWeeklySignInfoReq();
                 
                 var getAwardsTipView = IView.InitInstance<getAwardsTip_View>(getAwardsTip_View.PrefabName);
                 List<Prop> oriProps=respbody.takeWeeklySignRewardsResp.rewards.oriProps;
