@@ -198,6 +198,32 @@ namespace GameServerStandIn
                 case RemoveEmailReq d:
                     seed.Change<GetUserEmailResp, bool>(m => Mail(m, d.emailId, true, e => { }));
                     break;
+                case OpenTreasureBoxReq o when s.Player != null:
+                    var loot = seed.OpenChest(s.Player, o.treasureTypeId);
+                    if (loot == null)
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "没有可开启的宝箱";
+                        return n;
+                    }
+                    PushPlayer(s.Player);
+                    n.openTreasureBoxResp = loot;
+                    return n;
+                case BuyPropReq bp when s.Player != null:
+                    // a prop is sold by the mall item that sells one of it
+                    var ids = new List<int>();
+                    foreach (var p in bp.prop) for (int i = 0; i < Math.Max(1, p.num); i++) ids.Add(seed.MallIdOf(p.id));
+                    var got = new List<Prop>();
+                    n.result = seed.Buy(s.Player, ids, got);
+                    if (n.result != ProtocolConsts_Fields.SUCCESS)
+                    {
+                        n.msg = n.result == 11014 ? "金币不足" : n.result == 11015 ? "嫩草不足" : "没有这个商品";
+                        return n;
+                    }
+                    PushPlayer(s.Player);
+                    n.buyPropResp = new BuyPropResp();
+                    n.buyPropResp.prop.AddRange(got);
+                    return n;
                 case TakeWeeklySignRewardsReq w when s.Player != null:
                     // a day of the week (1..7, or 101.. on Sunday) is taken once; one weekday a day
                     var weekly = seed.Change<GetWeeklySignInfoResp, FreshManSignInfo>(m =>

@@ -244,6 +244,39 @@ namespace GameServerStandIn
             }
         }
 
+        /// <summary>The mall id that sells one of this prop (0 when none does).</summary>
+        public int MallIdOf(int propId)
+        {
+            lock (gate) return mall.Find(m => m.prop_id == propId && m.count == 1)?.id ?? 0;
+        }
+
+        /// <summary>Opens one chest of the kept bag: its count goes down, the seed's loot (OpenTreasureBoxResp) is
+        /// granted and its exp added to the chest's kept info (GetUserTreasureInfoResp, a level up at nextLevelExp).
+        /// Null when the bag holds none.</summary>
+        public OpenTreasureBoxResp OpenChest(PlayerInfo player, int chestId)
+        {
+            lock (gate)
+            {
+                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
+                var chest = bag.userProps.Find(p => p.id == chestId && p.num > 0);
+                if (chest == null) return null;
+                changed[typeof(GetAllUserPropInfosResp).Name] = bag;
+                chest.num--;
+                var loot = (OpenTreasureBoxResp)Reply(typeof(OpenTreasureBoxResp));
+                loot.treasureTypeId = chestId;
+                Change<GetUserTreasureInfoResp, bool>(m =>
+                {
+                    var t = m.userTreasure.Find(u => u.treasureTypeId == chestId);
+                    if (t == null) return false;
+                    t.treasureExp += loot.addExp;
+                    if (t.nextLevelExp > 0 && t.treasureExp >= t.nextLevelExp) { t.treasureExp -= t.nextLevelExp; t.treasureLevel++; }
+                    return true;
+                });
+                Grant(player, loot.lootRewards.finalProps);
+                return loot;
+            }
+        }
+
         /// <summary>Whether the kept bag holds this prop.</summary>
         public bool Owns(int propId)
         {

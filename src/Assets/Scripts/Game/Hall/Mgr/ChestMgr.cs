@@ -146,6 +146,12 @@ namespace Sky.Privirex
             NotifyProtocol noti = notify as NotifyProtocol;
             if (noti.result == 200)
             {
+                if (chestId == DAY_CHEST_ID)
+                {
+                    //每日宝箱今日已领取 记下领取时间 次日再开
+                    PlayerPrefsManager.setVal("dayChest", (int)DayChestState.BEENGET);
+                    PlayerPrefsManager.setVal("dayChestTime", GameUtil.GetNowDateTime().ToFileTimeUtc().ToString());
+                }
                 PropManager.Instance.GetPropBagReq();
             }
             DispachNotify(chestId == DAY_CHEST_ID ? MgrNotify.ChestMgr_openDayChest : MgrNotify.ChestMgr_openChest, notify);
