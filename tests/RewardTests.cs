@@ -9,6 +9,8 @@ public class RewardTests
 {
     const string Login = "call UI Root/Camera/Panel/Login onClickLoginLocalBtn";
     const string Weekly = "UI Root/Camera/Panel/WeeklySigned";
+    const string Chests = "UI Root/Camera/Panel/Chest/content/ScrollView/Grid";
+    const string Title = "UI Root/Camera/Panel/Title";
 
     static string Profile(long userId)
     {
@@ -34,5 +36,43 @@ public class RewardTests
         Assert.Contains("num {UILabel} text=\"x100\"", output);
         Assert.Matches("day1 \\{WeeklySignedItem\\}\\s+lbl_desc \\{UILabel\\} text=\"金币x100\"\\s+isGet", output);
         Assert.Equal(1100, Player(100051).gold);
+    }
+
+    [Fact]
+    public void ChestsAreListedOpenedBoughtAndDetailedAndTheDailyChestOpensOnceADay()
+    {
+        string profile = Profile(100052);
+        string output = Host.Run(profile, "wait 8", Login, "wait 4", "call UI Root/Camera/Panel/MainMenu onClickChest", "wait 2",
+            "show " + Chests,
+            "call " + Chests + "/item onClickBtn", "wait 3", "show UI Root/Camera/Panel/getAwardsTip", "show " + Chests + "/item/info",
+            "call " + Chests + "/item onClickBtn_Buy", "wait 2", "show " + Chests + "/item/info/_num",
+            "call " + Chests + "/item onClickBtn_DetailInfo", "wait 1", "show UI Root/Camera/Panel/Chest/content/DetailInfo",
+            "call " + Title + " OpenDayChest", "wait 2", "show " + Title + "/dayChest",
+            "call " + Title + " OpenDayChest", "wait 2", "show UI Root/Camera/Panel/PopupTip");
+
+        // the list: the two chests of the server, their counts and exp
+        Assert.Contains("lbl_name {UILabel} text=\"排位宝箱\"", output);
+        Assert.Contains("lbl_name {UILabel} text=\"进羊宝箱\"", output);
+        Assert.Contains("lbl_exp {UILabel} text=\"40/100\"", output);
+        // opened: the loot, the new exp and count; bought: one more
+        Assert.Contains("lbl_tips {UILabel} text=\"宝箱经验 +10\"", output);
+        Assert.Contains("num {UILabel} text=\"x50\"", output);
+        Assert.Contains("lbl_exp {UILabel} text=\"50/100\"", output);
+        Assert.Matches("lbl_val \\{UILabel\\} text=\"1\"(.|\\n)*lbl_val \\{UILabel\\} text=\"2\"", output);
+        // the detail page: the chest's levels and their rewards
+        Assert.Contains("level(Clone)", output);
+        Assert.Contains("icon {UISprite} sprite=head_6902", output);
+        // the daily chest: opened, then closed for today
+        Assert.Contains("dayChest {UIButton, UISprite} sprite=dayChest/5", output);
+        Assert.Contains("今日宝箱已领取，请明天再来", output);
+        Assert.Equal(1000 - 300 + 50 + 50, Player(100052).gold);
+
+        // a day later (the time kept in PlayerPrefs) the daily chest is open again
+        string prefs = File.ReadAllText(Path.Combine(profile, "PlayerPrefs.json"));
+        string yesterday = System.DateTime.Now.AddDays(-1).ToFileTimeUtc().ToString();
+        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), System.Text.RegularExpressions.Regex.Replace(prefs, "\"100052#dayChestTime\":\"\\d+\"", "\"100052#dayChestTime\":\"" + yesterday + "\""));
+        string next = Host.Run(profile, "wait 8", Login, "wait 4", "show " + Title + "/dayChest");
+        Assert.Contains("dayChest {UIButton, UISprite} sprite=dayChest/4", next);
+        Assert.Contains("\"100052#dayChest\":0", File.ReadAllText(Path.Combine(profile, "PlayerPrefs.json")));
     }
 }
