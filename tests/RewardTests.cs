@@ -4,7 +4,7 @@ using com.melretra.yangyang.protobuf;
 using Xunit;
 
 // The hall's reward jobs (issue 6), run as a player runs them: the start command's host with typed commands.
-// Each logs in as its own seeded player (100051 weekly sign-in, 100052 chests).
+// Each logs in as its own seeded player (100051 weekly sign-in, 100052 chests, 100053 five-day sign-in).
 public class RewardTests
 {
     const string Login = "call UI Root/Camera/Panel/Login onClickLoginLocalBtn";
@@ -74,5 +74,40 @@ public class RewardTests
         string next = Host.Run(profile, "wait 8", Login, "wait 4", "show " + Title + "/dayChest");
         Assert.Contains("dayChest {UIButton, UISprite} sprite=dayChest/4", next);
         Assert.Contains("\"100052#dayChest\":0", File.ReadAllText(Path.Combine(profile, "PlayerPrefs.json")));
+    }
+
+    [Fact]
+    public void FiveDaySignInIsOfferedWithinFiveDaysOfRegisteringTakesTodayOnceAndNotAfter()
+    {
+        // a copy of the server's data where player 100053 registered today
+        string data = Directory.CreateTempSubdirectory("sheep-data").FullName;
+        foreach (var f in Directory.GetFiles(Path.Combine(System.AppContext.BaseDirectory, "data"), "*", SearchOption.AllDirectories))
+        {
+            string to = Path.Combine(data, Path.GetRelativePath(Path.Combine(System.AppContext.BaseDirectory, "data"), f));
+            Directory.CreateDirectory(Path.GetDirectoryName(to));
+            File.Copy(f, to);
+        }
+        string seed = Path.Combine(data, "seed.json");
+        File.WriteAllText(seed, File.ReadAllText(seed).Replace("\"seedtoken100053\", \"isBindThirdId\": 1, \"changeNameCard\": 0, \"createTime\": 1767225600000",
+            "\"seedtoken100053\", \"isBindThirdId\": 1, \"changeNameCard\": 0, \"createTime\": " + System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()));
+        const string Five = "UI Root/Camera/Panel/FiveDayReward";
+        using (var server = GameServerStandIn.GameServer.Start(data, keepAliveSeconds: 0))
+        {
+            string output = Host.Run(server, Profile(100053), "wait 8", Login, "wait 4", "show " + Title,
+                "call " + Title + " onClickFiveDay", "wait 2", "show " + Five,
+                "call " + Five + " ClickGet", "wait 2", "show " + Five + "/content/day1", "show UI Root/Camera/Panel/getAwardsTip",
+                "call " + Five + " ClickGet", "wait 2");
+            Assert.Contains("fiveDayEnter", output);
+            Assert.Contains("lblDes {UILabel} text=\"金币x200\"", output);
+            Assert.Matches("day1\\s+box", output);
+            Assert.Contains("num {UILabel} text=\"x200\"", output);
+            Assert.Matches("day1\\s+(lblDes.*\\s+)?(icon.*\\s+(atlas.*\\s+)?)?isGet", output);
+            // taken once: the second ask is refused
+            Assert.Equal(1200, server.Seed.Players.Single(p => p.userId == 100053).gold);
+        }
+
+        // registered long ago (the seed's 100053): not offered
+        string old = Host.Run(Profile(100053), "wait 8", Login, "wait 4", "show " + Title);
+        Assert.DoesNotContain("fiveDayEnter", old);
     }
 }

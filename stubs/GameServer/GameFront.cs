@@ -224,6 +224,28 @@ namespace GameServerStandIn
                     n.buyPropResp = new BuyPropResp();
                     n.buyPropResp.prop.AddRange(got);
                     return n;
+                case TakeFreshManSignRewardsReq _ when s.Player != null:
+                    // the five days after registering: today's day (1..5) is taken once
+                    int freshDay = (DateTime.Now.Date - DateTimeOffset.FromUnixTimeMilliseconds(s.Player.createTime).LocalDateTime.Date).Days + 1;
+                    var fresh = seed.Change<GetFreshManSignInfoResp, FreshManSignInfo>(m =>
+                    {
+                        var info = m.freshManSignInfos.Find(i => i.day == freshDay);
+                        if (info == null || m.tookDays.Contains(freshDay)) return null;
+                        m.tookDays.Add(freshDay);
+                        return info;
+                    });
+                    if (fresh == null)
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "今日奖励已领取或活动已结束";
+                        return n;
+                    }
+                    seed.Grant(s.Player, fresh.rewards);
+                    PushPlayer(s.Player);
+                    n.takeFreshManSignRewardsResp = new TakeFreshManSignRewardsResp { rewards = new ExchangedProps() };
+                    n.takeFreshManSignRewardsResp.rewards.oriProps.AddRange(fresh.rewards);
+                    n.takeFreshManSignRewardsResp.rewards.finalProps.AddRange(fresh.rewards);
+                    return n;
                 case TakeWeeklySignRewardsReq w when s.Player != null:
                     // a day of the week (1..7, or 101.. on Sunday) is taken once; one weekday a day
                     var weekly = seed.Change<GetWeeklySignInfoResp, FreshManSignInfo>(m =>
