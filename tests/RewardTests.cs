@@ -4,7 +4,7 @@ using com.melretra.yangyang.protobuf;
 using Xunit;
 
 // The hall's reward jobs (issue 6), run as a player runs them: the start command's host with typed commands.
-// Each logs in as its own seeded player (100051 weekly sign-in, 100052 chests, 100053 five-day sign-in).
+// Each logs in as its own seeded player (100051 weekly sign-in, 100052 chests, 100053 five-day sign-in, 100054 missions).
 public class RewardTests
 {
     const string Login = "call UI Root/Camera/Panel/Login onClickLoginLocalBtn";
@@ -109,5 +109,28 @@ public class RewardTests
         // registered long ago (the seed's 100053): not offered
         string old = Host.Run(Profile(100053), "wait 8", Login, "wait 4", "show " + Title);
         Assert.DoesNotContain("fiveDayEnter", old);
+    }
+
+    [Fact]
+    public void MissionsAreListedByTabWithTheServersProgressAndAFinishedOnesRewardIsTakenOnce()
+    {
+        const string Grid = "UI Root/Camera/Panel/Mission/content/ScrollView/Grid";
+        string output = Host.Run(Profile(100054), "wait 8", Login, "wait 4", "call " + Title + " onClickMission", "wait 2",
+            "show " + Grid,
+            "call " + Grid + "/missionItem(Clone) onClickGet", "wait 2", "show UI Root/Camera/Panel/getAwardsTip", "show " + Grid,
+            "call " + Grid + "/missionItem(Clone) onClickGet", "wait 2",
+            "call UI Root/Camera/Panel/Mission/content/tabs/tab (1) onClickTab", "wait 1", "show " + Grid);
+
+        // the daily tab: a finished mission (3/3, 领取) and an unfinished one (0/1, 前往)
+        Assert.Matches("进度 3/3\"\\s+button .*\\s+tweenTarget.*\\s+Label \\{UILabel\\} text=\"领取\"", output);
+        Assert.Matches("进度 0/1\"\\s+button .*\\s+tweenTarget.*\\s+Label \\{UILabel\\} text=\"前往\"", output);
+        // taken: its rewards shown, then marked 已完成; the second click takes nothing
+        Assert.Contains("name {UILabel} text=\"生存分数\"", output);
+        Assert.Contains("num {UILabel} text=\"x100\"", output);
+        Assert.Matches("进度 3/3\"\\s+button .*\\s+tweenTarget.*\\s+Label \\{UILabel\\} text=\"已完成\"", output);
+        Assert.Equal(1100, Player(100054).gold);
+        // the achievements tab
+        Assert.Contains("title {UILabel} text=\"广交好友\"", output);
+        Assert.Contains("require {UILabel} text=\"进度 2/5\"", output);
     }
 }

@@ -246,6 +246,19 @@ namespace GameServerStandIn
                     n.takeFreshManSignRewardsResp.rewards.oriProps.AddRange(fresh.rewards);
                     n.takeFreshManSignRewardsResp.rewards.finalProps.AddRange(fresh.rewards);
                     return n;
+                case TakeMissionRewardsReq tm when s.Player != null:
+                    var awards = seed.TakeMission(s.Player, tm.missionId);
+                    if (awards == null)
+                    {
+                        n.result = ErrorCodes_Fields.FAIL_MISSION_REQUIRED_UNREACH;
+                        n.msg = "任务未完成或奖励已领取";
+                        return n;
+                    }
+                    PushPlayer(s.Player);
+                    n.takeMissionRewardsResp = new TakeMissionRewardsResp { missionId = tm.missionId, rewards = new ExchangedProps() };
+                    n.takeMissionRewardsResp.rewards.oriProps.AddRange(awards);
+                    n.takeMissionRewardsResp.rewards.finalProps.AddRange(awards);
+                    return n;
                 case TakeWeeklySignRewardsReq w when s.Player != null:
                     // a day of the week (1..7, or 101.. on Sunday) is taken once; one weekday a day
                     var weekly = seed.Change<GetWeeklySignInfoResp, FreshManSignInfo>(m =>

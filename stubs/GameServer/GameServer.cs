@@ -92,6 +92,7 @@ namespace GameServerStandIn
         private readonly List<PlayerInfo> players = new List<PlayerInfo>();
         private readonly Dictionary<string, long> thirdIds = new Dictionary<string, long>();
         private readonly List<MallItem> mall = new List<MallItem>();
+        private readonly List<Mission> missions = new List<Mission>();
         private string statePath;
 
         /// <summary>One mall item (the server's copy of tbl_prop_mall): what it gives and what it costs.
@@ -103,6 +104,14 @@ namespace GameServerStandIn
             public int count { get; set; }
             public int price_type { get; set; }
             public int price { get; set; }
+        }
+
+        /// <summary>One mission (the server's copy of tbl_mission_info): the progress it requires and its rewards.</summary>
+        public sealed class Mission
+        {
+            public int id { get; set; }
+            public int require { get; set; }
+            public List<Prop> awards { get; set; }
         }
 
         /// <summary>What a run leaves for the next: the players (the seed's and the registered ones), the known
@@ -127,6 +136,9 @@ namespace GameServerStandIn
                 if (root.TryGetProperty("mall", out var items))
                     foreach (var m in items.EnumerateArray())
                         seed.mall.Add(m.Deserialize<MallItem>(Json));
+                if (root.TryGetProperty("missions", out var ms))
+                    foreach (var m in ms.EnumerateArray())
+                        seed.missions.Add(m.Deserialize<Mission>(Json));
                 if (root.TryGetProperty("replies", out var rs))
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();
@@ -274,6 +286,28 @@ namespace GameServerStandIn
                 });
                 Grant(player, loot.lootRewards.finalProps);
                 return loot;
+            }
+        }
+
+        /// <summary>Takes a finished mission's rewards (the kept MyMissionStatusResp: its progress reached the
+        /// mission's require, not completed yet): marks it completed and grants them. Null when it is not finished
+        /// or was taken.</summary>
+        public List<Prop> TakeMission(PlayerInfo player, int missionId)
+        {
+            lock (gate)
+            {
+                var mission = missions.Find(m => m.id == missionId);
+                if (mission == null) return null;
+                bool taken = Change<MyMissionStatusResp, bool>(m =>
+                {
+                    var st = m.missionStatus.Find(x => x.missionId == missionId);
+                    if (st == null || st.completed || st.myProgress < mission.require) return false;
+                    st.completed = true;
+                    return true;
+                });
+                if (!taken) return null;
+                Grant(player, mission.awards);
+                return mission.awards;
             }
         }
 
