@@ -4,7 +4,7 @@ using com.melretra.yangyang.protobuf;
 using Xunit;
 
 // The hall's reward jobs (issue 6), run as a player runs them: the start command's host with typed commands.
-// Each logs in as its own seeded player (100051 weekly sign-in, 100052 chests, 100053 five-day sign-in, 100054 missions).
+// Each logs in as its own seeded player (100051 weekly sign-in, 100052 chests, 100053 five-day sign-in, 100054 missions and the rewarded ad).
 public class RewardTests
 {
     const string Login = "call UI Root/Camera/Panel/Login onClickLoginLocalBtn";
@@ -132,5 +132,21 @@ public class RewardTests
         // the achievements tab
         Assert.Contains("title {UILabel} text=\"广交好友\"", output);
         Assert.Contains("require {UILabel} text=\"进度 2/5\"", output);
+    }
+
+    [Fact]
+    public void ARewardedAdIsOfferedWhileRewardsAreLeftAsksACodeAndWithNoAdShownRewardsNothing()
+    {
+        long gold = Player(100054).gold;
+        string output = Host.Run(Profile(100054), "wait 8", Login, "wait 4", "show " + Title + "/adsButton",
+            "call " + Title + " OnClickAds", "wait 2", "show UI Root/Camera/Panel/Ads",
+            "call UI Root/Camera/Panel/Ads OnClickWatchVideo", "wait 2", "show UI Root/Camera/Panel/PopupTip");
+
+        // rewards left (GetPlayerUntakeAdvertisementRewardCountResp): the ad button is on
+        Assert.Contains("adsButton {BoxCollider, UISprite} sprite=ads_able", output);
+        Assert.Contains("Ads {AdsView, UIPanel}", output);
+        // a code is given (AskAdvertisementCodeReq), but no video is ever ready here: the game says so, nothing is rewarded
+        Assert.Contains("lbl_content {UILabel} text=\"暂无可观看视频，请稍后重试\"", output);
+        Assert.Equal(gold, Player(100054).gold);
     }
 }

@@ -259,6 +259,32 @@ namespace GameServerStandIn
                     n.takeMissionRewardsResp.rewards.oriProps.AddRange(awards);
                     n.takeMissionRewardsResp.rewards.finalProps.AddRange(awards);
                     return n;
+                case AskAdvertisementCodeReq _ when s.Player != null:
+                    // a code for one rewarded ad while rewards are left (22002 when none is)
+                    if (((GetPlayerUntakeAdvertisementRewardCountResp)seed.Reply(typeof(GetPlayerUntakeAdvertisementRewardCountResp))).advertisementCount <= 0)
+                    {
+                        n.result = 22002;
+                        n.msg = "今日观看次数已用完";
+                        return n;
+                    }
+                    s.AdCode = Guid.NewGuid().ToString("N");
+                    n.askAdvertisementCodeResp = new AskAdvertisementCodeResp { advertisementCode = s.AdCode };
+                    return n;
+                case CheckAdvertisementCodeReq ck when s.Player != null:
+                    // the code asked for: the seed's rewards, one reward fewer left; any other code gets nothing
+                    if (string.IsNullOrEmpty(ck.advertisementCode) || ck.advertisementCode != s.AdCode)
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "广告码无效";
+                        return n;
+                    }
+                    s.AdCode = null;
+                    seed.Change<GetPlayerUntakeAdvertisementRewardCountResp, bool>(m => { m.advertisementCount--; return true; });
+                    var adRewards = (CheckAdvertisementCodeResp)seed.Reply(typeof(CheckAdvertisementCodeResp));
+                    seed.Grant(s.Player, adRewards.rewards);
+                    PushPlayer(s.Player);
+                    n.checkAdvertisementCodeResp = adRewards;
+                    return n;
                 case TakeWeeklySignRewardsReq w when s.Player != null:
                     // a day of the week (1..7, or 101.. on Sunday) is taken once; one weekday a day
                     var weekly = seed.Change<GetWeeklySignInfoResp, FreshManSignInfo>(m =>
@@ -333,6 +359,7 @@ namespace GameServerStandIn
             private readonly TcpClient client;
             public readonly NetworkStream Stream;
             public PlayerInfo Player;
+            public string AdCode;
 
             public Session(TcpClient client) { this.client = client; Stream = client.GetStream(); }
 
