@@ -4,7 +4,7 @@ using com.melretra.yangyang.protobuf;
 using Xunit;
 
 // The hall's reward jobs (issue 6), run as a player runs them: the start command's host with typed commands.
-// Each logs in as its own seeded player (100051 weekly sign-in, 100052 chests, 100053 five-day sign-in, 100054 missions and the rewarded ad).
+// Each logs in as its own seeded player (100051 weekly sign-in and share, 100052 chests, 100053 five-day sign-in, 100054 missions and the rewarded ad).
 public class RewardTests
 {
     const string Login = "call UI Root/Camera/Panel/Login onClickLoginLocalBtn";
@@ -148,5 +148,23 @@ public class RewardTests
         // a code is given (AskAdvertisementCodeReq), but no video is ever ready here: the game says so, nothing is rewarded
         Assert.Contains("lbl_content {UILabel} text=\"暂无可观看视频，请稍后重试\"", output);
         Assert.Equal(gold, Player(100054).gold);
+    }
+
+    [Fact]
+    public void TheShareViewShowsTodaysRewardsRecordsAShareAndTakesThem()
+    {
+        const string Share = "UI Root/Camera/Panel/Share";
+        long grass = Player(100051).diamond;
+        string output = Host.Run(Profile(100051), "wait 8", Login, "wait 4", "call " + Title + " onClickShare", "wait 2", "show " + Share,
+            "call " + Share + " clickShareButton", "wait 2", "call " + Share + " ClickTake", "wait 2",
+            "show " + Share, "show UI Root/Camera/Panel/getAwardsTip");
+
+        // today's title, nothing taken yet; the share (its url) recorded: one more; taken: three grass
+        Assert.Matches("TotalLable \\{UILabel\\} text=\"0\"\\s+TodayTitle", output);
+        Assert.Contains("url= http://gameservice.example:8000/game-web/share.do", output);
+        Assert.Contains("name {UILabel} text=\"嫩草\"", output);
+        Assert.Contains("num {UILabel} text=\"x3\"", output);
+        Assert.Contains("TotalLable {UILabel} text=\"3\"", output);
+        Assert.Equal(grass + 3, Player(100051).diamond);
     }
 }

@@ -285,6 +285,30 @@ namespace GameServerStandIn
                     PushPlayer(s.Player);
                     n.checkAdvertisementCodeResp = adRewards;
                     return n;
+                case RecordShareReq _ when s.Player != null:
+                    // a share today: one more share reward to take
+                    seed.Change<GetShareRewardInfoResp, bool>(m => { m.todayTotal++; m.todayRemain++; return true; });
+                    break;
+                case TakeShareRewardReq _ when s.Player != null:
+                    // yesterday's rewards left first, else today's: one grass a share
+                    int shareTaken = seed.Change<GetShareRewardInfoResp, int>(m =>
+                    {
+                        int take;
+                        if (m.yesterdayRemain != 0) { take = m.yesterdayRemain; m.yesterdayRemain = 0; }
+                        else { take = m.todayRemain; m.todayRemain = 0; }
+                        m.totalTaken += take;
+                        return take;
+                    });
+                    if (shareTaken == 0)
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "没有可领取的分享奖励";
+                        return n;
+                    }
+                    seed.Grant(s.Player, new List<Prop> { new Prop { id = 1002, num = shareTaken } });
+                    PushPlayer(s.Player);
+                    n.takeShareRewardResp = new TakeShareRewardResp { takeCount = shareTaken };
+                    return n;
                 case TakeWeeklySignRewardsReq w when s.Player != null:
                     // a day of the week (1..7, or 101.. on Sunday) is taken once; one weekday a day
                     var weekly = seed.Change<GetWeeklySignInfoResp, FreshManSignInfo>(m =>
