@@ -212,6 +212,139 @@ namespace GameServerStandIn
                 case RemoveEmailReq d:
                     seed.Change<GetUserEmailResp, bool>(m => Mail(m, d.emailId, true, e => { }));
                     break;
+                case OpenTreasureBoxReq o when s.Player != null:
+                    var loot = seed.OpenChest(s.Player, o.treasureTypeId);
+                    if (loot == null)
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "没有可开启的宝箱";
+                        return n;
+                    }
+                    PushPlayer(s.Player);
+                    n.openTreasureBoxResp = loot;
+                    return n;
+                case BuyPropReq bp when s.Player != null:
+                    // a prop is sold by the mall item that sells one of it
+                    var ids = new List<int>();
+                    foreach (var p in bp.prop) for (int i = 0; i < Math.Max(1, p.num); i++) ids.Add(seed.MallIdOf(p.id));
+                    var got = new List<Prop>();
+                    n.result = seed.Buy(s.Player, ids, got);
+                    if (n.result != ProtocolConsts_Fields.SUCCESS)
+                    {
+                        n.msg = n.result == 11014 ? "金币不足" : n.result == 11015 ? "嫩草不足" : "没有这个商品";
+                        return n;
+                    }
+                    PushPlayer(s.Player);
+                    n.buyPropResp = new BuyPropResp();
+                    n.buyPropResp.prop.AddRange(got);
+                    return n;
+                case TakeFreshManSignRewardsReq _ when s.Player != null:
+                    // the five days after registering: today's day (1..5) is taken once
+                    int freshDay = (DateTime.Now.Date - DateTimeOffset.FromUnixTimeMilliseconds(s.Player.createTime).LocalDateTime.Date).Days + 1;
+                    var fresh = seed.Change<GetFreshManSignInfoResp, FreshManSignInfo>(m =>
+                    {
+                        var info = m.freshManSignInfos.Find(i => i.day == freshDay);
+                        if (info == null || m.tookDays.Contains(freshDay)) return null;
+                        m.tookDays.Add(freshDay);
+                        return info;
+                    });
+                    if (fresh == null)
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "今日奖励已领取或活动已结束";
+                        return n;
+                    }
+                    seed.Grant(s.Player, fresh.rewards);
+                    PushPlayer(s.Player);
+                    n.takeFreshManSignRewardsResp = new TakeFreshManSignRewardsResp { rewards = new ExchangedProps() };
+                    n.takeFreshManSignRewardsResp.rewards.oriProps.AddRange(fresh.rewards);
+                    n.takeFreshManSignRewardsResp.rewards.finalProps.AddRange(fresh.rewards);
+                    return n;
+                case TakeMissionRewardsReq tm when s.Player != null:
+                    var awards = seed.TakeMission(s.Player, tm.missionId);
+                    if (awards == null)
+                    {
+                        n.result = ErrorCodes_Fields.FAIL_MISSION_REQUIRED_UNREACH;
+                        n.msg = "任务未完成或奖励已领取";
+                        return n;
+                    }
+                    PushPlayer(s.Player);
+                    n.takeMissionRewardsResp = new TakeMissionRewardsResp { missionId = tm.missionId, rewards = new ExchangedProps() };
+                    n.takeMissionRewardsResp.rewards.oriProps.AddRange(awards);
+                    n.takeMissionRewardsResp.rewards.finalProps.AddRange(awards);
+                    return n;
+                case AskAdvertisementCodeReq _ when s.Player != null:
+                    // a code for one rewarded ad while rewards are left (22002 when none is)
+                    if (((GetPlayerUntakeAdvertisementRewardCountResp)seed.Reply(typeof(GetPlayerUntakeAdvertisementRewardCountResp))).advertisementCount <= 0)
+                    {
+                        n.result = 22002;
+                        n.msg = "今日观看次数已用完";
+                        return n;
+                    }
+                    s.AdCode = Guid.NewGuid().ToString("N");
+                    n.askAdvertisementCodeResp = new AskAdvertisementCodeResp { advertisementCode = s.AdCode };
+                    return n;
+                case CheckAdvertisementCodeReq ck when s.Player != null:
+                    // the code asked for: the seed's rewards, one reward fewer left; any other code gets nothing
+                    if (string.IsNullOrEmpty(ck.advertisementCode) || ck.advertisementCode != s.AdCode)
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "广告码无效";
+                        return n;
+                    }
+                    s.AdCode = null;
+                    seed.Change<GetPlayerUntakeAdvertisementRewardCountResp, bool>(m => { m.advertisementCount--; return true; });
+                    var adRewards = (CheckAdvertisementCodeResp)seed.Reply(typeof(CheckAdvertisementCodeResp));
+                    seed.Grant(s.Player, adRewards.rewards);
+                    PushPlayer(s.Player);
+                    n.checkAdvertisementCodeResp = adRewards;
+                    return n;
+                case RecordShareReq _ when s.Player != null:
+                    // a share today: one more share reward to take
+                    seed.Change<GetShareRewardInfoResp, bool>(m => { m.todayTotal++; m.todayRemain++; return true; });
+                    break;
+                case TakeShareRewardReq _ when s.Player != null:
+                    // yesterday's rewards left first, else today's: one grass a share
+                    int shareTaken = seed.Change<GetShareRewardInfoResp, int>(m =>
+                    {
+                        int take;
+                        if (m.yesterdayRemain != 0) { take = m.yesterdayRemain; m.yesterdayRemain = 0; }
+                        else { take = m.todayRemain; m.todayRemain = 0; }
+                        m.totalTaken += take;
+                        return take;
+                    });
+                    if (shareTaken == 0)
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "没有可领取的分享奖励";
+                        return n;
+                    }
+                    seed.Grant(s.Player, new List<Prop> { new Prop { id = 1002, num = shareTaken } });
+                    PushPlayer(s.Player);
+                    n.takeShareRewardResp = new TakeShareRewardResp { takeCount = shareTaken };
+                    return n;
+                case TakeWeeklySignRewardsReq w when s.Player != null:
+                    // a day of the week (1..7, or 101.. on Sunday) is taken once; one weekday a day
+                    var weekly = seed.Change<GetWeeklySignInfoResp, FreshManSignInfo>(m =>
+                    {
+                        var info = m.weeklySignInfos.Find(i => i.day == w.takeDay % 100);
+                        if (info == null || m.tookDays.Contains(w.takeDay) || (w.takeDay < 100 && m.isTook)) return null;
+                        m.tookDays.Add(w.takeDay);
+                        if (w.takeDay < 100) m.isTook = true;
+                        return info;
+                    });
+                    if (weekly == null)
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "今日奖励已领取";
+                        return n;
+                    }
+                    seed.Grant(s.Player, weekly.rewards);
+                    PushPlayer(s.Player);
+                    n.takeWeeklySignRewardsResp = new TakeWeeklySignRewardsResp { rewards = new ExchangedProps() };
+                    n.takeWeeklySignRewardsResp.rewards.oriProps.AddRange(weekly.rewards);
+                    n.takeWeeklySignRewardsResp.rewards.finalProps.AddRange(weekly.rewards);
+                    return n;
                 case GetMyWareHouseInfoReq _ when s.Player != null:
                     n.getMyWareHouseInfoResp = seed.WareHouse(s.Player);
                     return n;
@@ -296,6 +429,7 @@ namespace GameServerStandIn
             private readonly TcpClient client;
             public readonly NetworkStream Stream;
             public PlayerInfo Player;
+            public string AdCode;
 
             public Session(TcpClient client) { this.client = client; Stream = client.GetStream(); }
 

@@ -92,6 +92,7 @@ namespace GameServerStandIn
         private readonly List<PlayerInfo> players = new List<PlayerInfo>();
         private readonly Dictionary<string, long> thirdIds = new Dictionary<string, long>();
         private readonly List<MallItem> mall = new List<MallItem>();
+        private readonly List<Mission> missions = new List<Mission>();
         private readonly List<WareHouseLevel> wareHouseLevels = new List<WareHouseLevel>();
         private Dictionary<long, GetMyWareHouseInfoResp> wareHouses = new Dictionary<long, GetMyWareHouseInfoResp>();
         private Prop challengeFee;
@@ -108,6 +109,14 @@ namespace GameServerStandIn
             public int count { get; set; }
             public int price_type { get; set; }
             public int price { get; set; }
+        }
+
+        /// <summary>One mission (the server's copy of tbl_mission_info): the progress it requires and its rewards.</summary>
+        public sealed class Mission
+        {
+            public int id { get; set; }
+            public int require { get; set; }
+            public List<Prop> awards { get; set; }
         }
 
         /// <summary>One warehouse level (the server's copy of tbl_res_warehouse_level_info): the gold (1001) it costs
@@ -143,6 +152,9 @@ namespace GameServerStandIn
                 if (root.TryGetProperty("mall", out var items))
                     foreach (var m in items.EnumerateArray())
                         seed.mall.Add(m.Deserialize<MallItem>(Json));
+                if (root.TryGetProperty("missions", out var ms))
+                    foreach (var m in ms.EnumerateArray())
+                        seed.missions.Add(m.Deserialize<Mission>(Json));
                 if (root.TryGetProperty("challenge", out var ch))
                 {
                     seed.challengeFee = ch.GetProperty("signFee").Deserialize<Prop>(Json);
@@ -245,6 +257,84 @@ namespace GameServerStandIn
                 }
                 Save();
                 return com.melretra.server.yangyang.client.ProtocolConsts_Fields.SUCCESS;
+            }
+        }
+
+        /// <summary>Gives a player rewards: gold (1, 1001) and grass (2, 1002, the player's diamond) to the player,
+        /// other props to the kept bag.</summary>
+        public void Grant(PlayerInfo player, List<Prop> rewards)
+        {
+            lock (gate)
+            {
+                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
+                changed[typeof(GetAllUserPropInfosResp).Name] = bag;
+                foreach (var r in rewards)
+                {
+                    if (r.id == 1 || r.id == 1001) player.gold += r.num;
+                    else if (r.id == 2 || r.id == 1002) player.diamond += r.num;
+                    else
+                    {
+                        var prop = bag.userProps.Find(p => p.id == r.id);
+                        if (prop == null) bag.userProps.Add(prop = new Prop { id = r.id });
+                        prop.num += r.num;
+                    }
+                }
+                Save();
+            }
+        }
+
+        /// <summary>The mall id that sells one of this prop (0 when none does).</summary>
+        public int MallIdOf(int propId)
+        {
+            lock (gate) return mall.Find(m => m.prop_id == propId && m.count == 1)?.id ?? 0;
+        }
+
+        /// <summary>Opens one chest of the kept bag: its count goes down, the seed's loot (OpenTreasureBoxResp) is
+        /// granted and its exp added to the chest's kept info (GetUserTreasureInfoResp, a level up at nextLevelExp).
+        /// Null when the bag holds none.</summary>
+        public OpenTreasureBoxResp OpenChest(PlayerInfo player, int chestId)
+        {
+            lock (gate)
+            {
+                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
+                var chest = bag.userProps.Find(p => p.id == chestId && p.num > 0);
+                if (chest == null) return null;
+                changed[typeof(GetAllUserPropInfosResp).Name] = bag;
+                chest.num--;
+                var loot = (OpenTreasureBoxResp)Reply(typeof(OpenTreasureBoxResp));
+                loot.treasureTypeId = chestId;
+                Change<GetUserTreasureInfoResp, bool>(m =>
+                {
+                    var t = m.userTreasure.Find(u => u.treasureTypeId == chestId);
+                    if (t == null) return false;
+                    t.treasureExp += loot.addExp;
+                    if (t.nextLevelExp > 0 && t.treasureExp >= t.nextLevelExp) { t.treasureExp -= t.nextLevelExp; t.treasureLevel++; }
+                    return true;
+                });
+                Grant(player, loot.lootRewards.finalProps);
+                return loot;
+            }
+        }
+
+        /// <summary>Takes a finished mission's rewards (the kept MyMissionStatusResp: its progress reached the
+        /// mission's require, not completed yet): marks it completed and grants them. Null when it is not finished
+        /// or was taken.</summary>
+        public List<Prop> TakeMission(PlayerInfo player, int missionId)
+        {
+            lock (gate)
+            {
+                var mission = missions.Find(m => m.id == missionId);
+                if (mission == null) return null;
+                bool taken = Change<MyMissionStatusResp, bool>(m =>
+                {
+                    var st = m.missionStatus.Find(x => x.missionId == missionId);
+                    if (st == null || st.completed || st.myProgress < mission.require) return false;
+                    st.completed = true;
+                    return true;
+                });
+                if (!taken) return null;
+                Grant(player, mission.awards);
+                return mission.awards;
             }
         }
 
