@@ -19,7 +19,7 @@ namespace GameServerStandIn
     /// Each ReqProtocol gets a NotifyProtocol: protocolId 900000 + request id, the same messageId, result 200,
     /// and the reply message in the NotifyProtocol property of the reply type, taken from the seed.
     /// </summary>
-    internal sealed class GameFront
+    internal sealed partial class GameFront
     {
         /// <summary>The ReqProtocol payload properties and, for each, the NotifyProtocol property answering it
         /// (type FooReq is answered by FooResp, or FooResq as InvitemessageResq; null when none, e.g. KeepAliveReq).</summary>
@@ -30,7 +30,17 @@ namespace GameServerStandIn
         private readonly List<Session> sessions = new List<Session>();
         private volatile bool stopping;
 
-        public GameFront(Seed seed) { this.seed = seed; }
+        private readonly Part[] parts;
+
+        /// <summary>A part of the game whose requests are answered in a file of its own (GameFront.&lt;Part&gt;.cs):
+        /// true when the payload is that part's, with the reply in n (n set to null when it was sent already).</summary>
+        delegate bool Part(Session s, object payload, ref NotifyProtocol n);
+
+        public GameFront(Seed seed)
+        {
+            this.seed = seed;
+            parts = new Part[] { Shops, Social, Chat, Season, Match, Battle, Guide };
+        }
 
         static List<(PropertyInfo, PropertyInfo)> MapPayloads()
         {
@@ -121,6 +131,8 @@ namespace GameServerStandIn
             }
             object payload = reqProp.GetValue(req);
             GameServer.Log("user " + (s.Player?.userId ?? 0) + " " + req.protocolId + " " + reqProp.PropertyType.Name + " #" + req.messageId);
+            foreach (var part in parts)
+                if (part(s, payload, ref n)) return n;
             switch (payload)
             {
                 case RegisterReq r:

@@ -74,7 +74,7 @@ namespace GameServerStandIn
     /// <summary>The seed file: players (the template for new ones and those already there) and, by reply type
     /// name, the reply each request gets. Registered players and changes are kept here, in memory, and in the
     /// state file when there is one.</summary>
-    public sealed class Seed
+    public sealed partial class Seed
     {
         public static readonly JsonSerializerOptions Json = new JsonSerializerOptions
         {
