@@ -1,5 +1,7 @@
 using System.IO;
+using System;
 using System.Linq;
+using Sky.Privirex;
 using Xunit;
 
 // Issue 9 (season and rank, grass warehouse, challenge mode, battle reports), run as a player runs them: the host with typed commands.
@@ -46,5 +48,41 @@ public class SeasonTests
         Assert.Matches("min_award\\s+Grid {PropGrid, UIGrid}\\s+prop\\s+prop\\(Clone\\).* sprite=icon_gold\\s+num {UILabel} text=\"\\+100\"", output);
         Assert.Matches("max_award\\s+Grid {PropGrid, UIGrid}\\s+prop\\s+prop\\(Clone\\).* sprite=icon_gold\\s+num {UILabel} text=\"\\+1300\"", output);
         Assert.Contains("Label (4) {UILabel} text=\"金币500\"", output);   // the fee: 500 gold
+    }
+
+    [Fact]
+    public void RankCardShowsTheLevelAndScoreFromTheSeasonInfoAndTheRewardAndRulePagesFromTheConfig()
+    {
+        const string Rank = "UI Root/Camera/Panel/RankInfo";
+        string output = Host.Run(LoggedIn("100001"), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
+            "call UI Root/Camera/Panel/MainMenu onClickStartContent", "wait 2", "call UI Root/Camera/Panel/ModelChoose onClickRankInfo", "wait 2", "show " + Rank,
+            "call " + Rank + " onClickSeasonReward", "wait 2", "show UI Root/Camera/Panel/SeasonReward", "call UI Root/Camera/Panel/SeasonReward onClickBtn_Exit", "wait 1",
+            "call " + Rank + " onClickSeasonRule", "wait 2", "show UI Root/Camera/Panel/SeasonRule", "call UI Root/Camera/Panel/SeasonRule onClickBtn_Exit", "wait 1",
+            "call " + Rank + " onClickSeasonData", "wait 2", "show UI Root/Camera/Panel/SeasonData");
+        string[] shows = output.Split("> show ").Skip(1).ToArray();
+
+        Assert.Matches("wins\\s+lbl_val {UILabel} text=\"9\"", shows[0]);       // GetMyMatchSeasonInfoResp: 9 of 14 won
+        Assert.Contains("lbl_val {UILabel} text=\"64.29%\"", shows[0]);
+        Assert.Contains("lbl_level {UILabel} text=\"等级:1\"", shows[0]);                   // exp 320: bronze 1, up to 500
+        Assert.Contains("lbl_score {UILabel} text=\"320/500\"", shows[0]);
+        Assert.Matches("rank2\\s+icon {UISprite} sprite=tbl_rank_info_img_bronze", shows[0]);
+        Assert.Matches("bg {UISprite} sprite=rank_bg_self\\s+atlas {UIAtlas}\\s+Container {UIWidget}\\s+rank_icon {UISprite} sprite=tbl_rank_info_img_bronze\\s+atlas {UIAtlas}\\s+lbl_rankName {UILabel} text=\"青铜1\"", shows[1]);
+        Assert.Contains("lbl_rankName {UILabel} text=\"黄金1\"", shows[1]);
+        Assert.Contains("Label {UILabel} text=\"x300\"", shows[1]);
+        Assert.Contains("rule0 {UILabel} text=\"每个自然月为一个赛季，月末赛季结束\"", shows[2]);
+        Assert.Matches("rank\\s+lbl_val {UILabel} text=\"青铜\"\\s+level\\s+lbl_val {UILabel} text=\"1\"", shows[3]);
+        Assert.Contains("lbl_val {UILabel} text=\"1280\"", shows[3]);
+    }
+
+    [Fact]
+    public void TheRankOfAScoreIsTheFirstRankWhoseScoreIsAboveItAndTheLastOneBeyondThem()
+    {
+        SheepJsonDate.addDate("tbl_season_level_rewards", System.IO.File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "tbl_season_level_rewards.json")));
+
+        Assert.Equal("青铜1", SkyTools.GetRankName(0));
+        Assert.Equal("青铜1", SkyTools.GetRankName(499));
+        Assert.Equal("白银1", SkyTools.GetRankName(500));
+        Assert.Equal("黄金1", SkyTools.GetRankName(1200));
+        Assert.Equal("黄金1", SkyTools.GetRankName(99999));
     }
 }
