@@ -85,4 +85,36 @@ public class SeasonTests
         Assert.Equal("黄金1", SkyTools.GetRankName(1200));
         Assert.Equal("黄金1", SkyTools.GetRankName(99999));
     }
+
+    [Fact]
+    public void TheNewSeasonAndRankLevelChangePushesShowTheirPopupsOnce()
+    {
+        string profile = LoggedIn("100063");   // the stand-in holds a new season (last season 1200) and a rank change 480 -> 520 for him
+        string output = Host.Run(profile, "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 6",
+            "show UI Root/Camera/Panel/SeasonChange", "show UI Root/Camera/Panel/RankLevelChange");
+        string prefs = File.ReadAllText(Path.Combine(profile, "PlayerPrefs.json"));
+
+        Assert.Matches("lbl_level {UILabel} text=\"黄金1\"\\s+lbl_tip {UILabel} text=\"上赛季获得\"", output);
+        Assert.Matches("gold\\s+lbl_num {UILabel} text=\"x300\"\\s+grass\\s+lbl_num {UILabel} text=\"x10\"", output);
+        Assert.Contains("curLevel {UILabel} text=\"白银1\"", output);
+        Assert.Contains("line {UISprite} sprite=line_rankup", output);
+        Assert.Contains("\"100063#SEASON_CHANGE\":\"0{", prefs);   // shown: not shown again
+        Assert.Contains("\"100063#RANKLEVEL_CHANGE\":\"\"", prefs);
+    }
+
+    [Fact]
+    public void PopupsOfPushesThatCameWhileTheGameWasClosedShowAfterTheNextLogin()
+    {
+        // as a run that got the pushes and closed before showing them leaves its PlayerPrefs
+        string profile = Host.NewProfile();
+        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100064\",\"Tokenguest\":\"seedtoken100064\",\"100064#FirstGuide1\":1,"
+            + "\"100064#SEASON_CHANGE\":\"1{\\\"lastMatchFightScore\\\":600}\",\"100064#RANKLEVEL_CHANGE\":\"1600,520\"}");
+        string output = Host.Run(profile, "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 6",
+            "show UI Root/Camera/Panel/SeasonChange", "show UI Root/Camera/Panel/RankLevelChange");
+
+        Assert.Matches("lbl_level {UILabel} text=\"白银1\"\\s+lbl_tip {UILabel} text=\"上赛季获得\"", output);
+        Assert.Contains("curLevel {UILabel} text=\"白银1\"", output);
+        Assert.Contains("line {UISprite} sprite=line_rankdown", output);
+        Assert.Contains("\"100064#SEASON_CHANGE\":\"0{", File.ReadAllText(Path.Combine(profile, "PlayerPrefs.json")));
+    }
 }

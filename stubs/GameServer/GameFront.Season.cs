@@ -7,6 +7,10 @@ namespace GameServerStandIn
     {
         bool Season(Session s, object payload, ref NotifyProtocol n)
         {
+            // the pushes waiting for a player (a new season 319, a rank-level change 320) go out once he is back,
+            // ahead of the reply to his first request after logging in
+            if (s.Player != null)
+                foreach (var push in seed.TakePushes(s.Player.userId)) s.Send(push);
             return false;
         }
     }

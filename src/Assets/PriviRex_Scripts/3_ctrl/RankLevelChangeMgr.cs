@@ -9,6 +9,7 @@ namespace Sky.Privirex
 
         private RankLevelChangeMgr()
         {
+            BDCProccesser.Instance.RegisterRefreshListener(BDCProccesser.RANKLEVEL_CHANGE, AlarmRankChange);
             Debug.Log("Register LevelChangeBDC");
             MSG_CommndManager.getInstance().RegisterCommndType(320,
                 typeof(com.melretra.yangyang.protobuf.ChangePlayerMatchLevelBDC), RankChangeBDC);

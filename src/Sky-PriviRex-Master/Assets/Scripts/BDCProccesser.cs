@@ -51,6 +51,7 @@ namespace Sky.Privirex
         {
             InitData();
             RegisterBDC();
+            OfflineMsgReSend();
         }
         void Awake()
         {
@@ -128,6 +129,8 @@ namespace Sky.Privirex
             redPointData_num.Add(RP_EMAIL_NEW_EMAILS, PlayerPrefsManager.getVal<int>(RP_EMAIL_NEW_EMAILS, 0));
             redPointData_str.Add(BUBBLE_SOCIAL_NEW_CHAT, PlayerPrefsManager.getVal<string>(BUBBLE_SOCIAL_NEW_CHAT, string.Empty));
             redPointData_str.Add(CHEST_NEWCHEST, PlayerPrefsManager.getVal<string>(CHEST_NEWCHEST, string.Empty));
+            redPointData_str.Add(SEASON_CHANGE, PlayerPrefsManager.getVal<string>(SEASON_CHANGE, string.Empty));
+            redPointData_str.Add(RANKLEVEL_CHANGE, PlayerPrefsManager.getVal<string>(RANKLEVEL_CHANGE, string.Empty));
         }
 
         /// <summary>
