@@ -117,4 +117,24 @@ public class SeasonTests
         Assert.Contains("line {UISprite} sprite=line_rankdown", output);
         Assert.Contains("\"100064#SEASON_CHANGE\":\"0{", File.ReadAllText(Path.Combine(profile, "PlayerPrefs.json")));
     }
+
+    [Fact]
+    public void ChallengeRewardsAreTakenThenSigningUpTakesTheFeeAndJoiningGoesToMatching()
+    {
+        const string Challenge = "UI Root/Camera/Panel/Challenge/content/";
+        string output = Host.Run(LoggedIn("100067"), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",   // a finished run: 3 wins, 3 losses
+            "call UI Root/Camera/Panel/MainMenu onClickChallenge", "wait 2", "show " + Challenge + "take",
+            "click " + Challenge + "take/btn_take", "wait 2", "show UI Root/Camera/Panel/getAwardsTip/grid", "show " + Challenge + "free/btn_join",
+            "click " + Challenge + "free/btn_join", "wait 2", "show " + Challenge + "join/btn_join", "show UI Root/Camera/Panel/Title/Content/fortune/gold",
+            "click " + Challenge + "join/btn_join", "wait 2", "show UI Root/Camera/Panel");
+        string[] shows = output.Split("> show ").Skip(1).ToArray();
+
+        Assert.Matches("Label \\(1\\)\\s+Label \\(2\\) {UILabel} text=\"3\"", shows[0]);
+        Assert.Contains("num {UILabel} text=\"+400\"", shows[0]);                                   // the rewards of 3 wins
+        Assert.Matches("sprite=icon_gold[^>]*num {UILabel} text=\"x400\"[^>]*name {UILabel} text=\"挑战赛宝箱\"", shows[1]);
+        Assert.Contains("Label (4) {UILabel} text=\"金币500\"", shows[2]);                         // free again: the fee
+        Assert.Contains("Label (5) {UILabel} text=\"开始挑战\"", shows[3]);                         // signed up, no game yet
+        Assert.Contains("lbl_num {UILabel} text=\"2900\"", shows[4]);                              // 3000 + 400 - 500
+        Assert.Contains("Match {MatchView", shows[5]);
+    }
 }

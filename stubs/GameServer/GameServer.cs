@@ -161,6 +161,7 @@ namespace GameServerStandIn
                     seed.challengeFee = ch.GetProperty("signFee").Deserialize<Prop>(Json);
                     foreach (var r in ch.GetProperty("rewards").EnumerateArray())
                         seed.challengeRewards.Add(r.Deserialize<List<Prop>>(Json));
+                    if (ch.TryGetProperty("runs", out var runs)) seed.LoadChallengeRuns(runs);
                 }
                 if (root.TryGetProperty("wareHouse", out var levels))
                     foreach (var l in levels.EnumerateArray())

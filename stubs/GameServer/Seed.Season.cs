@@ -25,6 +25,13 @@ namespace GameServerStandIn
                     waitingPushes.Add(p.Deserialize<WaitingPush>(Json));
         }
 
+        /// <summary>Challenge runs the seed starts some players in (the seed's "challenge.runs": a MyChallengeInfoResp and its userId).</summary>
+        void LoadChallengeRuns(JsonElement runs)
+        {
+            foreach (var r in runs.EnumerateArray())
+                challenges[r.GetProperty("userId").GetInt64()] = r.Deserialize<MyChallengeInfoResp>(Json);
+        }
+
         /// <summary>The pushes waiting for this player, each handed out once (kept in the state file).</summary>
         public List<NotifyProtocol> TakePushes(long userId)
         {

@@ -73,6 +73,8 @@ namespace UnityEngine
     /// A word `field=path,path,...` on a line fills that serialized array field of the line's script with the objects
     /// at those paths inside the prefab (or their components of the element type), as the editor's inspector does.
     /// A word `field=value` sets a plain (bool, number) serialized field of the line's script, e.g. `hideInactive=true`.
+    /// A word `event=method` or `event=method(path)` adds to an event list of the line's script (e.g. a UIButton's `onClick`)
+    /// a call of that method of the prefab root's script, with the object at path as its argument, as the inspector wires it.
     /// A word in double quotes is one word (a name with spaces, e.g. `"Email/content/Scroll View" UIScrollView`).
     /// </summary>
     public class AssetBundle : Object
@@ -175,6 +177,25 @@ namespace UnityEngine
                 var field = go.GetComponents<MonoBehaviour>().SelectMany(c => Fields(c.GetType()).Select(f => (c, f))).FirstOrDefault(x => x.f.Name == kv[0]);
                 if (field.f == null) { Debug.LogWarning("AssetBundle: no field " + kv[0] + " on " + go.name); continue; }
                 if (field.f.FieldType.IsPrimitive) { field.f.SetValue(field.c, Convert.ChangeType(kv[1], field.f.FieldType, System.Globalization.CultureInfo.InvariantCulture)); continue; }
+                if (field.f.FieldType.IsGenericType && field.f.GetValue(field.c) is System.Collections.IList events)
+                {
+                    // an NGUI event list (e.g. a UIButton's onClick) as the inspector wires it: `method` or `method(path)`, the method of
+                    // the prefab root's script that has it, its argument the object at path (its component of the parameter's type)
+                    var call = System.Text.RegularExpressions.Regex.Match(kv[1], @"^(\w+)(?:\((.*)\))?$");
+                    var script = root.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().GetMethod(call.Groups[1].Value) != null);
+                    if (script == null) { Debug.LogWarning("AssetBundle: no script with " + kv[1] + " on " + root.name); continue; }
+                    var del = Activator.CreateInstance(field.f.FieldType.GetGenericArguments()[0]);
+                    del.GetType().GetField("target").SetValue(del, script);
+                    del.GetType().GetField("methodName").SetValue(del, call.Groups[1].Value);
+                    var ps = script.GetType().GetMethod(call.Groups[1].Value).GetParameters();
+                    if (call.Groups[2].Success && ps.Length == 1)
+                    {
+                        var arg = root.transform.Find(call.Groups[2].Value).gameObject;
+                        del.GetType().GetField("parameters").SetValue(del, new object[] { ps[0].ParameterType == typeof(GameObject) ? arg : (object)arg.GetComponent(ps[0].ParameterType) });
+                    }
+                    events.Add(del);
+                    continue;
+                }
                 if (!field.f.FieldType.IsArray)
                 {
                     // a single reference (e.g. a template object): the one object at that path

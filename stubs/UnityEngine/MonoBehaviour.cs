@@ -552,6 +552,15 @@ namespace UnityEngine
                 foreach (var e in (IList)v) nl.Add(Remap(e, map));
                 return nl;
             }
+            if (vt.IsClass && vt.IsSerializable && !(v is Object) && !(v is string) && !(v is Delegate))
+            {
+                // a serializable class (e.g. NGUI's EventDelegate) is copied by value as Unity does, when it refers into the copy
+                var fs = vt.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (!fs.Any(f => f.GetValue(v) is Object r && map.ContainsKey(r))) return v;
+                var nc = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(vt);
+                foreach (var f in fs) f.SetValue(nc, Remap(f.GetValue(v), map));
+                return nc;
+            }
             return v;
         }
 
