@@ -137,4 +137,32 @@ public class SeasonTests
         Assert.Contains("lbl_num {UILabel} text=\"2900\"", shows[4]);                              // 3000 + 400 - 500
         Assert.Contains("Match {MatchView", shows[5]);
     }
+
+    [Fact]
+    public void UserInfoTabsListTheLastMatchesAndTheSavedVideosWithTeamsScoresAndResults()
+    {
+        const string UserInfo = "UI Root/Camera/Panel/UserInfo/content/";
+        string output = Host.Run(LoggedIn("100065"), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
+            "call UI Root/Camera/Panel/Title onClickHeadBtn", "wait 1",
+            "click " + UserInfo + "tabs/report", "wait 3", "show " + UserInfo + "report",
+            "click " + UserInfo + "tabs/video", "wait 3", "show " + UserInfo + "video");
+        string[] shows = output.Split("> show ").Skip(1).ToArray();
+        string[] reports = shows[0].Split("item(Clone)").Skip(1).ToArray();
+        string[] videos = shows[1].Split("item(Clone)").Skip(1).ToArray();
+
+        Assert.Equal(2, reports.Length);                                             // his two rounds, not the others' one
+        Assert.Contains("battleEndState {UISprite} sprite=battleReport_victory", reports[0]);
+        Assert.Contains("gamemode {UILabel} text=\"经典模式\"", reports[0]);
+        Assert.Contains("rank {UILabel} text=\"+20\"", reports[0]);
+        Assert.Contains("score {UILabel} text=\"300:120\"", reports[0]);             // he was team1
+        Assert.Matches("my\\s+icon {UISprite} sprite=head_6901\\s+atlas {UIAtlas}\\s+name {UILabel} text=\"战报羊\"", reports[0]);
+        Assert.Matches("enemy\\s+icon {UISprite} sprite=head_6902\\s+atlas {UIAtlas}\\s+name {UILabel} text=\"白云羊\"", reports[0]);
+        Assert.Contains("battleEndState {UISprite} sprite=battleReport_lose", reports[1]);
+        Assert.Contains("score {UILabel} text=\"80:300\"", reports[1]);              // team2 this time, knocked out
+        Assert.Contains("        isbko\n", reports[1]);
+        Assert.DoesNotContain("        isko\n", reports[1]);
+        Assert.Contains("        watch\n", reports[1]);                                 // its video is saved
+        Assert.Single(videos);
+        Assert.Contains("gamemode {UILabel} text=\"吃货模式\"", videos[0]);
+    }
 }

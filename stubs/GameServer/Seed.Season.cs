@@ -44,5 +44,26 @@ namespace GameServerStandIn
                 return list;
             }
         }
+
+        /// <summary>The rounds a player played (the kept GetGameRoundRecordListResp, one list for all players: those whose
+        /// team1 or team2 holds him); with <paramref name="videos"/>, only those whose video he saved.</summary>
+        public List<GameRoundRecord> GameRounds(PlayerInfo player, bool videos)
+        {
+            return Change<GetGameRoundRecordListResp, List<GameRoundRecord>>(m => m.gameRoundRecord.FindAll(r =>
+                (r.team1.Contains(player.userId) || r.team2.Contains(player.userId))
+                && (!videos || r.settleDetail.Exists(d => d.userId == player.userId && d.saveVideo))));
+        }
+
+        /// <summary>Saves (or drops) the player's video of a round he played; false when there is no such round.</summary>
+        public bool SaveVideo(PlayerInfo player, long roomId, bool save)
+        {
+            return Change<GetGameRoundRecordListResp, bool>(m =>
+            {
+                var mine = m.gameRoundRecord.Find(r => r.roomId == roomId)?.settleDetail.Find(d => d.userId == player.userId);
+                if (mine == null) return false;
+                mine.saveVideo = save;
+                return true;
+            });
+        }
     }
 }

@@ -73,6 +73,7 @@ namespace UnityEngine
     /// A word `field=path,path,...` on a line fills that serialized array field of the line's script with the objects
     /// at those paths inside the prefab (or their components of the element type), as the editor's inspector does.
     /// A word `field=value` sets a plain (bool, number) serialized field of the line's script, e.g. `hideInactive=true`.
+    /// A word `tag=name` sets the object's tag.
     /// A word `event=method` or `event=method(path)` adds to an event list of the line's script (e.g. a UIButton's `onClick`)
     /// a call of that method of the prefab root's script, with the object at path as its argument, as the inspector wires it.
     /// A word in double quotes is one word (a name with spaces, e.g. `"Email/content/Scroll View" UIScrollView`).
@@ -174,6 +175,7 @@ namespace UnityEngine
             {
                 var kv = word.Split('=', 2);
                 var paths = kv[1].Split(',', StringSplitOptions.RemoveEmptyEntries);
+                if (kv[0] == "tag") { go.tag = kv[1]; continue; }   // the object's tag, as set in the inspector
                 var field = go.GetComponents<MonoBehaviour>().SelectMany(c => Fields(c.GetType()).Select(f => (c, f))).FirstOrDefault(x => x.f.Name == kv[0]);
                 if (field.f == null) { Debug.LogWarning("AssetBundle: no field " + kv[0] + " on " + go.name); continue; }
                 if (field.f.FieldType.IsPrimitive) { field.f.SetValue(field.c, Convert.ChangeType(kv[1], field.f.FieldType, System.Globalization.CultureInfo.InvariantCulture)); continue; }
