@@ -38,6 +38,8 @@ namespace Example
             foreach (var r in game.GetReferencedAssemblies()) { try { Assembly.Load(r); } catch { } }
 
             EngineLoop.SceneLoaded += name => { scene = name; Build(name); };
+            // The Unity editor's debug switch: third-party login and bind use a test WeChat account.
+            Sky.Privirex.Option.ThirdLoginDebug = true; Sky.Privirex.Option.WXID = "editortest"; Sky.Privirex.Option.WXname = "测试微信";
             Build(Scenes.First);
 
             var reader = new Thread(() =>

@@ -67,12 +67,12 @@ public class HallAccountTests
     {
         string output = Host.Run(SeededGuest(), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
             "call UI Root/Camera/Panel/MainMenu onClickSetting", "wait 1",
-            "call " + Setting + " onClickBtn_bind", "call " + Setting + " onClickBtn_bindWechat", "wait 1", "show " + Setting,
+            "call " + Setting + " onClickBtn_bind", "wait 1", "show " + Setting,
             "call " + Setting + " onClickBtn_changeAccount", "wait 8", "show " + Login,
             "call " + Login + " onClickLoginLocalBtn", "wait 4", "show UI Root/Camera/Panel/Title");
 
-        // winEdit (StandaloneInterface's sky config) binds through the channel SDK ("doSdkLogin"), which is not here;
-        // the WeChat path asks the sign-in plugin, which is not here either: the guest stays a guest.
+        // winEdit (StandaloneInterface's sky config) binds through the channel SDK ("doSdkLogin"), which is not here:
+        // the guest stays a guest.
         Assert.Contains("btn_bindWechat {UIButton, UISprite}", output);
         Assert.Equal(1, Host.Server.Seed.Players.Single(p => p.userId == 100001).isBindThirdId);
 
@@ -82,5 +82,31 @@ public class HallAccountTests
         string newLogin = afterSwitch.Substring(afterSwitch.IndexOf("> call " + Login));
         Assert.Contains("[host] scene 'start': building its roots", newLogin);
         Assert.Contains("userName {UILabel} text=\"咩咩\"", newLogin);
+    }
+
+    [Fact]
+    public void AGuestBindsTheEditorsTestWeChatIdASecondGuestIsRefusedAndTheThirdPartyLoginFindsTheBoundPlayer()
+    {
+        // its own server stand-in: the bind stays in this world
+        using var server = GameServer.Start(Host.Server.DataDir, keepAliveSeconds: 0);
+        const string Fly = "UI Root/Camera/Panel/FlyLblNew(Clone)";
+        string[] bind = { "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
+            "call UI Root/Camera/Panel/MainMenu onClickSetting", "wait 1", "call " + Setting + " onClickBtn_bindWechat", "wait 1", "show " + Fly };
+
+        string first = SeededGuest();
+        string output = Host.Run(server, first, bind);
+        Assert.Contains("content1 {UILabel, TweenScale} text=\"绑定成功\"", output);
+        Assert.Equal(2, server.Seed.Players.Single(p => p.userId == 100001).isBindThirdId);
+        var prefs = JsonDocument.Parse(File.ReadAllText(Path.Combine(first, "PlayerPrefs.json"))).RootElement;
+        Assert.Equal("", prefs.GetProperty("UserIDguest").GetString()); // no guest any more: the third-party login keeps the player
+        Assert.Equal("100001", prefs.GetProperty("UserIDThird").GetString());
+
+        string second = Host.NewProfile();
+        File.WriteAllText(Path.Combine(second, "PlayerPrefs.json"), "{\"UserIDguest\":\"100032\",\"Tokenguest\":\"seedtoken100032\"}");
+        output = Host.Run(server, second, bind.Concat(new[] { "call " + Setting + " onClickBtn_changeAccount", "wait 8",
+            "call " + Login + " onClickLoginThirdBtn", "wait 4", "show UI Root/Camera/Panel/Title" }).ToArray());
+        Assert.Contains("content1 {UILabel, TweenScale} text=\"绑定失败", output);
+        Assert.Equal(1, server.Seed.Players.Single(p => p.userId == 100032).isBindThirdId);
+        Assert.Contains("userName {UILabel} text=\"咩咩\"", output.Substring(output.IndexOf("onClickLoginThirdBtn")));
     }
 }
