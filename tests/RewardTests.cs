@@ -135,19 +135,24 @@ public class RewardTests
     }
 
     [Fact]
-    public void ARewardedAdIsOfferedWhileRewardsAreLeftAsksACodeAndWithNoAdShownRewardsNothing()
+    public void ARewardedAdIsOfferedWhileRewardsAreLeftAsksACodeIsWatchedAndTheCodeIsRewarded()
     {
-        long gold = Player(100054).gold;
-        string output = Host.Run(Profile(100054), "wait 8", Login, "wait 4", "show " + Title + "/adsButton",
+        // its own server stand-in: the rewards left and the gold stay in this world
+        using var server = GameServerStandIn.GameServer.Start(Host.Server.DataDir, keepAliveSeconds: 0);
+        string output = Host.Run(server, Profile(100054), "wait 8", Login, "wait 4", "show " + Title + "/adsButton",
             "call " + Title + " OnClickAds", "wait 2", "show UI Root/Camera/Panel/Ads",
-            "call UI Root/Camera/Panel/Ads OnClickWatchVideo", "wait 2", "show UI Root/Camera/Panel/PopupTip");
+            "call UI Root/Camera/Panel/Ads OnClickWatchVideo", "wait 2", "show " + Title + "/Content/fortune/gold", "show UI Root/Camera/Panel/getAwardsTip");
 
         // rewards left (GetPlayerUntakeAdvertisementRewardCountResp): the ad button is on
         Assert.Contains("adsButton {BoxCollider, UISprite} sprite=ads_able", output);
         Assert.Contains("Ads {AdsView, UIPanel}", output);
-        // a code is given (AskAdvertisementCodeReq), but no video is ever ready here: the game says so, nothing is rewarded
-        Assert.Contains("lbl_content {UILabel} text=\"暂无可观看视频，请稍后重试\"", output);
-        Assert.Equal(gold, Player(100054).gold);
+        // a code asked (AskAdvertisementCodeReq), the video watched (the platform's stand-in), the code checked
+        // (CheckAdvertisementCodeReq): its reward shown and in the title, one reward fewer left
+        Assert.Contains("num {UILabel} text=\"x100\"", output);
+        Assert.Contains("lbl_num {UILabel} text=\"1100\"", output);
+        Assert.Contains("get video rewards => 4", output);
+        Assert.Equal(1100, server.Seed.Players.Single(p => p.userId == 100054).gold);
+        Assert.Equal(4, ((GetPlayerUntakeAdvertisementRewardCountResp)server.Seed.Reply(typeof(GetPlayerUntakeAdvertisementRewardCountResp))).advertisementCount);
     }
 
     [Fact]
