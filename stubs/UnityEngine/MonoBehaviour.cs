@@ -502,7 +502,11 @@ namespace UnityEngine
             foreach (var c in src.components)
             {
                 if (c is Transform) continue;
-                var nc = (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(c.GetType());
+                // As Unity does, the copy's script is made through its constructor (a view's constructor that keeps
+                // `Instance = this` then names the copy); the fields are copied over afterwards.
+                var nc = c.GetType().GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                    ? (Component)Activator.CreateInstance(c.GetType(), true)
+                    : (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(c.GetType());
                 InitEngineFields(nc);
                 nc.go = go;
                 if (nc is Behaviour b) b.enabledFlag = ((Behaviour)c).enabledFlag;
