@@ -28,9 +28,7 @@ public class SocialTests
     {
         string profile = Host.NewProfile();
         File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
-        var o = Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4" }.Concat(commands).ToArray());
-        File.WriteAllText("/tmp/socialtest-" + commands[0].Split(' ').Last() + "-" + commands.Length + ".out", o); // DEBUG
-        return o;
+        return Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4" }.Concat(commands).ToArray());
     }
 
     static GameServer Server(string data = null) { return GameServer.Start(data ?? Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
