@@ -138,6 +138,7 @@ namespace GameServerStandIn
             public Dictionary<long, GetMyWareHouseInfoResp> wareHouses { get; set; }
             public Dictionary<long, MyChallengeInfoResp> challenges { get; set; }
             public List<int> pushesSent { get; set; }
+            public Dictionary<long, List<long>> follows { get; set; }
         }
 
         public static Seed Load(string path, string statePath = null)
@@ -167,6 +168,8 @@ namespace GameServerStandIn
                     foreach (var l in levels.EnumerateArray())
                         seed.wareHouseLevels.Add(l.Deserialize<WareHouseLevel>(Json));
                 if (root.TryGetProperty("season", out var season)) seed.LoadSeason(season);
+                if (root.TryGetProperty("friends", out var friends))
+                    seed.LoadFriends(friends);
                 if (root.TryGetProperty("replies", out var rs))
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();
@@ -178,6 +181,7 @@ namespace GameServerStandIn
                 if (state.wareHouses != null) seed.wareHouses = state.wareHouses;
                 if (state.challenges != null) seed.challenges = state.challenges;
                 if (state.pushesSent != null) seed.pushesSent = state.pushesSent;
+                if (state.follows != null) seed.follows = state.follows;
                 if (state.thirdIds != null) foreach (var kv in state.thirdIds) seed.thirdIds[kv.Key] = kv.Value;
                 if (state.replies != null) foreach (var kv in state.replies) seed.replies[kv.Key] = kv.Value.Clone();
             }
@@ -190,6 +194,7 @@ namespace GameServerStandIn
             if (statePath == null) return;
             var state = new State { players = players, thirdIds = thirdIds, wareHouses = wareHouses, challenges = challenges, replies = new Dictionary<string, JsonElement>() };
             state.pushesSent = pushesSent;
+            state.follows = follows;
             foreach (var kv in changed) state.replies[kv.Key] = JsonSerializer.SerializeToElement(kv.Value, kv.Value.GetType(), Json);
             File.WriteAllText(statePath, JsonSerializer.Serialize(state, Json));
         }
