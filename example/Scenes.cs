@@ -64,7 +64,9 @@ namespace Example
                     "Sky.Privirex.BDCProccesser",
                     "Sky.Privirex.FlyLblStack",
                     // SoundManager.Instance (set in Awake) plays the menus' and the battle's sounds, so it lives on the kept object.
-                    "Sky.Privirex.SoundManager")
+                    "Sky.Privirex.SoundManager",
+                    // replay (FindObjectOfType) keeps a battle's recording across the "level" loads (VideoReplay reloads it).
+                    "Sky.Privirex.replay")
                     .With("audios", () => Clips("Sky.Privirex.SoundManager+SoundEnum")),
                 UiRoot(), UiCamera(),
                 new Obj("UI Root/Camera/Panel/Login", null, true, "Sky.Privirex.LoginCtrl"),

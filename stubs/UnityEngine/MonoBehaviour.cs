@@ -502,7 +502,8 @@ namespace UnityEngine
             foreach (var c in src.components)
             {
                 if (c is Transform) continue;
-                var nc = (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(c.GetType());
+                // As Unity, a script's constructor runs for the copy too (e.g. a singleton set there); its fields are copied next.
+                var nc = c is MonoBehaviour ? (Component)Activator.CreateInstance(c.GetType(), true) : (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(c.GetType());
                 InitEngineFields(nc);
                 nc.go = go;
                 if (nc is Behaviour b) b.enabledFlag = ((Behaviour)c).enabledFlag;
