@@ -156,7 +156,7 @@ namespace Example
                     var t = FindType(s);
                     if (t == null || !typeof(Component).IsAssignableFrom(t)) { Say("  skipped " + s + " on " + o.Path + ": type not in the build"); continue; }
                     var owner = o;
-                    EngineLoop.AddComponent(go, t, c => Deserialize(c, owner, prefabs));
+                    EngineLoop.AddComponent(go, t, c => Deserialize(c, owner, prefabs), owner.Fields.Keys);
                     Say("  " + o.Path + ": " + t.FullName);
                 }
             }

@@ -84,8 +84,55 @@ namespace Example
                 new Obj("left_team/cd", null, true),
                 new Obj("left_team/extraSheep", null, true),
                 new Obj("right_team/extraSheep", null, true),
-                new Obj("Prop", null, true),
+                new Obj("Prop", null, true, "Sky.Privirex.PropObjectManager"), // the ground props' manager (FindObjectOfType); CreateRock finds its lanes' points
+                // The weights shown where two lanes' sheep push: one label pair a lane (five lanes).
+                new Obj("sheepBase", null, true, "Sky.Privirex.sheepBase")
+                    .With("vsLabels", () => Lanes(i => Find("sheepBase/vs" + i)))
+                    .With("vsLabelsLeft", () => Lanes(i => Find("sheepBase/vs" + i + "/left").GetComponent<UILabel>()))
+                    .With("vsLabelsRight", () => Lanes(i => Find("sheepBase/vs" + i + "/right").GetComponent<UILabel>())),
+                // The two teams' hands (sheepCardCtrl: three card icons) and their five lanes each ("list" + lane id: list
+                // registers itself by team and the name's last digit; my team's lanes bPlayer).
+                new Obj("left_team", null, true, "Sky.Privirex.sheepCardCtrl").With("_goSheepIcon", () => Cards("left_team")).With("sheep_virtual_ins", () => null), // no dragged sheep yet
+                new Obj("right_team", null, true, "Sky.Privirex.sheepCardCtrl").With("_goSheepIcon", () => Cards("right_team")).With("sheep_virtual_ins", () => null),
+                new Obj("left_team/list1", null, true, "Sky.Privirex.list").With("bPlayer", () => true),
+                new Obj("left_team/list2", null, true, "Sky.Privirex.list").With("bPlayer", () => true),
+                new Obj("left_team/list3", null, true, "Sky.Privirex.list").With("bPlayer", () => true),
+                new Obj("left_team/list4", null, true, "Sky.Privirex.list").With("bPlayer", () => true),
+                new Obj("left_team/list5", null, true, "Sky.Privirex.list").With("bPlayer", () => true),
+                new Obj("right_team/list1", null, true, "Sky.Privirex.list").With("bPlayer", () => false),
+                new Obj("right_team/list2", null, true, "Sky.Privirex.list").With("bPlayer", () => false),
+                new Obj("right_team/list3", null, true, "Sky.Privirex.list").With("bPlayer", () => false),
+                new Obj("right_team/list4", null, true, "Sky.Privirex.list").With("bPlayer", () => false),
+                new Obj("right_team/list5", null, true, "Sky.Privirex.list").With("bPlayer", () => false),
+                new Obj("gameManager/overView", null, false), // the game-over view (its Enter shows it)
                 new Obj("gameManager", null, true, "Sky.Privirex.gameManager"),
+                // The battle's own scene scripts, each its Instance (set in Awake; the popups hide themselves there)
+                // or found by type (FindObjectOfType: PropObjectManager, inGame_prop, sheepBase).
+                // The opening banner: its UIPlayTween plays the banner's own tween, whose end opens the battle menu and starts the game.
+                new Obj("UI Root/Camera/Panel/LevelUI/GameStart", null, true, "Sky.Privirex.GameStartHandler", "UIPanel", "UIPlayTween", "TweenScale")
+                    .With("tweenTarget", () => Find("UI Root/Camera/Panel/LevelUI/GameStart")),
+                // The battle menu: its three combo ("kebab") tips.
+                new Obj("UI Root/Camera/Panel/LevelUI/BattlefieldMenu", null, true, "Sky.Privirex.BattlefieldMenuHandler")
+                    .With("kebabPosition", () => new[] { Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu/kebab0"), Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu/kebab1"), Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu/kebab2") }),
+                // The two grass bars and their scores (mine, the enemy's).
+                new Obj("UI Root/Camera/Panel/LevelUI/ScoreEff", null, true, "Sky.Privirex.ScoreEffHandler")
+                    .With("teamGrass", () => new[] { Find("UI Root/Camera/Panel/LevelUI/ScoreEff/grass0").GetComponent<UISprite>(), Find("UI Root/Camera/Panel/LevelUI/ScoreEff/grass1").GetComponent<UISprite>() })
+                    .With("lblBlood", () => new[] { Find("UI Root/Camera/Panel/LevelUI/ScoreEff/blood0").GetComponent<UILabel>(), Find("UI Root/Camera/Panel/LevelUI/ScoreEff/blood1").GetComponent<UILabel>() }),
+                new Obj("UI Root/Camera/Panel/LevelUI/Surrender", null, true, "Sky.Privirex.SurrenderHandler"),
+                new Obj("UI Root/Camera/Panel/LevelUI/InfoCard", null, true, "Sky.Privirex.InfoCardHandler"),
+                new Obj("UI Root/Camera/Panel/LevelUI/Phrase/content/Scroll View/grid/item/bg", null, true, "UIButton"), // the phrase item template
+                new Obj("UI Root/Camera/Panel/LevelUI/Phrase", null, true, "Sky.Privirex.Phrase_BttleHandler"),
+                // The tutorial's guide (IngameGuide.instance; gameManager places its Mask); it does nothing outside the tutorial.
+                new Obj("UI Root/Camera/Panel/LevelUI/IngameGuide", null, true, "Sky.Privirex.IngameGuide"),
+                // The in-game prop bar: one button a prop hole (PropManager's three).
+                new Obj("UI Root/Camera/Panel/LevelUI/inGameProp", null, true, "Sky.Privirex.inGame_prop")
+                    .With("props", () => new[] { Find("UI Root/Camera/Panel/LevelUI/inGameProp/prop0"), Find("UI Root/Camera/Panel/LevelUI/inGameProp/prop1"), Find("UI Root/Camera/Panel/LevelUI/inGameProp/prop2") }),
+                new Obj("UI Root/Camera/Panel/LevelUI/inGameProp/prop0", null, true, "UISprite", "UIPlayTween"),
+                new Obj("UI Root/Camera/Panel/LevelUI/inGameProp/prop1", null, true, "UISprite", "UIPlayTween"),
+                new Obj("UI Root/Camera/Panel/LevelUI/inGameProp/prop2", null, true, "UISprite", "UIPlayTween"),
+                // The ping shown in the battle menu (Singleton2Mono, set in Awake).
+                new Obj("NetworkStatistics", null, true, "Sky.Privirex.NetworkStatistics"),
+                new Obj("BuffFruitMgr", null, true, "Sky.Privirex.BuffFruitMgr"),
             },
         };
 
@@ -97,6 +144,16 @@ namespace Example
             for (int i = 0; i < names.Length; i++) clips[i] = new UnityEngine.AudioClip { name = names[i] };
             return clips;
         }
+
+        /// <summary>An object of the scene being built, by path (a placeholder makes a missing child, as missing art).</summary>
+        static UnityEngine.GameObject Find(string path)
+        {
+            int cut = path.IndexOf('/');
+            var root = UnityEngine.EngineLoop.FindByPath(cut < 0 ? path : path.Substring(0, cut));
+            return cut < 0 ? root : root.transform.Find(path.Substring(cut + 1)).gameObject;
+        }
+        static Sky.Privirex.goSheepIcon[] Cards(string team) { var a = new Sky.Privirex.goSheepIcon[3]; for (int i = 0; i < 3; i++) a[i] = Find(team + "/cards/icon" + i).GetComponent<Sky.Privirex.goSheepIcon>(); return a; }
+        static T[] Lanes<T>(Func<int, T> lane) { var a = new T[5]; for (int i = 0; i < 5; i++) a[i] = lane(i + 1); return a; }
 
         /// <summary>A scene not in the table still gets the NGUI root.</summary>
         public static Obj[] For(string scene) { return Table.TryGetValue(scene, out var objs) ? objs : new[] { UiRoot(), UiCamera() }; }

@@ -225,15 +225,16 @@ namespace UnityEngine
         /// <summary>Makes a blank placeholder asset (a prefab a scene refers to: not in the scene, no messages until instantiated).</summary>
         public static GameObject CreatePlaceholderAsset(string name) { return new GameObject(name, true, true); }
 
-        /// <summary>As a scene load does: the component is made, its serialized fields are set (<paramref name="deserialize"/>), then Awake.</summary>
-        public static Component AddComponent(GameObject go, Type type, Action<Component> deserialize)
+        /// <summary>As a scene load does: the component is made, its serialized fields are set (<paramref name="deserialize"/>), then Awake.
+        /// <paramref name="given"/>: the fields the scene sets (left as it sets them, even empty, when the rest is missing art).</summary>
+        public static Component AddComponent(GameObject go, Type type, Action<Component> deserialize, ICollection<string> given = null)
         {
             if (deserialize == null) return go.AddComponent(type);
             var c = (Component)Activator.CreateInstance(type, true);
             c.go = go;
             go.components.Add(c);
             deserialize(c);
-            if (go.placeholder && c is MonoBehaviour) Placeholders.FillFields(c);
+            if (go.placeholder && c is MonoBehaviour) Placeholders.FillFields(c, given);
             if (!go.isAsset && go.activeInHierarchy) Awaken(c);
             return c;
         }
@@ -439,13 +440,13 @@ namespace UnityEngine
         }
 
         static int depth;
-        internal static void FillFields(Component c)
+        internal static void FillFields(Component c, ICollection<string> given = null)
         {
             if (depth > 8) return; // a script whose fields hold its own type
             depth++;
-            try { Fill(c); } finally { depth--; }
+            try { Fill(c, given); } finally { depth--; }
         }
-        static void Fill(Component c)
+        static void Fill(Component c, ICollection<string> given)
         {
             for (var t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
@@ -453,6 +454,7 @@ namespace UnityEngine
                 {
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     if (f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
+                    if (given != null && given.Contains(f.Name)) continue;
                     // As Unity's deserialization leaves them, a serialized array or list is never null: empty here.
                     if (f.FieldType.IsArray && f.FieldType.GetArrayRank() == 1 && f.GetValue(c) == null)
                     { f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0)); continue; }
