@@ -79,12 +79,12 @@ namespace Sky.Privirex
         }
 
         /// <summary>
-        /// 进入该模式的房间选择
+        /// 进入该模式的房间选择 (房间回来即快速开始进入匹配, 从匹配返回时不再回到这里)
         /// </summary>
         public void goRoom(int id)
         {
             setCurrentMode(id);
-            ViewManager.JumpTo(RoomChooseView.PrefabName, ViewType.fortune_back);
+            ViewManager.JumpTo(RoomChooseView.PrefabName, ViewType.cantBack);
         }
     }
 }
