@@ -170,6 +170,8 @@ namespace GameServerStandIn
                 if (root.TryGetProperty("season", out var season)) seed.LoadSeason(season);
                 if (root.TryGetProperty("friends", out var friends))
                     seed.LoadFriends(friends);
+                if (root.TryGetProperty("match", out var match))
+                    seed.match = match.Clone();
                 if (root.TryGetProperty("replies", out var rs))
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();
