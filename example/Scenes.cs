@@ -72,7 +72,14 @@ namespace Example
                 new Obj("UI Root/Camera/Panel", "rootPanel", true, "Sky.Privirex.LoadingToLoginAnim"),
             },
             // The hall: its views (MainMenu, ...) are prefabs the view system puts under IView.Root.
-            ["start"] = new[] { UiRoot(), UiCamera() },
+            // WorldChatMgr (GetInstance, set in Awake) asks the chat announcement and keeps the world chat pushed to the
+            // hall; it keeps itself. InviteSys.getInstance() is FindObjectOfType: it takes the invites (push 310) in the hall.
+            ["start"] = new[]
+            {
+                UiRoot(), UiCamera(),
+                new Obj("WorldChatMgr", null, true, "Sky.Privirex.WorldChatMgr"),
+                new Obj("InviteSys", null, true, "Sky.Privirex.InviteSys"),
+            },
             // The battle: gameManager is FindObjectOfType; "LevelUI", "left_team", "right_team", "Prop" are found by name.
             ["level"] = new[]
             {

@@ -22,7 +22,7 @@ namespace Sky.Privirex
             private set;
         }
         private ChatMsg chatMsg;
-        public int TargetUserId;
+        public long TargetUserId;
         private ChatHandler()
         {
             chatMsg = ChatMsg.Instance;
@@ -41,7 +41,7 @@ namespace Sky.Privirex
                 return;
             }
 
-            TargetUserId = (int)SocialCtrl.Instance.curFriendItem.friend.userId;
+            TargetUserId = SocialCtrl.Instance.curFriendItem.friend.userId;
 
             var dicChat = getLastChatItemInfo(TargetUserId);
             if (dicChat != null)
@@ -139,7 +139,7 @@ namespace Sky.Privirex
         private void SendChatMsgReq(string words)
         {
             long UserId = SocialCtrl.Instance.curFriendItem.friend.userId;
-            chatMsg.SendChatMsgReq((int)UserId, words);
+            chatMsg.SendChatMsgReq(UserId, words);
         }
 
         private void SendChatMsgSuccess(SendChatMsgResp chatRespAct)

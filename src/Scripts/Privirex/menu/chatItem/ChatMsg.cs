@@ -60,7 +60,7 @@ namespace Sky.Privirex
         /// <summary>
         /// 给好友发送聊天
         /// </summary>
-        public void SendChatMsgReq(int userId, string words)
+        public void SendChatMsgReq(long userId, string words)
         {
             SendChatMsgReq req = new SendChatMsgReq();
             req.text = words;

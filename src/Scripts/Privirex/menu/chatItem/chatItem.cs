@@ -30,12 +30,12 @@ namespace Sky.Privirex
                 if (bMe)
                 {
                     SelfchatHead.spriteName = SkyTools.getPropIcon(data.simpleUser.headId);
-                    Selfchat.GetComponentInChildren<TextAdapter>().SetValue(data.text);
+                    Selfchat.GetComponentInChildren<TextAdapter>(true).SetValue(data.text);
                 }
                 else
                 {
                     oppchatHead.spriteName = SkyTools.getPropIcon(data.simpleUser.headId);
-                    oppchat.GetComponentInChildren<TextAdapter>().SetValue(data.text);
+                    oppchat.GetComponentInChildren<TextAdapter>(true).SetValue(data.text);
                 }
             }
         }
