@@ -73,6 +73,7 @@ namespace UnityEngine
     /// A word `field=path,path,...` on a line fills that serialized array field of the line's script with the objects
     /// at those paths inside the prefab (or their components of the element type), as the editor's inspector does.
     /// A word `field=value` sets a plain (bool, number) serialized field of the line's script, e.g. `hideInactive=true`.
+    /// A word `inactive` on a child line: that object is saved inactive in the prefab.
     /// A word in double quotes is one word (a name with spaces, e.g. `"Email/content/Scroll View" UIScrollView`).
     /// </summary>
     public class AssetBundle : Object
@@ -115,7 +116,7 @@ namespace UnityEngine
                     {
                         var child = root.transform.Find(e.Key.Substring(name.Length + 1)).gameObject;
                         lines.Add((child, e.Value));
-                        foreach (var tn in e.Value.Where(w => !w.Contains('=')))
+                        foreach (var tn in e.Value.Where(w => !w.Contains('=') && w != "inactive"))
                         {
                             var t = FindType(tn);
                             if (t == null || !typeof(Component).IsAssignableFrom(t)) { Debug.LogWarning("AssetBundle: no script type " + tn + " for " + e.Key); continue; }
@@ -123,6 +124,8 @@ namespace UnityEngine
                         }
                     }
                     foreach (var (go, words) in lines) SetArrays(root, go, words);
+                    // The word `inactive`: the object is saved inactive in the prefab (e.g. a template's parts that the code switches on).
+                    foreach (var (go, words) in lines) if (go != root && words.Contains("inactive")) go.SetActive(false);
                 }
             }
             if (asset != null && !type.IsInstanceOfType(asset))

@@ -32,7 +32,7 @@ namespace Sky.Privirex
         int curIndex;
         IMsg curChatImsg;
         string seachkey;
-        List<long> ChatList;
+        List<long> ChatList = new List<long>();
         bool ifPlayAnim;
         #region viewAction
         /// <summary>

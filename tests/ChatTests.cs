@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using com.melretra.yangyang.protobuf;
+using GameServerStandIn;
+using Xunit;
+
+// The chat jobs, run as a player runs them: seeded player 100001 logs in through the start command's host and types at
+// the social view's recent chat, the world chat and the invites. What another player says or asks reaches the player as
+// the server stand-in's pushes (609 a chat, 310 an invite); each test has its own stand-in, as the world chat goes to all.
+public class ChatTests
+{
+    const string Panel = "UI Root/Camera/Panel";
+    const string Social = Panel + "/Social";
+    const string Chat = Social + "/content/right/chat";
+    const string RecentChat = Social + "/content/left/recentChat";
+    const string WorldChat = Panel + "/WorldChatView";
+
+    static string Run(GameServer server, string profile, params string[] commands)
+    {
+        return Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4" }.Concat(commands).ToArray());
+    }
+
+    static string Profile()
+    {
+        string profile = Host.NewProfile();
+        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
+        return profile;
+    }
+
+    static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
+
+    /// <summary>What another player says to 100001 (or to all, in the world channel), as the stand-in pushes it after a while.</summary>
+    static Task Say(GameServer server, int afterSeconds, int target, long fromUserId, string nickName, string text)
+    {
+        return Task.Run(async () =>
+        {
+            await Task.Delay(TimeSpan.FromSeconds(afterSeconds));
+            var chat = new ChatInfo
+            {
+                target = target, text = text, time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                simpleUser = new SimpleUser { userId = fromUserId, nickName = nickName, headId = 6902 },
+            };
+            server.Push(new NotifyProtocol { protocolId = 609, result = 200, sendChatMsgBDC = new SendChatMsgBDC { msg = chat } }, target == 4 ? 0 : 100001);
+        });
+    }
+
+    static string Unread(string output) { return Regex.IsMatch(output, @"tab_recentChat \{UIButton\}\s+(tweenTarget\s+)?readPoint") ? "red point" : "none"; }
+
+    [Fact]
+    public async Task APrivateMessageShowsWithARedPointAndTheAnswerSentJoinsTheHistory()
+    {
+        using var server = Server();
+        var push = Say(server, 16, 1, 100002, "白云羊", "一起玩吗？");
+        string output = Run(server, Profile(), "wait 6", "show " + Panel + "/MainMenu/Right",
+            "call " + Panel + "/MainMenu onClickSocial", "wait 1", "show " + Social + "/content/tabs",
+            "call " + Social + " onClickBtn_RecentChat", "wait 2", "show " + Social,
+            "call " + Chat + " talkClick 好啊", "wait 2", "show " + Chat);
+        await push;
+        var steps = output.Split("\n> call ");
+        // the main menu's bubble names who spoke and what; the social view's recent-chat tab has its red point
+        Assert.Matches("lbl_title {UILabel} text=\"白云羊\"\\s+lbl_content {UILabel} text=\"一起玩吗？\"", steps[1]);
+        Assert.Equal("red point", Unread(steps[2]));
+        // the recent chat lists him with his words; his item is chosen and the chat shows them: read, the red point goes
+        Assert.Matches("name {UILabel} text=\"白云羊\"\\s+lbl_chatcontent {UILabel} text=\"一起玩吗？\"", steps[3]);
+        Assert.Matches("oppchat\\s+lbl_text {UILabel, TextAdapter} text=\"一起玩吗？\"", steps[3]);
+        Assert.Equal("none", Unread(steps[3]));
+        // the answer comes back from the server and joins the history, on the player's own side
+        Assert.Matches("oppchat\\s+lbl_text {UILabel, TextAdapter} text=\"一起玩吗？\"[\\s\\S]*Selfchat\\s+lbl_text {UILabel, TextAdapter} text=\"好啊\"", steps[4]);
+    }
+
+    [Fact]
+    public async Task AUserIdAbove2Pow31IsKeptWholeTheAnswerGoesToTheSameHistory()
+    {
+        using var server = Server();
+        const long farId = 3000000001;
+        var far = server.Seed.Register(new RegisterReq { nickName = "远方羊" });
+        server.Seed.Change(far, p => p.userId = farId);
+        server.Seed.Change<FriendInfoResp, bool>(r =>
+        {
+            r.info.Add(new Friend { userid = farId, state = 1, friend = new PlayerInfo { userId = farId, nickName = "远方羊", headId = 6902 } });
+            return true;
+        });
+        var push = Say(server, 16, 1, farId, "远方羊", "你好");
+        string output = Run(server, Profile(), "wait 6", "call " + Panel + "/MainMenu onClickSocial", "wait 1",
+            "call " + Social + " onClickBtn_RecentChat", "wait 2", "call " + Chat + " talkClick 你好呀", "wait 2",
+            "call " + Social + " onClickBtn_FindFriend", "wait 1", "call " + Social + " onClickBtn_RecentChat", "wait 2", "show " + Social);
+        await push;
+        var last = output.Substring(output.LastIndexOf("> show "));
+        // the history of 3000000001 holds both lines: the list shows the last one, the chat opened again shows both
+        Assert.Matches("name {UILabel} text=\"远方羊\"\\s+lbl_chatcontent {UILabel} text=\"你好呀\"", last);
+        Assert.Matches("oppchat\\s+lbl_text {UILabel, TextAdapter} text=\"你好\"[\\s\\S]*Selfchat\\s+lbl_text {UILabel, TextAdapter} text=\"你好呀\"", last);
+    }
+
+    [Fact]
+    public async Task TheWorldChatShowsTheAnnouncementThePushedWordsAndWhatThePlayerSends()
+    {
+        using var server = Server();
+        var push = Say(server, 16, 4, 100002, "白云羊", "世界你好");
+        string output = Run(server, Profile(), "wait 6", "show " + Panel + "/MainMenu",
+            "call " + Panel + "/MainMenu onClickWorldChat", "wait 2", "show " + WorldChat,
+            "call " + WorldChat + " SendChat 大家好", "wait 2", "show " + WorldChat);
+        await push;
+        var steps = output.Split("\n> call ");
+        // the remote config's switch is on: the main menu has the world chat button, with the last words said
+        Assert.Contains("btnWorldChat {UIButton}", steps[1]);
+        Assert.Contains("textWorldChat {UILabel} text=\"白云羊:世界你好\"", steps[1]);
+        Assert.Contains("sysTip {UILabel} text=\"欢迎来到羊羊大作战！\"", steps[2]);
+        Assert.Matches("oppchat\\s+lbl_text {UILabel, TextAdapter} text=\"世界你好\"\\s+oppchatHead {UISprite} sprite=head_6902", steps[2]);
+        // what the player sends comes back to all through the world channel, on the player's own side
+        Assert.Matches("Selfchat\\s+lbl_text {UILabel, TextAdapter} text=\"大家好\"\\s+SelfchatHead {UISprite} sprite=head_6901", steps[3]);
+    }
+
+    [Fact]
+    public async Task AnInviteCanBeCancelledRefusedAndAcceptedTheAcceptGivesBothTheRoom()
+    {
+        using var server = Server();
+        const string Invite = "call InviteSys ";
+        string guest = Host.NewProfile();
+        File.WriteAllText(Path.Combine(guest, "PlayerPrefs.json"), "{\"UserIDguest\":\"100002\",\"Tokenguest\":\"seedtoken100002\"}");
+        // 100002 invites 100001, cancels, invites again (refused), and again (accepted)
+        var inviter = Task.Run(() => Run(server, guest, "wait 3", Invite + "sendInvitemessageReq 100001", "wait 2",
+            Invite + "SendCancelInvitemessageReq 100001", "wait 2", Invite + "sendInvitemessageReq 100001", "wait 6",
+            Invite + "sendInvitemessageReq 100001", "wait 7"));
+        string invited = Run(server, Profile(), "wait 10", Invite + "SendAgreeInvitemessageReq 100002 Refuse", "wait 6",
+            Invite + "SendAgreeInvitemessageReq 100002 Accept", "wait 3");
+        string asked = await inviter;
+        Assert.Contains("receiveAgreeInvitemessageResp Refuse 100002", invited);
+        Assert.Contains("Invite RoomId = 700001", invited);
+        // each invite was sent (the cancel and the refusal ended the wait for an answer) and the accept gave the room
+        Assert.Equal(3, asked.Split("Error: lock invite").Length - 1);
+        Assert.Contains("Invite RoomId = 700001", asked);
+    }
+}
