@@ -32,8 +32,8 @@ public class ChatTests
 
     static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
 
-    /// <summary>What another player says to 100001 (or to all, in the world channel), as the stand-in pushes it after a while.</summary>
-    static Task Say(GameServer server, int afterSeconds, int target, long fromUserId, string nickName, string text)
+    /// <summary>What another player says to a player (100001 unless named; or to all, in the world channel), as the stand-in pushes it after a while.</summary>
+    static Task Say(GameServer server, int afterSeconds, int target, long fromUserId, string nickName, string text, long toUserId = 100001)
     {
         return Task.Run(async () =>
         {
@@ -43,7 +43,7 @@ public class ChatTests
                 target = target, text = text, time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
                 simpleUser = new SimpleUser { userId = fromUserId, nickName = nickName, headId = 6902 },
             };
-            server.Push(new NotifyProtocol { protocolId = 609, result = 200, sendChatMsgBDC = new SendChatMsgBDC { msg = chat } }, target == 4 ? 0 : 100001);
+            server.Push(new NotifyProtocol { protocolId = 609, result = 200, sendChatMsgBDC = new SendChatMsgBDC { msg = chat } }, target == 4 ? 0 : toUserId);
         });
     }
 
@@ -114,19 +114,28 @@ public class ChatTests
     }
 
     [Fact]
-    public async Task AnInviteCanBeCancelledRefusedAndAcceptedTheAcceptGivesBothTheRoom()
+    public async Task AnInviteFromTheRecentChatCanBeCancelledRefusedAndAcceptedTheAcceptGivesBothTheRoom()
     {
         using var server = Server();
-        const string Invite = "call InviteSys ";
+        server.Seed.Change<FriendInfoResp, bool>(r =>
+        {
+            r.info.Add(new Friend { userid = 100001, state = 1, friend = new PlayerInfo { userId = 100001, nickName = "咩咩", headId = 6901 } });
+            return true;
+        });
         string guest = Host.NewProfile();
         File.WriteAllText(Path.Combine(guest, "PlayerPrefs.json"), "{\"UserIDguest\":\"100002\",\"Tokenguest\":\"seedtoken100002\"}");
-        // 100002 invites 100001, cancels, invites again (refused), and again (accepted)
-        var inviter = Task.Run(() => Run(server, guest, "wait 3", Invite + "sendInvitemessageReq 100001", "wait 2",
-            Invite + "SendCancelInvitemessageReq 100001", "wait 2", Invite + "sendInvitemessageReq 100001", "wait 6",
-            Invite + "sendInvitemessageReq 100001", "wait 7"));
-        string invited = Run(server, Profile(), "wait 10", Invite + "SendAgreeInvitemessageReq 100002 Refuse", "wait 6",
-            Invite + "SendAgreeInvitemessageReq 100002 Accept", "wait 3");
+        var push = Say(server, 16, 1, 100001, "咩咩", "来一局？", 100002);
+        // 100002 opens the chat with 100001 and invites him from it, cancels, invites again (refused) and again (accepted)
+        const string InviteBtn = "call " + RecentChat + " onClickBtn_invite";
+        var inviter = Task.Run(() => Run(server, guest, "wait 6", "call " + Panel + "/MainMenu onClickSocial", "wait 1",
+            "call " + Social + " onClickBtn_RecentChat", "wait 2", "show " + RecentChat, InviteBtn, "wait 2",
+            "call InviteSys SendCancelInvitemessageReq 100001", "wait 2", InviteBtn, "wait 8", InviteBtn, "wait 8"));
+        // 100001 takes the invites as InviteSys does (push 310) and answers: refuses, then accepts
+        string invited = Run(server, Profile(), "wait 17", "call InviteSys SendAgreeInvitemessageReq 100002 Refuse", "wait 8",
+            "call InviteSys SendAgreeInvitemessageReq 100002 Accept", "wait 3");
         string asked = await inviter;
+        await push;
+        Assert.Matches("name {UILabel} text=\"咩咩\"\\s+lbl_chatcontent {UILabel} text=\"来一局？\"", asked);
         Assert.Contains("receiveAgreeInvitemessageResp Refuse 100002", invited);
         Assert.Contains("Invite RoomId = 700001", invited);
         // each invite was sent (the cancel and the refusal ended the wait for an answer) and the accept gave the room
