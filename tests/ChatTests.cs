@@ -114,6 +114,27 @@ public class ChatTests
     }
 
     [Fact]
+    public void WithTheRemoteConfigsWorldChatSwitchOffTheMainMenuHasNoWorldChatButton()
+    {
+        // A copy of the stand-in's data whose remote config has chat_world_chat_switch 0.
+        string data = Directory.CreateTempSubdirectory("sheep-data").FullName;
+        foreach (var f in Directory.GetFiles(Host.Server.DataDir, "*", SearchOption.AllDirectories))
+        {
+            string to = Path.Combine(data, Path.GetRelativePath(Host.Server.DataDir, f));
+            Directory.CreateDirectory(Path.GetDirectoryName(to));
+            File.Copy(f, to);
+        }
+        string config = Path.Combine(data, "config.json");
+        File.WriteAllText(config, File.ReadAllText(config).Replace("\"chat_world_chat_switch\": 1", "\"chat_world_chat_switch\": 0"));
+        using var server = GameServer.Start(data, keepAliveSeconds: 0);
+
+        string output = Run(server, Profile(), "show " + Panel + "/MainMenu");
+
+        Assert.Contains("MainMenu {MainMenuView", output);
+        Assert.DoesNotContain("btnWorldChat", output);
+    }
+
+    [Fact]
     public async Task AnInviteFromTheRecentChatCanBeCancelledRefusedAndAcceptedTheAcceptGivesBothTheRoom()
     {
         using var server = Server();
