@@ -76,6 +76,7 @@ namespace UnityEngine
     /// A word `tag=name` sets the object's tag.
     /// A word `event=method` or `event=method(path)` adds to an event list of the line's script (e.g. a UIButton's `onClick`)
     /// a call of that method of the prefab root's script, with the object at path as its argument, as the inspector wires it.
+    /// A word `inactive` on a child line: that object is saved inactive in the prefab.
     /// A word in double quotes is one word (a name with spaces, e.g. `"Email/content/Scroll View" UIScrollView`).
     /// </summary>
     public class AssetBundle : Object
@@ -118,7 +119,7 @@ namespace UnityEngine
                     {
                         var child = root.transform.Find(e.Key.Substring(name.Length + 1)).gameObject;
                         lines.Add((child, e.Value));
-                        foreach (var tn in e.Value.Where(w => !w.Contains('=')))
+                        foreach (var tn in e.Value.Where(w => !w.Contains('=') && w != "inactive"))
                         {
                             var t = FindType(tn);
                             if (t == null || !typeof(Component).IsAssignableFrom(t)) { Debug.LogWarning("AssetBundle: no script type " + tn + " for " + e.Key); continue; }
@@ -126,6 +127,8 @@ namespace UnityEngine
                         }
                     }
                     foreach (var (go, words) in lines) SetArrays(root, go, words);
+                    // The word `inactive`: the object is saved inactive in the prefab (e.g. a template's parts that the code switches on).
+                    foreach (var (go, words) in lines) if (go != root && words.Contains("inactive")) go.SetActive(false);
                 }
             }
             if (asset != null && !type.IsInstanceOfType(asset))
