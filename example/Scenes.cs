@@ -64,7 +64,10 @@ namespace Example
                     "Sky.Privirex.BDCProccesser",
                     "Sky.Privirex.FlyLblStack",
                     // SoundManager.Instance (set in Awake) plays the menus' and the battle's sounds, so it lives on the kept object.
-                    "Sky.Privirex.SoundManager")
+                    "Sky.Privirex.SoundManager",
+                    // replay (FindObjectOfType) is set up before "level" loads (isreplay, the recording) and read by
+                    // gameManager.Awake after it: it lives on the kept object.
+                    "Sky.Privirex.replay")
                     .With("audios", () => Clips("Sky.Privirex.SoundManager+SoundEnum")),
                 UiRoot(), UiCamera(),
                 new Obj("UI Root/Camera/Panel/Login", null, true, "Sky.Privirex.LoginCtrl"),

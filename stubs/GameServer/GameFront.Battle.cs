@@ -1,13 +1,457 @@
 // The game server stand-in (a plain stand-in, not the real server): the requests of the match itself: frames, the in-game requests' echoes and the settle.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using com.melretra.server.yangyang.client;
 using com.melretra.yangyang.protobuf;
 
 namespace GameServerStandIn
 {
     internal sealed partial class GameFront
     {
+        /// <summary>The match each session plays (from its ResourceLoadedReq to the settle).</summary>
+        private readonly Dictionary<Session, Fight> fights = new Dictionary<Session, Fight>();
+
+        /// <summary>The table a session sits at (set by the match part when it seats the player; null: none yet).</summary>
+        private readonly Dictionary<Session, EnterTableResp> tables = new Dictionary<Session, EnterTableResp>();
+
         bool Battle(Session s, object payload, ref NotifyProtocol n)
         {
+            Fight f;
+            lock (fights) fights.TryGetValue(s, out f);
+            switch (payload)
+            {
+                case ResourceLoadedReq _ when s.Player != null:
+                    // the player has loaded the level: the match starts (once; the client may say it twice)
+                    n.resourceLoadedResp = new ResourceLoadedResp();
+                    if (f == null || f.Over)
+                    {
+                        EnterTableResp table;
+                        lock (tables) tables.TryGetValue(s, out table);
+                        f = new Fight(this, s, table ?? (EnterTableResp)seed.Reply(typeof(EnterTableResp)), seed.Battle);
+                        lock (fights) fights[s] = f;
+                        s.Send(n);
+                        f.Start();
+                        n = null;
+                        return true;
+                    }
+                    return true;
+                case GameReGetCommndReq r when f != null:
+                    n.gameReGetCommndResp = new GameReGetCommndResp();
+                    n.gameReGetCommndResp.notifyProtocol.AddRange(f.FramesFrom(r.startSequence));
+                    return true;
+                case GameReGetCommndReq _:
+                    n.result = 13005;
+                    n.msg = "桌子不存在";
+                    return true;
+                case SetDownSheepReq d when f != null:
+                    n.result = f.SetDownSheep(d.lineId, d.sheepId);
+                    if (n.result == ProtocolConsts_Fields.SUCCESS) n.setDownSheepResp = new SetDownSheepResp();
+                    else n.msg = "羊羊没准备好";
+                    return true;
+                case SetHandSheepReq h when f != null:
+                    n.result = f.SetHandSheep(h.sheepId, h.gridId);
+                    if (n.result == ProtocolConsts_Fields.SUCCESS) n.setHandSheepResp = new SetHandSheepResp();
+                    else n.msg = "格子已有羊羊";
+                    return true;
+                case RemoveSheepReq r when f != null:
+                    f.RemoveSheep(r);
+                    n.removeSheepResp = new RemoveSheepResp();
+                    return true;
+                case CollisionPropReq c when f != null:
+                    f.CollisionProp(c.propId, c.sheepId);
+                    n.collisionPropResp = new CollisionPropResp();
+                    return true;
+                case UsePropReq u when f != null:
+                    n.result = f.UseProp(u.propType, u.slotId);
+                    if (n.result == ProtocolConsts_Fields.SUCCESS) n.usePropResp = new UsePropResp();
+                    else n.msg = "没有这个道具";
+                    return true;
+                case PlayerGiveUpReq _ when f != null:
+                    f.GiveUp(s.Player.userId);
+                    n.playerGiveUpResp = new PlayerGiveUpResp();
+                    return true;
+            }
             return false;
+        }
+
+        /// <summary>One match of a session against the seated opponent (who plays nothing). Frames go out every
+        /// frameRate ms: frame 2 starts the game (505 and the first cards), each later frame carries the broadcast echo
+        /// of the in-game requests got since the last one (a valid frame, numbered on from 2) or nothing (validFrameId -1).
+        /// The end of time or a give-up settles (517) from the scores echoed.</summary>
+        internal sealed class Fight
+        {
+            readonly GameFront front;
+            readonly Session s;
+            readonly Seed.BattleRules rules;
+            public readonly long Me, Opp;
+            public readonly int MyTeam, RoomType, FrameRate, FightMs;
+            readonly object gate = new object();
+            readonly List<NotifyProtocol> pending = new List<NotifyProtocol>();
+            readonly List<GameFrameBDC> sent = new List<GameFrameBDC>();
+            readonly Dictionary<long, List<Sheepobject>> cards = new Dictionary<long, List<Sheepobject>>();
+            readonly Dictionary<long, Sheepobject[]> hands = new Dictionary<long, Sheepobject[]>();
+            readonly Dictionary<long, int> scores = new Dictionary<long, int>();
+            readonly Dictionary<long, Prop[]> carried = new Dictionary<long, Prop[]>();
+            readonly Dictionary<int, (long owner, int type)> onField = new Dictionary<int, (long, int)>();
+            readonly List<GroundProp> ground = new List<GroundProp>();
+            readonly List<(GroundFruit fruit, long forTeam)> fruits = new List<(GroundFruit, long)>();
+            readonly Dictionary<long, long> doubleScoreUntil = new Dictionary<long, long>();
+            int nextSheepId = 1, nextObjectId = 1000, dealt, fruitsDown;
+            long frameId = 1, validFrameId = 1, elapsedMs;
+            Timer timer;
+            long giveUp;
+            public bool Over { get; private set; }
+
+            public Fight(GameFront front, Session s, EnterTableResp table, Seed.BattleRules rules)
+            {
+                this.front = front;
+                this.s = s;
+                this.rules = rules;
+                Me = s.Player.userId;
+                bool inTeam2 = table.team2.Exists(p => p.playerInfo != null && p.playerInfo.userId == Me);
+                MyTeam = inTeam2 ? 2 : 1;
+                var others = (inTeam2 ? table.team1 : table.team2).Where(p => p.playerInfo != null).ToList();
+                Opp = others.Count > 0 ? others[0].playerInfo.userId : 0;
+                RoomType = table.roomType;
+                FrameRate = rules.frameRate;
+                int seconds;
+                if (!rules.fightSeconds.TryGetValue(RoomType.ToString(), out seconds) && !rules.fightSeconds.TryGetValue("default", out seconds)) seconds = 180;
+                FightMs = seconds * 1000;
+                foreach (var id in new[] { Me, Opp })
+                {
+                    cards[id] = new List<Sheepobject>();
+                    hands[id] = new Sheepobject[2];
+                    scores[id] = 0;
+                    carried[id] = new Prop[3];
+                }
+                // the props each player brought into the match (PlayerInGame.props) fill the slots
+                foreach (var p in table.team1.Concat(table.team2).Where(p => p.playerInfo != null && carried.ContainsKey(p.playerInfo.userId)))
+                    for (int i = 0; i < p.props.Count && i < 3; i++)
+                        if (p.props[i].id != 0) carried[p.playerInfo.userId][i] = new Prop { id = p.props[i].id, num = 1 };
+            }
+
+            public void Start()
+            {
+                lock (gate)
+                {
+                    // frame 2: the game starts, each player's first cards, the props on the ground
+                    pending.Add(new NotifyProtocol { protocolId = 505, result = 200, gameStartBDC = new GameStartBDC() });
+                    var deal = new AddSheepInQueueBDC();
+                    foreach (var id in new[] { Me, Opp }) deal.addSheepInfo.Add(Deal(id, rules.startCards));
+                    pending.Add(new NotifyProtocol { protocolId = 506, result = 200, addSheepInQueueBDC = deal });
+                    if (rules.groundProps.Count > 0)
+                    {
+                        var down = new SetDownPropBDC();
+                        foreach (var g in rules.groundProps)
+                        {
+                            var p = new GroundProp { objectId = g.objectId, lineId = g.lineId, posX = g.posX, propType = g.propType };
+                            ground.Add(p);
+                            down.groundProps.Add(p);
+                        }
+                        pending.Add(new NotifyProtocol { protocolId = 509, result = 200, setDownPropBDC = down });
+                    }
+                    Tick();
+                }
+                timer = new Timer(_ => { lock (gate) Tick(); }, null, FrameRate, FrameRate);
+            }
+
+            /// <summary>The next frame: the echoes got since the last one, the fruits due, the settle when time is up.</summary>
+            void Tick()
+            {
+                if (Over) return;
+                if (front.stopping) { Stop(); return; }
+                frameId++;
+                if (frameId > 2) elapsedMs += FrameRate;
+                while (fruitsDown < rules.fruitTimes.Count && elapsedMs >= rules.fruitTimes[fruitsDown] * 1000L)
+                {
+                    fruitsDown++;
+                    var down = new SetDownFruitBDC();
+                    foreach (int team in new[] { 1, 2 })
+                    {
+                        var fruit = new GroundFruit { objectId = nextObjectId++, lineId = (fruitsDown + team) % 5 + 1, propType = rules.fruitPropId, effTeamId = team };
+                        fruits.Add((fruit, team));
+                        down.groundFruit.Add(fruit);
+                    }
+                    pending.Add(new NotifyProtocol { protocolId = 525, result = 200, setDownFruitBDC = down });
+                }
+                bool settle = giveUp != 0 || elapsedMs >= FightMs;
+                if (settle) pending.Add(new NotifyProtocol { protocolId = 517, result = 200, settleRepotBDC = Settle() });
+                var frame = new GameFrameBDC
+                {
+                    frameId = frameId,
+                    validFrameId = pending.Count > 0 ? ++validFrameId : -1,
+                    sysTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                };
+                frame.notifyProtocol.AddRange(pending);
+                pending.Clear();
+                sent.Add(frame);
+                s.Send(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_FRAME_BDC, result = 200, gameFrameBDC = frame });
+                if (settle) Stop();
+            }
+
+            void Stop()
+            {
+                Over = true;
+                timer?.Dispose();
+            }
+
+            /// <summary>The kept frames again, from the valid frame startSequence on (empty ones in between too).</summary>
+            public List<NotifyProtocol> FramesFrom(int startSequence)
+            {
+                lock (gate)
+                {
+                    var first = sent.FindIndex(f => f.validFrameId >= startSequence);
+                    var list = new List<NotifyProtocol>();
+                    if (first < 0) return list;
+                    foreach (var f in sent.Skip(first))
+                        list.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_FRAME_BDC, result = 200, gameFrameBDC = f });
+                    return list;
+                }
+            }
+
+            // count new cards for a player, sheep types in turn
+            UserSheeps Deal(long userId, int count)
+            {
+                var u = new UserSheeps { userId = userId };
+                for (int i = 0; i < count && rules.sheep.Count > 0; i++)
+                {
+                    var card = new Sheepobject { id = nextSheepId++, type = rules.sheep[dealt++ % rules.sheep.Count].type };
+                    cards[userId].Add(card);
+                    u.sheepobject.Add(card);
+                }
+                return u;
+            }
+
+            /// <summary>The player sends a sheep down a lane: the head card (sheepId 0 or its id) or one kept in hand;
+            /// echoed as 508, with a new card (506) when it came from the queue, and a fruit waiting on that lane for the
+            /// player's team is eaten by it (526).</summary>
+            public int SetDownSheep(int lineId, int sheepId)
+            {
+                lock (gate)
+                {
+                    if (Over || lineId < 1 || lineId > 5) return ProtocolConsts_Fields.FAIL;
+                    var queue = cards[Me];
+                    var hand = hands[Me];
+                    Sheepobject card;
+                    bool fromQueue = queue.Count > 0 && (sheepId == 0 || queue[0].id == sheepId);
+                    if (fromQueue) { card = queue[0]; queue.RemoveAt(0); }
+                    else
+                    {
+                        int slot = Array.FindIndex(hand, c => c != null && c.id == sheepId);
+                        if (slot < 0) return ProtocolConsts_Fields.FAIL;
+                        card = hand[slot];
+                        hand[slot] = null;
+                    }
+                    onField[card.id] = (Me, card.type);
+                    pending.Add(new NotifyProtocol { protocolId = 508, result = 200, setDownSheepBDC = new SetDownSheepBDC { userId = Me, lineId = lineId, sheepId = card.id } });
+                    if (fromQueue) NewCard();
+                    int eaten = fruits.FindIndex(x => x.forTeam == MyTeam && x.fruit.lineId == lineId);
+                    if (eaten >= 0)
+                    {
+                        var fruit = fruits[eaten].fruit;
+                        fruits.RemoveAt(eaten);
+                        var effect = new FruitEffectInfo { buffType = 1, lineId = lineId };
+                        effect.sheepId.Add(card.id);
+                        pending.Add(new NotifyProtocol { protocolId = 526, result = 200, fruitBuffEffectBDC = new FruitBuffEffectBDC { userId = Me, objectId = fruit.objectId, effectTime = rules.fruitEffectTime, fruitEffectInfo = effect } });
+                    }
+                    return ProtocolConsts_Fields.SUCCESS;
+                }
+            }
+
+            void NewCard()
+            {
+                var more = new AddSheepInQueueBDC();
+                more.addSheepInfo.Add(Deal(Me, 1));
+                pending.Add(new NotifyProtocol { protocolId = 506, result = 200, addSheepInQueueBDC = more });
+            }
+
+            /// <summary>The player keeps the head card in an empty hand slot (0 or 1): echoed as 524, a new card comes in.</summary>
+            public int SetHandSheep(int sheepId, int gridId)
+            {
+                lock (gate)
+                {
+                    var queue = cards[Me];
+                    var hand = hands[Me];
+                    if (Over || gridId < 0 || gridId >= hand.Length || hand[gridId] != null || queue.Count == 0 || queue[0].id != sheepId) return ProtocolConsts_Fields.FAIL;
+                    hand[gridId] = queue[0];
+                    queue.RemoveAt(0);
+                    pending.Add(new NotifyProtocol { protocolId = 524, result = 200, setHandSheepBDC = new SetHandSheepBDC { userId = Me, gridId = gridId, sheepId = sheepId } });
+                    NewCard();
+                    return ProtocolConsts_Fields.SUCCESS;
+                }
+            }
+
+            /// <summary>A sheep leaves the lane: one that reached the end scores for its owner (its type's score, twice
+            /// under SCORE_DOUBLE) and the other side's grass loses as much (528); echoed as 516.</summary>
+            public void RemoveSheep(RemoveSheepReq r)
+            {
+                lock (gate)
+                {
+                    if (Over) return;
+                    var gone = new RemoveSheepBDC();
+                    long owner = 0;
+                    int type = r.sheepTypeInfo != null ? r.sheepTypeInfo.typeId : 0;
+                    foreach (int id in r.sheepId)
+                    {
+                        if (!onField.TryGetValue(id, out var sheep)) continue;
+                        onField.Remove(id);
+                        gone.sheepId.Add(id);
+                        owner = sheep.owner;
+                        if (type == 0) type = sheep.type;
+                    }
+                    if (gone.sheepId.Count == 0) return;
+                    if (r.isScore && owner != 0)
+                    {
+                        gone.score = SheepScore(type) * (doubleScoreUntil.TryGetValue(owner, out var until) && elapsedMs < until ? 2 : 1);
+                        scores[owner] += gone.score;
+                    }
+                    pending.Add(new NotifyProtocol { protocolId = 516, result = 200, removeSheepBDC = gone });
+                    if (gone.score > 0)
+                    {
+                        var blood = new GrassLoseBloodBDC();
+                        blood.playerScoreInfo.Add(new PlayerScoreInfo { playerId = owner == Me ? Opp : Me, scoreChange = -gone.score });
+                        pending.Add(new NotifyProtocol { protocolId = 528, result = 200, grassLoseBloodBDC = blood });
+                    }
+                }
+            }
+
+            public int SheepScore(int type)
+            {
+                var rule = rules.sheep.Find(x => x.type == type);
+                return rule != null ? rule.score : 0;
+            }
+
+            /// <summary>A sheep of the player runs into a ground prop: grass scores for its owner, an item goes into the
+            /// first free slot of three (none free: not taken); echoed as 511 (success false when the prop is gone);
+            /// a trap (9001) takes the sheep off. leftProps lists the three slots in order (id 0: empty).</summary>
+            public void CollisionProp(int propId, int sheepId)
+            {
+                lock (gate)
+                {
+                    if (Over) return;
+                    var bdc = new CollisionPropBDC { propId = propId, sheepId = sheepId };
+                    var prop = ground.Find(g => g.objectId == propId);
+                    long owner = onField.TryGetValue(sheepId, out var sheep) ? sheep.owner : Me;
+                    if (prop != null && prop.propType == (int)yangyang.Type.PropType.GAMEOBJECT_TRAP)
+                    {
+                        // a trap takes the sheep off the lane
+                        bdc.success = true;
+                        ground.Remove(prop);
+                        onField.Remove(sheepId);
+                    }
+                    else if (prop != null)
+                    {
+                        if (rules.grassScore.TryGetValue(prop.propType.ToString(), out int grass))
+                        {
+                            bdc.success = true;
+                            bdc.score = grass;
+                            scores[owner] += grass;
+                        }
+                        else
+                        {
+                            var slots = carried[owner];
+                            int slot = Array.IndexOf(slots, null);
+                            if (slot >= 0)
+                            {
+                                bdc.success = true;
+                                bdc.slotId = slot;
+                                slots[slot] = new Prop { id = prop.propType, num = 1 };
+                            }
+                        }
+                        if (bdc.success) ground.Remove(prop);
+                    }
+                    bdc.leftProps.AddRange(Carried(owner));
+                    pending.Add(new NotifyProtocol { protocolId = 511, result = 200, collisionPropBDC = bdc });
+                }
+            }
+
+            List<Prop> Carried(long userId)
+            {
+                return carried[userId].Select(p => p == null ? new Prop() : new Prop { id = p.id, num = 1 }).ToList();
+            }
+
+            /// <summary>The player uses the prop carried in a slot: echoed as 513 on the opponent (tagUserId) with what
+            /// the prop brings: new cards (refresh), traps on the opponent's lanes, double score for 30 s.</summary>
+            public int UseProp(int propType, int slotId)
+            {
+                lock (gate)
+                {
+                    var slots = carried[Me];
+                    if (Over || slotId < 0 || slotId >= slots.Length || slots[slotId] == null || slots[slotId].id != propType) return ProtocolConsts_Fields.FAIL;
+                    slots[slotId] = null;
+                    var bdc = new UsePropBDC { userId = Me, propType = propType, slotId = slotId };
+                    bdc.tagUserId.Add(Opp);
+                    bdc.leftProps.AddRange(Carried(Me));
+                    switch ((yangyang.Type.PropType)propType)
+                    {
+                        case yangyang.Type.PropType.REFESH_MY_CARD:
+                        case yangyang.Type.PropType.REFESH_ENEMY_CARD:
+                            long whose = propType == (int)yangyang.Type.PropType.REFESH_MY_CARD ? Opp : Me;
+                            int count = Math.Max(cards[whose].Count, 3);
+                            cards[whose].Clear();
+                            bdc.newSheepQueue.Add(Deal(whose, count));
+                            break;
+                        case yangyang.Type.PropType.PROP_TRAP:
+                            for (int line = 1; line <= 5; line++)
+                            {
+                                var trap = new GroundProp { objectId = nextObjectId++, lineId = line, posX = 50, propType = (int)yangyang.Type.PropType.GAMEOBJECT_TRAP };
+                                ground.Add(trap);
+                                bdc.groundProps.Add(trap);
+                            }
+                            break;
+                        case yangyang.Type.PropType.SCORE_DOUBLE:
+                            doubleScoreUntil[Me] = elapsedMs + 30000;
+                            break;
+                        case yangyang.Type.PropType.UFO:
+                            foreach (var kv in onField.Where(kv => kv.Value.owner == Opp).ToList())
+                            {
+                                bdc.sheepId.Add(kv.Key);
+                                onField.Remove(kv.Key);
+                            }
+                            break;
+                    }
+                    pending.Add(new NotifyProtocol { protocolId = 513, result = 200, usePropBDC = bdc });
+                    return ProtocolConsts_Fields.SUCCESS;
+                }
+            }
+
+            /// <summary>A player gives up: echoed as 520; the next frame settles with the other side winning.</summary>
+            public void GiveUp(long userId)
+            {
+                lock (gate)
+                {
+                    if (Over || giveUp != 0) return;
+                    giveUp = userId;
+                    pending.Add(new NotifyProtocol { protocolId = 520, result = 200, playerGiveUpBDC = new PlayerGiveUpBDC { userId = userId } });
+                }
+            }
+
+            /// <summary>The settle: the winning team (the one that did not give up, else the higher score; 0 on a draw),
+            /// each player's score, loot and chests; the player's loot is granted.</summary>
+            SettleRepotBDC Settle()
+            {
+                int oppTeam = MyTeam == 1 ? 2 : 1;
+                int win = giveUp == Me ? oppTeam : giveUp == Opp ? MyTeam
+                    : scores[Me] > scores[Opp] ? MyTeam : scores[Me] < scores[Opp] ? oppTeam : 0;
+                var bdc = new SettleRepotBDC { winTeam = win };
+                foreach (var id in new[] { Me, Opp })
+                {
+                    bool won = win == (id == Me ? MyTeam : oppTeam);
+                    var info = new PlayerSettleInfo { playerId = id, fightScore = scores[id] };
+                    info.usualLoots.AddRange((won ? rules.winLoots : rules.loseLoots).Select(p => new Prop { id = p.id, num = p.num }));
+                    if (won) info.treasures.AddRange(rules.winTreasures.Select(p => new Prop { id = p.id, num = p.num }));
+                    bdc.playerSettleInfo.Add(info);
+                    bdc.userAnalyses.Add(new UserAnalysis { playerId = id, totalScore = scores[id] });
+                    if (id == Me)
+                    {
+                        front.seed.Grant(s.Player, info.usualLoots.Concat(info.treasures).ToList());
+                        front.PushPlayer(s.Player);
+                    }
+                }
+                return bdc;
+            }
         }
     }
 }

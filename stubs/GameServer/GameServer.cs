@@ -164,6 +164,8 @@ namespace GameServerStandIn
                 if (root.TryGetProperty("wareHouse", out var levels))
                     foreach (var l in levels.EnumerateArray())
                         seed.wareHouseLevels.Add(l.Deserialize<WareHouseLevel>(Json));
+                if (root.TryGetProperty("battle", out var battle))
+                    seed.battle = battle.Deserialize<BattleRules>(Json);
                 if (root.TryGetProperty("replies", out var rs))
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();

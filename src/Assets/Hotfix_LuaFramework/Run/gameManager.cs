@@ -1576,7 +1576,7 @@ namespace Sky.Privirex
         #region process reply
         public bool PlayerSurrender(PlayerGiveUpBDC msg)
         {
-            return true;
+            return PlayerSurrender(new NotifyProtocol() { result = 200, playerGiveUpBDC = msg });
         }
         public bool PlayerSurrender(NotifyProtocol notify)
         {
@@ -2238,7 +2238,7 @@ namespace Sky.Privirex
             UniEventDispatcher.NotificationCenter.GetInstance().RemoveEventListener("EVENT_BUFFTIP", new UniEventDispatcher.OnNotification(BufTipShow));
             SoundManager.Instance.stopAllLoopSound();
             MSG_CommndManager.getInstance().UnRegisterCommndType(503, new MSG_CommndManager.PushFun(ResourceLoadBDC));
-            MSG_CommndManager.getInstance().UnRegisterCommndType(310);
+            MSG_CommndManager.getInstance().UnRegisterCommndType(310, new MSG_CommndManager.PushFun(receiveInvitemessageBDC));
             LoginMgr.Instance.SuccessNotifyBase -= loginCall;
             SoundManager.Instance.playBgSound(SoundManager.SoundEnum.main, 0.4f);
             if (NetWorkManager.GetInstance())

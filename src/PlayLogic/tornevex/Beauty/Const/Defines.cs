@@ -108,6 +108,7 @@ namespace Sky.Privirex
     {
         NULL = 0,
         Prepare,
+        CountDown,
         Play,
         Pause,
         Over,
