@@ -146,6 +146,7 @@ namespace Example
                 var go = EngineLoop.Roots.FirstOrDefault(r => r.name == parts[0]) ?? EngineLoop.CreatePlaceholder(parts[0]);
                 foreach (var p in parts.Skip(1)) go = go.transform.Find(p).gameObject; // a placeholder makes missing children
                 if (o.Tag != null) go.tag = o.Tag;
+                if (o.Position.HasValue) go.transform.localPosition = o.Position.Value;
                 made.Add((o, go));
             }
             foreach (var (o, go) in made) if (!o.Active) go.SetActive(false);
