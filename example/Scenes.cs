@@ -69,8 +69,7 @@ namespace Example
                     "Sky.Privirex.FlyLblStack",
                     // SoundManager.Instance (set in Awake) plays the menus' and the battle's sounds, so it lives on the kept object.
                     "Sky.Privirex.SoundManager",
-                    // replay (FindObjectOfType) is set up before "level" loads (isreplay, the recording) and read by
-                    // gameManager.Awake after it: it lives on the kept object.
+                    // replay (FindObjectOfType) keeps a battle's recording across the "level" loads (VideoReplay reloads it).
                     "Sky.Privirex.replay")
                     .With("audios", () => Clips("Sky.Privirex.SoundManager+SoundEnum")),
                 UiRoot(), UiCamera(),
