@@ -266,11 +266,14 @@ namespace Example
         {
             var (go, _) = Target(s);
             bool any = false;
+            // NGUI clicks on the release: the mouse button is up in this frame while the click is handed on
+            Input.mouseButtonsUp[0] = true;
             var button = Comp(go, "UIButton");
             if (button != null && Member(button, "onClick") is IList list) { any = true; Say("UIButton.onClick: " + list.Count + " delegate(s)"); }
             var listener = Comp(go, "UIEventListener");
             if (listener != null && Member(listener, "onClick") is Delegate d) { d.DynamicInvoke(go); any = true; Say("UIEventListener.onClick"); }
             go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            Input.mouseButtonsUp[0] = false;
             Say("clicked " + PathOf(go) + (any ? "" : " (no UIButton/UIEventListener; OnClick sent)"));
         }
 

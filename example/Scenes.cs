@@ -141,7 +141,10 @@ namespace Example
         /// <summary>A lane: a `list` named by its lane digit under its side, on the side's half of the field.</summary>
         static Obj Lane(string side, int lane, bool player)
         {
-            return new Obj(side + "/line" + lane, null, true, "Sky.Privirex.list").At(0, 400 - 189 * lane).With("bPlayer", () => player);
+            // tapping the lane: its button's onClick runs list.Click (as wired in the editor)
+            string path = side + "/line" + lane;
+            return new Obj(path, null, true, "Sky.Privirex.list", "UIButton").At(0, 400 - 189 * lane).With("bPlayer", () => player)
+                .With("onClick", () => new List<EventDelegate> { new EventDelegate(UnityEngine.EngineLoop.FindByPath(path).GetComponent<Sky.Privirex.list>(), "Click") });
         }
 
         /// <summary>The five paths prefix + 1..5 + suffix.</summary>
