@@ -185,7 +185,12 @@ namespace GameServerStandIn
                 pending.Clear();
                 sent.Add(frame);
                 s.Send(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_FRAME_BDC, result = 200, gameFrameBDC = frame });
-                if (settle) Stop();
+                if (settle)
+                {
+                    Stop();
+                    // the match is over: the player leaves the table (a next EnterTableReq seats it again)
+                    lock (front.tables) if (front.tables.TryGetValue(s, out var table) && table.Ready) front.tables.Remove(s);
+                }
             }
 
             void Stop()
