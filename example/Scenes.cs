@@ -2,7 +2,6 @@
 // Scenes are not written in this project; this table is what the host builds for each one.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Example
 {
@@ -88,92 +87,68 @@ namespace Example
                 new Obj("left_team/cd", null, true),
                 new Obj("left_team/extraSheep", null, true),
                 new Obj("right_team/extraSheep", null, true),
-                new Obj("Prop", null, true, "Sky.Privirex.PropObjectManager"),
-                // The lanes: sheepBase (the sheep table, the weights shown per lane) first, then each side's card queue
-                // (sheepCardCtrl, its three card icons and the cooldown) with its five lanes (`list`, named by lane digit;
-                // the player's side on the left: x < 0 sends its sheep to the right) and its two hand slots.
+                new Obj("Prop", null, true, "Sky.Privirex.PropObjectManager"), // the ground props' manager (FindObjectOfType); CreateRock finds its lanes' points
+                // The weights shown where two lanes' sheep push: one label pair a lane (five lanes).
                 new Obj("sheepBase", null, true, "Sky.Privirex.sheepBase")
-                    .With("vsLabelsLeft", () => Comps<UILabel>(Paths("sheepBase/vs", "/left")).ToArray())
-                    .With("vsLabelsRight", () => Comps<UILabel>(Paths("sheepBase/vs", "/right")).ToArray())
-                    .With("vsLabels", () => Objects(Paths("sheepBase/vs", ""))),
-                new Obj("left_team/cd/0", null, true, "Sky.Privirex.goSheepIcon"),
-                new Obj("left_team/cd/1", null, true, "Sky.Privirex.goSheepIcon"),
-                new Obj("left_team/cd/2", null, true, "Sky.Privirex.goSheepIcon"),
-                new Obj("right_team/cd/0", null, true, "Sky.Privirex.goSheepIcon"),
-                new Obj("right_team/cd/1", null, true, "Sky.Privirex.goSheepIcon"),
-                new Obj("right_team/cd/2", null, true, "Sky.Privirex.goSheepIcon"),
-                new Obj("left_team", null, true, "Sky.Privirex.sheepCardCtrl").At(-500, 0)
-                    .With("_goSheepIcon", () => Comps<Sky.Privirex.goSheepIcon>("left_team/cd/0", "left_team/cd/1", "left_team/cd/2").ToArray()),
-                new Obj("right_team", null, true, "Sky.Privirex.sheepCardCtrl").At(500, 0)
-                    .With("_goSheepIcon", () => Comps<Sky.Privirex.goSheepIcon>("right_team/cd/0", "right_team/cd/1", "right_team/cd/2").ToArray()),
-                Lane("left_team", 1, true), Lane("left_team", 2, true), Lane("left_team", 3, true), Lane("left_team", 4, true), Lane("left_team", 5, true),
-                Lane("right_team", 1, false), Lane("right_team", 2, false), Lane("right_team", 3, false), Lane("right_team", 4, false), Lane("right_team", 5, false),
+                    .With("vsLabels", () => Lanes(i => Find("sheepBase/vs" + i)))
+                    .With("vsLabelsLeft", () => Lanes(i => Find("sheepBase/vs" + i + "/left").GetComponent<UILabel>()))
+                    .With("vsLabelsRight", () => Lanes(i => Find("sheepBase/vs" + i + "/right").GetComponent<UILabel>())),
+                // The two teams' hands (sheepCardCtrl: three card icons) and their five lanes each ("list" + lane id: list
+                // registers itself by team and the name's last digit; my team's lanes bPlayer).
+                new Obj("left_team", null, true, "Sky.Privirex.sheepCardCtrl").At(-500, 0).With("_goSheepIcon", () => Cards("left_team")).With("sheep_virtual_ins", () => null), // no dragged sheep yet
+                new Obj("right_team", null, true, "Sky.Privirex.sheepCardCtrl").At(500, 0).With("_goSheepIcon", () => Cards("right_team")).With("sheep_virtual_ins", () => null),
+                Lane("left_team", 1, true),
+                Lane("left_team", 2, true),
+                Lane("left_team", 3, true),
+                Lane("left_team", 4, true),
+                Lane("left_team", 5, true),
+                Lane("right_team", 1, false),
+                Lane("right_team", 2, false),
+                Lane("right_team", 3, false),
+                Lane("right_team", 4, false),
+                Lane("right_team", 5, false),
+                new Obj("gameManager/overView", null, false), // the game-over view (its Enter shows it)
+                // The hand ("extra") sheep slots, two a team (HandSheepButton).
                 new Obj("left_team/extraSheep/0", null, true, "Sky.Privirex.HandSheepButton"),
                 new Obj("left_team/extraSheep/1", null, true, "Sky.Privirex.HandSheepButton"),
                 new Obj("right_team/extraSheep/0", null, true, "Sky.Privirex.HandSheepButton"),
                 new Obj("right_team/extraSheep/1", null, true, "Sky.Privirex.HandSheepButton"),
-                // The battle's UI under LevelUI: the start animation, the menu (prop bag, kebab tips), the in-game props,
-                // the score and grass, the fruits, surrender, the player card, the phrases and the game over view.
-                new Obj("UI Root/Camera/Panel/LevelUI/GameStart", null, true, "Sky.Privirex.GameStartHandler"),
-                new Obj("UI Root/Camera/Panel/LevelUI/Menu", null, true, "Sky.Privirex.BattlefieldMenuHandler")
-                    .With("kebabPosition", () => Objects(Paths("UI Root/Camera/Panel/LevelUI/Menu/kebab", "")))
-                    .With("videoSpeed", () => Objects("UI Root/Camera/Panel/LevelUI/Menu/speed1", "UI Root/Camera/Panel/LevelUI/Menu/speed2")),
-                new Obj("UI Root/Camera/Panel/LevelUI/PropBag", null, true, "Sky.Privirex.inGame_prop")
-                    .With("props", () => Objects("UI Root/Camera/Panel/LevelUI/PropBag/prop0", "UI Root/Camera/Panel/LevelUI/PropBag/prop1", "UI Root/Camera/Panel/LevelUI/PropBag/prop2")),
-                new Obj("UI Root/Camera/Panel/LevelUI/Score", null, true, "Sky.Privirex.ScoreEffHandler")
-                    .With("score", () => new int[2])
-                    .With("teamGrass", () => Comps<UISprite>("UI Root/Camera/Panel/LevelUI/Score/grass0", "UI Root/Camera/Panel/LevelUI/Score/grass1").ToArray())
-                    .With("lblBlood", () => Comps<UILabel>("UI Root/Camera/Panel/LevelUI/Score/blood0", "UI Root/Camera/Panel/LevelUI/Score/blood1").ToArray()),
-                new Obj("UI Root/Camera/Panel/LevelUI/Fruit", null, true, "Sky.Privirex.BuffFruitMgr"),
-                new Obj("UI Root/Camera/Panel/LevelUI/Animation", null, true, "Sky.Privirex.UIAnimationManager"),
+                // gameManager's inspector lists: the hand slots, the two hands (mine first), the buff tips, the trap effect (EffectMgr).
+                new Obj("gameManager", null, true, "Sky.Privirex.gameManager", "Sky.Privirex.EffectMgr")
+                    .With("myHandSheepButton", () => new List<Sky.Privirex.HandSheepButton> { Find("left_team/extraSheep/0").GetComponent<Sky.Privirex.HandSheepButton>(), Find("left_team/extraSheep/1").GetComponent<Sky.Privirex.HandSheepButton>() })
+                    .With("enemyHandSheepButton", () => new List<Sky.Privirex.HandSheepButton> { Find("right_team/extraSheep/0").GetComponent<Sky.Privirex.HandSheepButton>(), Find("right_team/extraSheep/1").GetComponent<Sky.Privirex.HandSheepButton>() })
+                    .With("sheepCardCtrls", () => new[] { Find("left_team"), Find("right_team") })
+                    .With("bufTip", () => new[] { Find("gameManager/bufTip/0"), Find("gameManager/bufTip/1") })
+                    .With("effect", () => new List<UnityEngine.GameObject> { Find("gameManager/effect/trap") }),
+                // The battle's own scene scripts, each its Instance (set in Awake; the popups hide themselves there)
+                // or found by type (FindObjectOfType: PropObjectManager, inGame_prop, sheepBase).
+                // The opening banner: its UIPlayTween plays the banner's own tween, whose end opens the battle menu and starts the game.
+                new Obj("UI Root/Camera/Panel/LevelUI/GameStart", null, true, "Sky.Privirex.GameStartHandler", "UIPanel", "UIPlayTween", "TweenScale")
+                    .With("tweenTarget", () => Find("UI Root/Camera/Panel/LevelUI/GameStart")),
+                // The battle menu: its three combo ("kebab") tips.
+                new Obj("UI Root/Camera/Panel/LevelUI/BattlefieldMenu", null, true, "Sky.Privirex.BattlefieldMenuHandler")
+                    .With("kebabPosition", () => new[] { Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu/kebab0"), Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu/kebab1"), Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu/kebab2") }),
+                // The two grass bars and their scores (mine, the enemy's).
+                new Obj("UI Root/Camera/Panel/LevelUI/ScoreEff", null, true, "Sky.Privirex.ScoreEffHandler")
+                    .With("teamGrass", () => new[] { Find("UI Root/Camera/Panel/LevelUI/ScoreEff/grass0").GetComponent<UISprite>(), Find("UI Root/Camera/Panel/LevelUI/ScoreEff/grass1").GetComponent<UISprite>() })
+                    .With("lblBlood", () => new[] { Find("UI Root/Camera/Panel/LevelUI/ScoreEff/blood0").GetComponent<UILabel>(), Find("UI Root/Camera/Panel/LevelUI/ScoreEff/blood1").GetComponent<UILabel>() }),
                 new Obj("UI Root/Camera/Panel/LevelUI/Surrender", null, true, "Sky.Privirex.SurrenderHandler"),
                 new Obj("UI Root/Camera/Panel/LevelUI/InfoCard", null, true, "Sky.Privirex.InfoCardHandler"),
+                new Obj("UI Root/Camera/Panel/LevelUI/Phrase/content/Scroll View/grid/item/bg", null, true, "UIButton"), // the phrase item template
                 new Obj("UI Root/Camera/Panel/LevelUI/Phrase", null, true, "Sky.Privirex.Phrase_BttleHandler"),
-                new Obj("gameManager", null, true, "Sky.Privirex.gameManager", "Sky.Privirex.EffectMgr")
-                    .With("myHandSheepButton", () => Comps<Sky.Privirex.HandSheepButton>("left_team/extraSheep/0", "left_team/extraSheep/1"))
-                    .With("enemyHandSheepButton", () => Comps<Sky.Privirex.HandSheepButton>("right_team/extraSheep/0", "right_team/extraSheep/1"))
-                    .With("sheepCardCtrls", () => Objects("left_team", "right_team"))
-                    .With("bufTip", () => Objects("UI Root/Camera/Panel/LevelUI/bufTip/0", "UI Root/Camera/Panel/LevelUI/bufTip/1"))
-                    .With("effect", () => new List<UnityEngine.GameObject>(Objects("gameManager/effect/trap"))),
+                // The tutorial's guide (IngameGuide.instance; gameManager places its Mask); it does nothing outside the tutorial.
+                new Obj("UI Root/Camera/Panel/LevelUI/IngameGuide", null, true, "Sky.Privirex.IngameGuide"),
+                // The in-game prop bar: one button a prop hole (PropManager's three).
+                new Obj("UI Root/Camera/Panel/LevelUI/inGameProp", null, true, "Sky.Privirex.inGame_prop")
+                    .With("props", () => new[] { Find("UI Root/Camera/Panel/LevelUI/inGameProp/prop0"), Find("UI Root/Camera/Panel/LevelUI/inGameProp/prop1"), Find("UI Root/Camera/Panel/LevelUI/inGameProp/prop2") }),
+                new Obj("UI Root/Camera/Panel/LevelUI/inGameProp/prop0", null, true, "UISprite", "UIPlayTween"),
+                new Obj("UI Root/Camera/Panel/LevelUI/inGameProp/prop1", null, true, "UISprite", "UIPlayTween"),
+                new Obj("UI Root/Camera/Panel/LevelUI/inGameProp/prop2", null, true, "UISprite", "UIPlayTween"),
+                // The ping shown in the battle menu (Singleton2Mono, set in Awake).
+                new Obj("NetworkStatistics", null, true, "Sky.Privirex.NetworkStatistics"),
+                new Obj("BuffFruitMgr", null, true, "Sky.Privirex.BuffFruitMgr"),
             },
         };
-
-        /// <summary>A lane: a `list` named by its lane digit under its side, on the side's half of the field.</summary>
-        static Obj Lane(string side, int lane, bool player)
-        {
-            // tapping the lane: its button's onClick runs list.Click (as wired in the editor)
-            string path = side + "/line" + lane;
-            return new Obj(path, null, true, "Sky.Privirex.list", "UIButton").At(0, 400 - 189 * lane).With("bPlayer", () => player)
-                .With("onClick", () => new List<EventDelegate> { new EventDelegate(UnityEngine.EngineLoop.FindByPath(path).GetComponent<Sky.Privirex.list>(), "Click") });
-        }
-
-        /// <summary>The five paths prefix + 1..5 + suffix.</summary>
-        static string[] Paths(string prefix, string suffix) { var p = new string[5]; for (int i = 0; i < 5; i++) p[i] = prefix + (i + 1) + suffix; return p; }
-
-        /// <summary>The scene's objects at these paths (an inspector array of GameObjects).</summary>
-        static UnityEngine.GameObject[] Objects(params string[] paths)
-        {
-            var list = new List<UnityEngine.GameObject>();
-            foreach (var p in paths) list.Add(UnityEngine.EngineLoop.FindByPath(p) ?? Make(p));
-            return list.ToArray();
-        }
-
-        /// <summary>The T on each of the scene's objects at these paths (an inspector list of components).</summary>
-        static List<T> Comps<T>(params string[] paths) where T : UnityEngine.Component
-        {
-            var list = new List<T>();
-            foreach (var go in Objects(paths)) list.Add(go.GetComponent<T>());
-            return list;
-        }
-
-        // a child of a placeholder root: Find makes the missing parts
-        static UnityEngine.GameObject Make(string path)
-        {
-            var parts = path.Split('/');
-            var go = UnityEngine.EngineLoop.FindByPath(parts[0]) ?? UnityEngine.EngineLoop.CreatePlaceholder(parts[0]);
-            for (int i = 1; i < parts.Length; i++) go = go.transform.Find(parts[i]).gameObject;
-            return go;
-        }
 
         /// <summary>Missing art: a blank clip for each name of the enum the clips are sorted by (SoundManager.InitSoundEnum).</summary>
         static object Clips(string enumType)
@@ -183,6 +158,23 @@ namespace Example
             for (int i = 0; i < names.Length; i++) clips[i] = new UnityEngine.AudioClip { name = names[i] };
             return clips;
         }
+
+        /// <summary>An object of the scene being built, by path (a placeholder makes a missing child, as missing art).</summary>
+        static UnityEngine.GameObject Find(string path)
+        {
+            int cut = path.IndexOf('/');
+            var root = UnityEngine.EngineLoop.FindByPath(cut < 0 ? path : path.Substring(0, cut));
+            return cut < 0 ? root : root.transform.Find(path.Substring(cut + 1)).gameObject;
+        }
+        static Sky.Privirex.goSheepIcon[] Cards(string team) { var a = new Sky.Privirex.goSheepIcon[3]; for (int i = 0; i < 3; i++) a[i] = Find(team + "/cards/icon" + i).GetComponent<Sky.Privirex.goSheepIcon>(); return a; }
+        /// <summary>A lane: `list` + lane id under its team; tapping it (its button's onClick, as wired in the editor) runs list.Click.</summary>
+        static Obj Lane(string team, int lane, bool player)
+        {
+            string path = team + "/list" + lane;
+            return new Obj(path, null, true, "Sky.Privirex.list", "UIButton").At(0, 400 - 189 * lane).With("bPlayer", () => player)
+                .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find(path).GetComponent<Sky.Privirex.list>(), "Click") });
+        }
+        static T[] Lanes<T>(Func<int, T> lane) { var a = new T[5]; for (int i = 0; i < 5; i++) a[i] = lane(i + 1); return a; }
 
         /// <summary>A scene not in the table still gets the NGUI root.</summary>
         public static Obj[] For(string scene) { return Table.TryGetValue(scene, out var objs) ? objs : new[] { UiRoot(), UiCamera() }; }
