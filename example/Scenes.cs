@@ -119,7 +119,12 @@ namespace Example
                     .With("enemyHandSheepButton", () => new List<Sky.Privirex.HandSheepButton> { Find("right_team/extraSheep/0").GetComponent<Sky.Privirex.HandSheepButton>(), Find("right_team/extraSheep/1").GetComponent<Sky.Privirex.HandSheepButton>() })
                     .With("sheepCardCtrls", () => new[] { Find("left_team"), Find("right_team") })
                     .With("bufTip", () => new[] { Find("gameManager/bufTip/0"), Find("gameManager/bufTip/1") })
-                    .With("effect", () => new List<UnityEngine.GameObject> { Find("gameManager/effect/trap") }),
+                    .With("effect", () => new List<UnityEngine.GameObject> { Find("gameManager/effect/trap") })
+                    // the clock's four digits (Play_Update draws them while "time1" is found)
+                    .With("timeLabel1", () => Find("gameManager/TitleObj/center/time/time1").GetComponent<UILabel>())
+                    .With("timeLabel2", () => Find("gameManager/TitleObj/center/time/time2").GetComponent<UILabel>())
+                    .With("timeLabel3", () => Find("gameManager/TitleObj/center/time/time3").GetComponent<UILabel>())
+                    .With("timeLabel4", () => Find("gameManager/TitleObj/center/time/time4").GetComponent<UILabel>()),
                 // The battle's own scene scripts, each its Instance (set in Awake; the popups hide themselves there)
                 // or found by type (FindObjectOfType: PropObjectManager, inGame_prop, sheepBase).
                 // The opening banner: its UIPlayTween plays the banner's own tween, whose end opens the battle menu and starts the game.
@@ -171,8 +176,18 @@ namespace Example
         static Obj Lane(string team, int lane, bool player)
         {
             string path = team + "/list" + lane;
+            // the sheep start at the near end (goPoint) and score past the far end (TargetPoint): my lanes run rightwards
+            float near = player ? -400 : 400, far = player ? 1400 : -1400;
             return new Obj(path, null, true, "Sky.Privirex.list", "UIButton").At(0, 400 - 189 * lane).With("bPlayer", () => player)
+                .With("goPoint", () => Point(path + "/goPoint", near)).With("TargetPoint", () => Point(path + "/TargetPoint", far))
                 .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find(path).GetComponent<Sky.Privirex.list>(), "Click") });
+        }
+        /// <summary>The child at path, put at x along its lane.</summary>
+        static UnityEngine.GameObject Point(string path, float x)
+        {
+            var go = Find(path);
+            go.transform.localPosition = new UnityEngine.Vector3(x, 0, 0);
+            return go;
         }
         static T[] Lanes<T>(Func<int, T> lane) { var a = new T[5]; for (int i = 0; i < 5; i++) a[i] = lane(i + 1); return a; }
 

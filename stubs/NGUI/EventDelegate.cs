@@ -27,7 +27,10 @@ public class EventDelegate
     {
         if (cached != null) { cached(); return true; }
         if (target == null || string.IsNullOrEmpty(methodName)) return false;
-        var m = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+        // the target's own (instance) method first, as NGUI binds it; a static one of that name otherwise
+        MethodInfo m = null;
+        foreach (var c in target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            if (c.Name == methodName && (m == null || (m.IsStatic && !c.IsStatic) || (m.IsStatic == c.IsStatic && c.GetParameters().Length < m.GetParameters().Length))) m = c;
         if (m == null) { Debug.LogError("EventDelegate: " + target.GetType().Name + " has no method " + methodName); return false; }
         var ps = m.GetParameters();
         object[] args = ps.Length == 0 ? null : (parameters != null && parameters.Length == ps.Length ? parameters : new object[ps.Length]);

@@ -460,6 +460,8 @@ namespace UnityEngine
                     { f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0)); continue; }
                     if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(c) == null)
                     { f.SetValue(c, Activator.CreateInstance(f.FieldType)); continue; }
+                    // Unity serializes a string field as "" (never null)
+                    if (f.FieldType == typeof(string) && f.GetValue(c) == null) { f.SetValue(c, ""); continue; }
                     bool isGo = f.FieldType == typeof(GameObject);
                     bool isComp = typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract;
                     if (!isGo && !isComp) continue;
