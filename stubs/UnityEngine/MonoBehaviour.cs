@@ -381,10 +381,11 @@ namespace UnityEngine
         // Invokes go on while a behaviour is disabled, as in Unity; not while its object is inactive.
         static void RunInvokes()
         {
-            var all = SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+            // as in Unity, an Invoke runs on even when its object is inactive (a coroutine stops, an invoke does not)
+            var all = SceneObjects().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             foreach (var mb in all)
             {
-                if (mb.destroyed || !mb.awoken) continue;
+                if (mb.destroyed) continue;
                 foreach (var inv in mb.invokes.ToList())
                 {
                     if (inv.at > Time.time || !mb.invokes.Contains(inv)) continue;
