@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using com.melretra.yangyang.protobuf;
+using GameServerStandIn;
 using Sky.Privirex;
 using UnityEngine;
 using Xunit;
@@ -85,5 +86,54 @@ public class BattleTests
         buffs.ReMoveBuff(BUFFType.WIND);
         Assert.False(buffs.IsBuff(BUFFType.WIND));
         Assert.Same(fruit2, buffs.Buff.Single());
+    }
+
+    const string Panel = "UI Root/Camera/Panel";
+
+    // Seeded player 100001 logs in, chooses the classic mode (its guide page confirmed): the room quick-starts, the
+    // opponent sits down and the level loads; the match runs on its own server stand-in.
+    static string Battle(GameServer server, params string[] commands)
+    {
+        string profile = Host.NewProfile();
+        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
+        return Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4", "call " + Panel + "/MainMenu onClickStartContent", "wait 2",
+            "call " + Panel + "/ModelChoose/content/modes/mode1 onClick", "wait 1", "call " + Panel + "/ModelGuide onClickConfirm", "wait 14" }.Concat(commands).ToArray());
+    }
+
+    static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
+
+    [Fact]
+    public void TheBattleStartsTheClockRunsAndATappedLaneSendsTheHeadCardsSheepDownIt()
+    {
+        using var server = Server();
+        string output = Battle(server, "show gameManager/TitleObj", "show left_team/cards", "click left_team/list1", "wait 2", "show left_team/sheep_1", "show left_team/cards");
+        Assert.Contains("scene 'level': building its roots", output);
+        // the classic room's 3 minutes, a few seconds gone: 02:5x
+        Assert.Matches("time1 \\{UILabel\\} text=\"0\"\\s+time2 \\{UILabel\\} text=\"2\"\\s+time3 \\{UILabel\\} text=\"5\"", output);
+        // the first cards dealt in frame 2 (types 1, 2, 3 in front)
+        Assert.Contains("icon0 {goSheepIcon, UISprite} sprite=sheepIcon_left_team_1", output);
+        // the echo of SetDownSheepReq put sheep 1 (the head card, type 1) on lane 1, and a new card came in
+        Assert.Contains("[host] clicked left_team/list1", output);
+        Assert.Matches("sheep_1 \\{sheep, [^}]*BoxCollider2D\\}", output);
+        Assert.Contains("curCard.Type = 1", output);
+        Assert.Contains("type is AddSheepInQueueBDC", output.Substring(output.IndexOf("> click left_team/list1")));
+    }
+
+    [Fact]
+    public void SurrenderingShowsItLosesTheMatchWithItsLootAndTheExitGoesBackToTheHall()
+    {
+        using var server = Server();
+        long gold = server.Seed.Players.Single(p => p.userId == 100001).gold;
+        string output = Battle(server, "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 3", "show " + Panel + "/LevelUI", "wait 5", "show gameManager/overView",
+            "call gameManager/overView onClickExit", "wait 4", "show " + Panel);
+        Assert.Contains("content1 {UILabel, TweenScale} text=\"你已投降\"", output);
+        // the settle: defeat (the opponent's side wins), the time played, today's chest not won
+        Assert.Matches("defeat \\{GameOver_VictoryPanel\\}", output);
+        Assert.Matches("gameTime \\{UILabel\\} text=\"\\d+秒\"", output);
+        Assert.Contains("dayChestNum {UILabel} text=\"今日首胜宝箱未获得\"", output);
+        // the loser's gold (the seed's loseLoots) is granted
+        Assert.Equal(gold + 30, server.Seed.Players.Single(p => p.userId == 100001).gold);
+        // back in the hall
+        Assert.Contains("scene 'start': building its roots", output.Substring(output.IndexOf("onClickExit")));
     }
 }
