@@ -158,7 +158,8 @@ namespace GameServerStandIn
             void Tick()
             {
                 if (Over) return;
-                if (front.stopping) { Stop(); return; }
+                // the server stops or the player's connection is gone: no more frames
+                if (front.stopping || !s.Stream.CanWrite) { Stop(); return; }
                 frameId++;
                 if (frameId > 2) elapsedMs += FrameRate;
                 while (fruitsDown < fruitTimes.Count && elapsedMs >= fruitTimes[fruitsDown] * 1000L)
