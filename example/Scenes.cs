@@ -139,8 +139,11 @@ namespace Example
                     .With("lblBlood", () => new[] { Find("UI Root/Camera/Panel/LevelUI/ScoreEff/blood0").GetComponent<UILabel>(), Find("UI Root/Camera/Panel/LevelUI/ScoreEff/blood1").GetComponent<UILabel>() }),
                 new Obj("UI Root/Camera/Panel/LevelUI/Surrender", null, true, "Sky.Privirex.SurrenderHandler"),
                 new Obj("UI Root/Camera/Panel/LevelUI/InfoCard", null, true, "Sky.Privirex.InfoCardHandler"),
-                new Obj("UI Root/Camera/Panel/LevelUI/Phrase/content/Scroll View/grid/item/bg", null, true, "UIButton"), // the phrase item template
+                // The phrase panel slides its content in and out (the view's tween); an item's button says its phrase.
+                new Obj("UI Root/Camera/Panel/LevelUI/Phrase/content", null, true, "TweenPosition"),
                 new Obj("UI Root/Camera/Panel/LevelUI/Phrase", null, true, "Sky.Privirex.Phrase_BttleHandler"),
+                new Obj("UI Root/Camera/Panel/LevelUI/Phrase/content/Scroll View/grid/item/bg", null, true, "UIButton") // the phrase item template
+                    .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find("UI Root/Camera/Panel/LevelUI/Phrase").GetComponent<Sky.Privirex.Phrase_BttleHandler>(), "onClickTalk") }),
                 // The tutorial's guide (IngameGuide.instance; gameManager places its Mask); it does nothing outside the tutorial.
                 new Obj("UI Root/Camera/Panel/LevelUI/IngameGuide", null, true, "Sky.Privirex.IngameGuide"),
                 // The in-game prop bar: one button a prop hole (PropManager's three).
