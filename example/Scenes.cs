@@ -19,6 +19,9 @@ namespace Example
         public Obj(string path, string tag, bool active, params string[] scripts) { Path = path; Tag = tag; Active = active; Scripts = scripts; }
         public static Obj Prefab(string fieldPath, string assetName, params string[] scripts) { return new Obj(fieldPath, null, true, scripts) { AssetName = assetName }; }
         public Obj With(string field, Func<object> value) { Fields[field] = value; return this; }
+        /// <summary>The object's local position in the scene (null: where a new object is).</summary>
+        public UnityEngine.Vector3? Position;
+        public Obj At(float x, float y, float z = 0) { Position = new UnityEngine.Vector3(x, y, z); return this; }
     }
 
     static class Scenes
@@ -99,20 +102,36 @@ namespace Example
                     .With("vsLabelsRight", () => Lanes(i => Find("sheepBase/vs" + i + "/right").GetComponent<UILabel>())),
                 // The two teams' hands (sheepCardCtrl: three card icons) and their five lanes each ("list" + lane id: list
                 // registers itself by team and the name's last digit; my team's lanes bPlayer).
-                new Obj("left_team", null, true, "Sky.Privirex.sheepCardCtrl").With("_goSheepIcon", () => Cards("left_team")).With("sheep_virtual_ins", () => null), // no dragged sheep yet
-                new Obj("right_team", null, true, "Sky.Privirex.sheepCardCtrl").With("_goSheepIcon", () => Cards("right_team")).With("sheep_virtual_ins", () => null),
-                new Obj("left_team/list1", null, true, "Sky.Privirex.list").With("bPlayer", () => true),
-                new Obj("left_team/list2", null, true, "Sky.Privirex.list").With("bPlayer", () => true),
-                new Obj("left_team/list3", null, true, "Sky.Privirex.list").With("bPlayer", () => true),
-                new Obj("left_team/list4", null, true, "Sky.Privirex.list").With("bPlayer", () => true),
-                new Obj("left_team/list5", null, true, "Sky.Privirex.list").With("bPlayer", () => true),
-                new Obj("right_team/list1", null, true, "Sky.Privirex.list").With("bPlayer", () => false),
-                new Obj("right_team/list2", null, true, "Sky.Privirex.list").With("bPlayer", () => false),
-                new Obj("right_team/list3", null, true, "Sky.Privirex.list").With("bPlayer", () => false),
-                new Obj("right_team/list4", null, true, "Sky.Privirex.list").With("bPlayer", () => false),
-                new Obj("right_team/list5", null, true, "Sky.Privirex.list").With("bPlayer", () => false),
+                new Obj("left_team", null, true, "Sky.Privirex.sheepCardCtrl").At(-500, 0).With("_goSheepIcon", () => Cards("left_team")).With("sheep_virtual_ins", () => null), // no dragged sheep yet
+                new Obj("right_team", null, true, "Sky.Privirex.sheepCardCtrl").At(500, 0).With("_goSheepIcon", () => Cards("right_team")).With("sheep_virtual_ins", () => null),
+                Lane("left_team", 1, true),
+                Lane("left_team", 2, true),
+                Lane("left_team", 3, true),
+                Lane("left_team", 4, true),
+                Lane("left_team", 5, true),
+                Lane("right_team", 1, false),
+                Lane("right_team", 2, false),
+                Lane("right_team", 3, false),
+                Lane("right_team", 4, false),
+                Lane("right_team", 5, false),
                 new Obj("gameManager/overView", null, false), // the game-over view (its Enter shows it)
-                new Obj("gameManager", null, true, "Sky.Privirex.gameManager"),
+                // The hand ("extra") sheep slots, two a team (HandSheepButton).
+                new Obj("left_team/extraSheep/0", null, true, "Sky.Privirex.HandSheepButton"),
+                new Obj("left_team/extraSheep/1", null, true, "Sky.Privirex.HandSheepButton"),
+                new Obj("right_team/extraSheep/0", null, true, "Sky.Privirex.HandSheepButton"),
+                new Obj("right_team/extraSheep/1", null, true, "Sky.Privirex.HandSheepButton"),
+                // gameManager's inspector lists: the hand slots, the two hands (mine first), the buff tips, the trap effect (EffectMgr).
+                new Obj("gameManager", null, true, "Sky.Privirex.gameManager", "Sky.Privirex.EffectMgr")
+                    .With("myHandSheepButton", () => new List<Sky.Privirex.HandSheepButton> { Find("left_team/extraSheep/0").GetComponent<Sky.Privirex.HandSheepButton>(), Find("left_team/extraSheep/1").GetComponent<Sky.Privirex.HandSheepButton>() })
+                    .With("enemyHandSheepButton", () => new List<Sky.Privirex.HandSheepButton> { Find("right_team/extraSheep/0").GetComponent<Sky.Privirex.HandSheepButton>(), Find("right_team/extraSheep/1").GetComponent<Sky.Privirex.HandSheepButton>() })
+                    .With("sheepCardCtrls", () => new[] { Find("left_team"), Find("right_team") })
+                    .With("bufTip", () => new[] { Find("gameManager/bufTip/0"), Find("gameManager/bufTip/1") })
+                    .With("effect", () => new List<UnityEngine.GameObject> { Find("gameManager/effect/trap") })
+                    // the clock's four digits (Play_Update draws them while "time1" is found)
+                    .With("timeLabel1", () => Find("gameManager/TitleObj/center/time/time1").GetComponent<UILabel>())
+                    .With("timeLabel2", () => Find("gameManager/TitleObj/center/time/time2").GetComponent<UILabel>())
+                    .With("timeLabel3", () => Find("gameManager/TitleObj/center/time/time3").GetComponent<UILabel>())
+                    .With("timeLabel4", () => Find("gameManager/TitleObj/center/time/time4").GetComponent<UILabel>()),
                 // The battle's own scene scripts, each its Instance (set in Awake; the popups hide themselves there)
                 // or found by type (FindObjectOfType: PropObjectManager, inGame_prop, sheepBase).
                 // The opening banner: its UIPlayTween plays the banner's own tween, whose end opens the battle menu and starts the game.
@@ -127,8 +146,11 @@ namespace Example
                     .With("lblBlood", () => new[] { Find("UI Root/Camera/Panel/LevelUI/ScoreEff/blood0").GetComponent<UILabel>(), Find("UI Root/Camera/Panel/LevelUI/ScoreEff/blood1").GetComponent<UILabel>() }),
                 new Obj("UI Root/Camera/Panel/LevelUI/Surrender", null, true, "Sky.Privirex.SurrenderHandler"),
                 new Obj("UI Root/Camera/Panel/LevelUI/InfoCard", null, true, "Sky.Privirex.InfoCardHandler"),
-                new Obj("UI Root/Camera/Panel/LevelUI/Phrase/content/Scroll View/grid/item/bg", null, true, "UIButton"), // the phrase item template
+                // The phrase panel slides its content in and out (the view's tween); an item's button says its phrase.
+                new Obj("UI Root/Camera/Panel/LevelUI/Phrase/content", null, true, "TweenPosition"),
                 new Obj("UI Root/Camera/Panel/LevelUI/Phrase", null, true, "Sky.Privirex.Phrase_BttleHandler"),
+                new Obj("UI Root/Camera/Panel/LevelUI/Phrase/content/Scroll View/grid/item/bg", null, true, "UIButton") // the phrase item template
+                    .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find("UI Root/Camera/Panel/LevelUI/Phrase").GetComponent<Sky.Privirex.Phrase_BttleHandler>(), "onClickTalk") }),
                 // The tutorial's guide (IngameGuide.instance; gameManager places its Mask); it does nothing outside the tutorial.
                 new Obj("UI Root/Camera/Panel/LevelUI/IngameGuide", null, true, "Sky.Privirex.IngameGuide"),
                 // The in-game prop bar: one button a prop hole (PropManager's three).
@@ -160,6 +182,23 @@ namespace Example
             return cut < 0 ? root : root.transform.Find(path.Substring(cut + 1)).gameObject;
         }
         static Sky.Privirex.goSheepIcon[] Cards(string team) { var a = new Sky.Privirex.goSheepIcon[3]; for (int i = 0; i < 3; i++) a[i] = Find(team + "/cards/icon" + i).GetComponent<Sky.Privirex.goSheepIcon>(); return a; }
+        /// <summary>A lane: `list` + lane id under its team; tapping it (its button's onClick, as wired in the editor) runs list.Click.</summary>
+        static Obj Lane(string team, int lane, bool player)
+        {
+            string path = team + "/list" + lane;
+            // the sheep start at the near end (goPoint) and score past the far end (TargetPoint): my lanes run rightwards
+            float near = player ? -400 : 400, far = player ? 1400 : -1400;
+            return new Obj(path, null, true, "Sky.Privirex.list", "UIButton").At(0, 400 - 189 * lane).With("bPlayer", () => player)
+                .With("goPoint", () => Point(path + "/goPoint", near)).With("TargetPoint", () => Point(path + "/TargetPoint", far))
+                .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find(path).GetComponent<Sky.Privirex.list>(), "Click") });
+        }
+        /// <summary>The child at path, put at x along its lane.</summary>
+        static UnityEngine.GameObject Point(string path, float x)
+        {
+            var go = Find(path);
+            go.transform.localPosition = new UnityEngine.Vector3(x, 0, 0);
+            return go;
+        }
         static T[] Lanes<T>(Func<int, T> lane) { var a = new T[5]; for (int i = 0; i < 5; i++) a[i] = lane(i + 1); return a; }
 
         /// <summary>A scene not in the table still gets the NGUI root.</summary>

@@ -170,6 +170,8 @@ namespace GameServerStandIn
                 if (root.TryGetProperty("season", out var season)) seed.LoadSeason(season);
                 if (root.TryGetProperty("friends", out var friends))
                     seed.LoadFriends(friends);
+                if (root.TryGetProperty("battle", out var battle))
+                    seed.battle = battle.Deserialize<BattleRules>(Json);
                 if (root.TryGetProperty("match", out var match))
                     seed.match = match.Clone();
                 if (root.TryGetProperty("replies", out var rs))

@@ -381,10 +381,11 @@ namespace UnityEngine
         // Invokes go on while a behaviour is disabled, as in Unity; not while its object is inactive.
         static void RunInvokes()
         {
-            var all = SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+            // as in Unity, an Invoke runs on even when its object is inactive (a coroutine stops, an invoke does not)
+            var all = SceneObjects().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             foreach (var mb in all)
             {
-                if (mb.destroyed || !mb.awoken) continue;
+                if (mb.destroyed) continue;
                 foreach (var inv in mb.invokes.ToList())
                 {
                     if (inv.at > Time.time || !mb.invokes.Contains(inv)) continue;
@@ -460,6 +461,8 @@ namespace UnityEngine
                     { f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0)); continue; }
                     if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(c) == null)
                     { f.SetValue(c, Activator.CreateInstance(f.FieldType)); continue; }
+                    // Unity serializes a string field as "" (never null)
+                    if (f.FieldType == typeof(string) && f.GetValue(c) == null) { f.SetValue(c, ""); continue; }
                     bool isGo = f.FieldType == typeof(GameObject);
                     bool isComp = typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract;
                     if (!isGo && !isComp) continue;

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using com.melretra.yangyang.protobuf;
+using GameServerStandIn;
+using Sky.Privirex;
+using UnityEngine;
+using Xunit;
+
+// The battle: the rules the match rests on, in process through the game's own classes (the frame queue of the
+// lockstep loop, the lane push), then the jobs as a player runs them through the start command's host.
+public class BattleTests
+{
+    static GameFrameBDC Frame(long frameId, long validFrameId) { return new GameFrameBDC { frameId = frameId, validFrameId = validFrameId }; }
+
+    [Fact]
+    public void TheFrameQueueHandsFramesOnInOrderAndHoldsThemBehindAMissingValidFrame()
+    {
+        var queue = new GameCacheCommndList();
+        // frames come in out of order: 3 (empty), 2 (the start, valid 2), 5 (valid 4) - valid frame 3 is missing
+        Assert.True(queue.Enqueue(Frame(3, -1), false));
+        Assert.True(queue.Enqueue(Frame(2, 2), false));
+        Assert.True(queue.Enqueue(Frame(5, 4), false));
+        Assert.False(queue.Enqueue(Frame(2, 2), false)); // a frame already held is not taken twice
+        Assert.Equal(2, queue.Count);
+        Assert.True(queue.HaveUnGetFrame);
+        Assert.Equal(2, queue.Dequeue().frameId);
+        Assert.Equal(3, queue.Dequeue().frameId);
+        Assert.Null(queue.Dequeue());
+        // the gap: fetch again from valid frame 3
+        Assert.Equal(3, queue.ValidFrameIdIndex);
+        Assert.True(queue.Enqueue(Frame(4, 3), true));
+        Assert.False(queue.HaveUnGetFrame);
+        Assert.Equal(new long[] { 4, 5 }, new[] { queue.Dequeue().frameId, queue.Dequeue().frameId });
+        // what was handed on already comes in again from a re-fetch: not taken
+        Assert.False(queue.Enqueue(Frame(4, 3), true));
+        Assert.False(queue.Enqueue(Frame(3, -1), true));
+        Assert.Equal(0, queue.Count);
+    }
+
+    static sheep Sheep(sheepOwner owner, int kg, int velocity, params Buff[] buffs)
+    {
+        var s = new GameObject("sheep").AddComponent<sheep>();
+        s._sheepinfo = new sheepInfo(kg, velocity, 1);
+        s._sheepinfo.setOwenr(owner);
+        foreach (var b in buffs) s.buff.AddBuff(b);
+        return s;
+    }
+
+    [Fact]
+    public void OnALaneTheHeavierSidePushesTheLighterBackAndAWeightBuffCanTurnIt()
+    {
+        // 35 kg at 40 against 10 kg: mine push at 40 * (35 - 10) / (35 + 10)
+        var mine = Sheep(sheepOwner.MySheep, 35, 40);
+        var theirs = Sheep(sheepOwner.EnemySheep, 10, 60);
+        float speed = sheepCtrl.getListSpeed(new List<sheep> { mine, theirs });
+        Assert.Equal(40f * 25 / 45, speed, 3);
+        Assert.Equal(speed, mine.nowSpeed, 3);
+        Assert.Equal(-speed, theirs.nowSpeed, 3);
+
+        // the enemy's fruit adds 30 kg: 40 kg against 35, they push at 60 * 5 / 75
+        var fed = Sheep(sheepOwner.EnemySheep, 10, 60, new Buff { Type = BUFFType.AddWeight, Attr_add = 30 });
+        speed = sheepCtrl.getListSpeed(new List<sheep> { mine, fed });
+        Assert.Equal(4f, speed, 3);
+        Assert.Equal(-4f, mine.nowSpeed, 3);
+        Assert.Equal(4f, fed.nowSpeed, 3);
+
+        // as heavy on both sides: nobody moves
+        Assert.Equal(0f, sheepCtrl.getListSpeed(new List<sheep> { Sheep(sheepOwner.MySheep, 20, 50), Sheep(sheepOwner.EnemySheep, 20, 50) }));
+    }
+
+    [Fact]
+    public void AFruitBuffCountsEachTimeAPropBuffOnceAndEachGoesByItself()
+    {
+        var buffs = new BuffList();
+        var fruit1 = new Buff { Type = BUFFType.AddWeight, Attr_add = 20, EffectTime = 30000 };
+        var fruit2 = new Buff { Type = BUFFType.AddWeight, Attr_add = 20, EffectTime = 30000 };
+        buffs.AddBuff(fruit1);
+        buffs.AddBuff(fruit2);
+        buffs.AddBuff(BUFFType.WIND);
+        buffs.AddBuff(BUFFType.WIND);
+        Assert.Equal(3, buffs.Buff.Count);
+        buffs.ReMoveBuff(fruit1);
+        Assert.True(buffs.IsBuff(BUFFType.AddWeight));
+        buffs.ReMoveBuff(BUFFType.WIND);
+        Assert.False(buffs.IsBuff(BUFFType.WIND));
+        Assert.Same(fruit2, buffs.Buff.Single());
+    }
+
+    const string Panel = "UI Root/Camera/Panel";
+
+    // Seeded player 100001 logs in, chooses the classic mode (its guide page confirmed): the room quick-starts, the
+    // opponent sits down and the level loads; the match runs on its own server stand-in.
+    static string Battle(GameServer server, params string[] commands)
+    {
+        string profile = Host.NewProfile();
+        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
+        return Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4", "call " + Panel + "/MainMenu onClickStartContent", "wait 2",
+            "call " + Panel + "/ModelChoose/content/modes/mode1 onClick", "wait 1", "call " + Panel + "/ModelGuide onClickConfirm", "wait 14" }.Concat(commands).ToArray());
+    }
+
+    static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
+
+    [Fact]
+    public void TheBattleStartsTheClockRunsAndATappedLaneSendsTheHeadCardsSheepDownIt()
+    {
+        using var server = Server();
+        string output = Battle(server, "show gameManager/TitleObj", "show left_team/cards", "click left_team/list1", "wait 2", "show left_team/sheep_1", "show left_team/cards");
+        Assert.Contains("scene 'level': building its roots", output);
+        // the classic room's 3 minutes, a few seconds gone: 02:5x
+        Assert.Matches("time1 \\{UILabel\\} text=\"0\"\\s+time2 \\{UILabel\\} text=\"2\"\\s+time3 \\{UILabel\\} text=\"5\"", output);
+        // the first cards dealt in frame 2 (types 1, 2, 3 in front)
+        Assert.Contains("icon0 {goSheepIcon, UISprite} sprite=sheepIcon_left_team_1", output);
+        // the echo of SetDownSheepReq put sheep 1 (the head card, type 1) on lane 1, and a new card came in
+        Assert.Contains("[host] clicked left_team/list1", output);
+        Assert.Matches("sheep_1 \\{sheep, [^}]*BoxCollider2D\\}", output);
+        Assert.Contains("curCard.Type = 1", output);
+        Assert.Contains("type is AddSheepInQueueBDC", output.Substring(output.IndexOf("> click left_team/list1")));
+    }
+
+    [Fact]
+    public void SurrenderingShowsItLosesTheMatchWithItsLootAndTheExitGoesBackToTheHall()
+    {
+        using var server = Server();
+        long gold = server.Seed.Players.Single(p => p.userId == 100001).gold;
+        string output = Battle(server, "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 3", "show " + Panel + "/LevelUI", "wait 5", "show gameManager/overView",
+            "call gameManager/overView onClickExit", "wait 4", "show " + Panel);
+        Assert.Contains("content1 {UILabel, TweenScale} text=\"你已投降\"", output);
+        // the settle: defeat (the opponent's side wins), the time played, today's chest not won
+        Assert.Matches("defeat \\{GameOver_VictoryPanel\\}", output);
+        Assert.Matches("gameTime \\{UILabel\\} text=\"\\d+秒\"", output);
+        Assert.Contains("dayChestNum {UILabel} text=\"今日首胜宝箱未获得\"", output);
+        // the loser's gold (the seed's loseLoots) is granted
+        Assert.Equal(gold + 30, server.Seed.Players.Single(p => p.userId == 100001).gold);
+        // back in the hall
+        Assert.Contains("scene 'start': building its roots", output.Substring(output.IndexOf("onClickExit")));
+    }
+}
