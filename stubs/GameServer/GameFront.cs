@@ -431,6 +431,7 @@ namespace GameServerStandIn
         {
             Session[] all;
             lock (sessions) all = sessions.ToArray();
+            if (Missed(push, userId, all)) return;
             foreach (var s in all)
                 if (s.Player != null && (userId == 0 || s.Player.userId == userId))
                     s.Send(push);

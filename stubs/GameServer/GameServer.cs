@@ -137,6 +137,7 @@ namespace GameServerStandIn
             public Dictionary<string, JsonElement> replies { get; set; }
             public Dictionary<long, GetMyWareHouseInfoResp> wareHouses { get; set; }
             public Dictionary<long, MyChallengeInfoResp> challenges { get; set; }
+            public Dictionary<long, List<string>> guides { get; set; }
         }
 
         public static Seed Load(string path, string statePath = null)
@@ -164,6 +165,8 @@ namespace GameServerStandIn
                 if (root.TryGetProperty("wareHouse", out var levels))
                     foreach (var l in levels.EnumerateArray())
                         seed.wareHouseLevels.Add(l.Deserialize<WareHouseLevel>(Json));
+                if (root.TryGetProperty("finishedGuides", out var fg))
+                    seed.guides = fg.Deserialize<Dictionary<long, List<string>>>(Json);
                 if (root.TryGetProperty("replies", out var rs))
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();
@@ -174,6 +177,7 @@ namespace GameServerStandIn
                 if (state.players != null) { seed.players.Clear(); seed.players.AddRange(state.players); }
                 if (state.wareHouses != null) seed.wareHouses = state.wareHouses;
                 if (state.challenges != null) seed.challenges = state.challenges;
+                if (state.guides != null) seed.guides = state.guides;
                 if (state.thirdIds != null) foreach (var kv in state.thirdIds) seed.thirdIds[kv.Key] = kv.Value;
                 if (state.replies != null) foreach (var kv in state.replies) seed.replies[kv.Key] = kv.Value.Clone();
             }
@@ -184,7 +188,7 @@ namespace GameServerStandIn
         private void Save()
         {
             if (statePath == null) return;
-            var state = new State { players = players, thirdIds = thirdIds, wareHouses = wareHouses, challenges = challenges, replies = new Dictionary<string, JsonElement>() };
+            var state = new State { players = players, thirdIds = thirdIds, wareHouses = wareHouses, challenges = challenges, guides = guides, replies = new Dictionary<string, JsonElement>() };
             foreach (var kv in changed) state.replies[kv.Key] = JsonSerializer.SerializeToElement(kv.Value, kv.Value.GetType(), Json);
             File.WriteAllText(statePath, JsonSerializer.Serialize(state, Json));
         }

@@ -74,6 +74,7 @@ namespace Sky.Privirex
         void MgrRaiser()
         {
             ShopMgr sm = ShopMgr.Instance;
+            GuideMgr gm = GuideMgr.Instance;
         }
         #endregion
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using com.melretra.yangyang.protobuf;
 using Random = UnityEngine.Random;
 using UnityEngine;
 using yangyang;
@@ -30,5 +32,34 @@ namespace Sky.Privirex
         missonEvent_RedPoint_EVERYDAY = 4,
         missonEvent_RedPoint_Total = 5,
 		missionEvent_ReGet = 6,//领取成就刷新
+    }
+
+    /// <summary>
+    /// 新手引导: 登录后向服务器取已完成的新手引导, 存入 NetworkGameData.FinishGuide (主界面据此决定是否进入引导关)
+    /// </summary>
+    public class GuideMgr : IMgr
+    {
+        public static readonly GuideMgr Instance = new GuideMgr();
+
+        private GuideMgr()
+        {
+            UniEventDispatcher.NotificationCenter.GetInstance().AddEventListener(LoginCtrl.LoginSuccessEvent, logincall);
+            UniEventDispatcher.NotificationCenter.GetInstance().AddEventListener(LoginCtrl.RegisterSuccessEvent, logincall);
+        }
+
+        public void logincall(UniEventDispatcher.Notification obj)
+        {
+            NetWorkManager.GetInstance().SendMessage<GetFinishedFreshmanGuideReq>(new GetFinishedFreshmanGuideReq(), GetFinishedFreshmanGuideResp);
+        }
+
+        bool GetFinishedFreshmanGuideResp(object resp)
+        {
+            NotifyProtocol notify = resp as NotifyProtocol;
+            if (notify.result == 200)
+            {
+                NetworkGameData.FinishGuide = new List<string>(notify.getFinishedFreshmanGuideResp.guideNames);
+            }
+            return true;
+        }
     }
 }
