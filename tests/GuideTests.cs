@@ -41,7 +41,7 @@ public class GuideTests
         string shown = output.Substring(output.IndexOf("> show " + Rule));
         Assert.Matches("sheep1\\s+stars \\{UIGrid\\}\\s+star \\{UISprite\\}[^\\n]*\\s+atlas \\{UIAtlas\\}\\s+sheep_icon \\{UISprite, TweenScale\\} sprite=sheep_1", shown);
         Assert.Contains("lbl_name {UILabel} text=\"小绵羊\"", shown);
-        Assert.Matches("sheep5(\\s+\\S.*)*?\\s+lbl_name \\{UILabel\\} text=\"公羊\"\\s+desc_power\\s+lbl_Val \\{UILabel\\} text=\"50\"\\s+desc_volecity\\s+lbl_Val \\{UILabel\\} text=\"20\"\\s+desc_score\\s+lbl_Val \\{UILabel\\} text=\"5\"", shown);
+        Assert.Matches("sheep5(\\s+\\S.*)*?\\s+lbl_name \\{UILabel\\} text=\"羊大王\"\\s+desc_power\\s+lbl_Val \\{UILabel\\} text=\"80\"\\s+desc_volecity\\s+lbl_Val \\{UILabel\\} text=\"20\"\\s+desc_score\\s+lbl_Val \\{UILabel\\} text=\"5\"", shown);
         Assert.Equal(10, shown.Substring(0, shown.IndexOf("> call")).Split("star(Clone)").Length - 1); // 1+2+3+4+5 stars
         string closed = output.Substring(output.IndexOf("> show " + Panel + "\n"));
         Assert.DoesNotContain("Rule {RuleHandler", closed);
