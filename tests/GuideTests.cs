@@ -64,7 +64,7 @@ public class GuideTests
     [Fact]
     public void APlayerWhoFinishedTheTutorialElsewhereStaysInTheHall()
     {
-        string output = Run(Host.Server, Profile(100071), "wait 4", "show " + Panel);
+        string output = Run(Host.Server, Profile(100081), "wait 4", "show " + Panel);
         Assert.Contains("MainMenu {MainMenuView", output);
         Assert.DoesNotContain("scene 'level'", output);
     }
