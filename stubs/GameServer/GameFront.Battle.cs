@@ -13,9 +13,6 @@ namespace GameServerStandIn
         /// <summary>The match each session plays (from its ResourceLoadedReq to the settle).</summary>
         private readonly Dictionary<Session, Fight> fights = new Dictionary<Session, Fight>();
 
-        /// <summary>The table a session sits at (set by the match part when it seats the player; null: none yet).</summary>
-        private readonly Dictionary<Session, EnterTableResp> tables = new Dictionary<Session, EnterTableResp>();
-
         bool Battle(Session s, object payload, ref NotifyProtocol n)
         {
             Fight f;
@@ -25,11 +22,10 @@ namespace GameServerStandIn
                 case ResourceLoadedReq _ when s.Player != null:
                     // the player has loaded the level: the match starts (once; the client may say it twice)
                     n.resourceLoadedResp = new ResourceLoadedResp();
-                    if (f == null || f.Over)
+                    var table = TableOf(s);
+                    if (table != null && table.Opponent != null && (f == null || f.Over))
                     {
-                        EnterTableResp table;
-                        lock (tables) tables.TryGetValue(s, out table);
-                        f = new Fight(this, s, table ?? (EnterTableResp)seed.Reply(typeof(EnterTableResp)), seed.Battle);
+                        f = new Fight(this, s, table, seed.Battle);
                         lock (fights) fights[s] = f;
                         s.Send(n);
                         f.Start();
@@ -98,24 +94,25 @@ namespace GameServerStandIn
             readonly List<GroundProp> ground = new List<GroundProp>();
             readonly List<(GroundFruit fruit, long forTeam)> fruits = new List<(GroundFruit, long)>();
             readonly Dictionary<long, long> doubleScoreUntil = new Dictionary<long, long>();
+            readonly List<int> fruitTimes;
             int nextSheepId = 1, nextObjectId = 1000, dealt, fruitsDown;
             long frameId = 1, validFrameId = 1, elapsedMs;
             Timer timer;
             long giveUp;
             public bool Over { get; private set; }
 
-            public Fight(GameFront front, Session s, EnterTableResp table, Seed.BattleRules rules)
+            public Fight(GameFront front, Session s, Table table, Seed.BattleRules rules)
             {
                 this.front = front;
                 this.s = s;
                 this.rules = rules;
-                Me = s.Player.userId;
-                bool inTeam2 = table.team2.Exists(p => p.playerInfo != null && p.playerInfo.userId == Me);
-                MyTeam = inTeam2 ? 2 : 1;
-                var others = (inTeam2 ? table.team1 : table.team2).Where(p => p.playerInfo != null).ToList();
-                Opp = others.Count > 0 ? others[0].playerInfo.userId : 0;
-                RoomType = table.roomType;
-                FrameRate = rules.frameRate;
+                // the player sits in team 1, the opponent in team 2; the room's settings give the frame rate and fruit times
+                Me = table.Me.playerInfo.userId;
+                Opp = table.Opponent.playerInfo.userId;
+                MyTeam = 1;
+                RoomType = table.RoomType;
+                FrameRate = table.Settings.frameRate > 0 ? table.Settings.frameRate : 100;
+                fruitTimes = table.Settings.refreshFruitTime;
                 int seconds;
                 if (!rules.fightSeconds.TryGetValue(RoomType.ToString(), out seconds) && !rules.fightSeconds.TryGetValue("default", out seconds)) seconds = 180;
                 FightMs = seconds * 1000;
@@ -127,7 +124,7 @@ namespace GameServerStandIn
                     carried[id] = new Prop[3];
                 }
                 // the props each player brought into the match (PlayerInGame.props) fill the slots
-                foreach (var p in table.team1.Concat(table.team2).Where(p => p.playerInfo != null && carried.ContainsKey(p.playerInfo.userId)))
+                foreach (var p in new[] { table.Me, table.Opponent })
                     for (int i = 0; i < p.props.Count && i < 3; i++)
                         if (p.props[i].id != 0) carried[p.playerInfo.userId][i] = new Prop { id = p.props[i].id, num = 1 };
             }
@@ -164,7 +161,7 @@ namespace GameServerStandIn
                 if (front.stopping) { Stop(); return; }
                 frameId++;
                 if (frameId > 2) elapsedMs += FrameRate;
-                while (fruitsDown < rules.fruitTimes.Count && elapsedMs >= rules.fruitTimes[fruitsDown] * 1000L)
+                while (fruitsDown < fruitTimes.Count && elapsedMs >= fruitTimes[fruitsDown] * 1000L)
                 {
                     fruitsDown++;
                     var down = new SetDownFruitBDC();

@@ -169,6 +169,8 @@ namespace GameServerStandIn
                     seed.guides = fg.Deserialize<Dictionary<long, List<string>>>(Json);
                 if (root.TryGetProperty("battle", out var battle))
                     seed.battle = battle.Deserialize<BattleRules>(Json);
+                if (root.TryGetProperty("match", out var match))
+                    seed.match = match.Clone();
                 if (root.TryGetProperty("replies", out var rs))
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();

@@ -16,8 +16,6 @@ namespace GameServerStandIn
         /// the fight time by room type and the loot of the settle.</summary>
         public sealed class BattleRules
         {
-            /// <summary>Milliseconds between two frames when the table names none.</summary>
-            public int frameRate { get; set; } = 100;
             /// <summary>Seconds a match lasts by room type ("default" for the others), as the client's timer counts.</summary>
             public Dictionary<string, int> fightSeconds { get; set; } = new Dictionary<string, int>();
             /// <summary>The sheep types dealt (in turn) and what each scores.</summary>
@@ -28,8 +26,6 @@ namespace GameServerStandIn
             public List<GroundProp> groundProps { get; set; } = new List<GroundProp>();
             /// <summary>The score a grass prop (4001..4005) gives the sheep that picks it up, by prop id.</summary>
             public Dictionary<string, int> grassScore { get; set; } = new Dictionary<string, int>();
-            /// <summary>Seconds into the match when a fruit is set down on each side (the 503's refreshFruitTime).</summary>
-            public List<int> fruitTimes { get; set; } = new List<int>();
             /// <summary>The fruit's prop id (its prop_attr in tbl_prop_info) and how long its buff lasts (ms).</summary>
             public int fruitPropId { get; set; }
             public int fruitEffectTime { get; set; } = 30000;
