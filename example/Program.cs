@@ -52,7 +52,7 @@ namespace Example
             while (true)
             {
                 if (!Frame()) return 0;
-                if (Time.time < waitUntil) continue;
+                if (Time.unscaledTime < waitUntil) continue;
                 if (commands.TryTake(out var line))
                 {
                     line = line.Trim();
@@ -65,7 +65,7 @@ namespace Example
                         {
                             case "quit": Say("quit"); return 0;
                             case "wait":
-                                waitUntil = Time.time + float.Parse(rest, CultureInfo.InvariantCulture);
+                                waitUntil = Time.unscaledTime + float.Parse(rest, CultureInfo.InvariantCulture);
                                 break;
                             case "show": Show(rest); break;
                             case "call": Call(rest); break;

@@ -129,6 +129,13 @@ namespace Example
                 new Obj("UI Root/Camera/Panel/LevelUI/Surrender", null, true, "Sky.Privirex.SurrenderHandler"),
                 new Obj("UI Root/Camera/Panel/LevelUI/InfoCard", null, true, "Sky.Privirex.InfoCardHandler"),
                 new Obj("UI Root/Camera/Panel/LevelUI/Phrase", null, true, "Sky.Privirex.Phrase_BttleHandler"),
+                // The tutorial (IngameGuide.instance, read by gameManager): its mask (the guide's exit button under it),
+                // the finger pointing at the step's button and the word bubble it copies.
+                new Obj("UI Root/Camera/Panel/LevelUI/IngameGuide/Mask/guideExit", null, false),
+                new Obj("UI Root/Camera/Panel/LevelUI/IngameGuide", null, true, "Sky.Privirex.IngameGuide")
+                    .With("Mask", () => Objects("UI Root/Camera/Panel/LevelUI/IngameGuide/Mask")[0])
+                    .With("Finger", () => Objects("UI Root/Camera/Panel/LevelUI/IngameGuide/Finger")[0])
+                    .With("GuideWords", () => Objects("UI Root/Camera/Panel/LevelUI/IngameGuide/GuideWords")[0]),
                 new Obj("gameManager", null, true, "Sky.Privirex.gameManager", "Sky.Privirex.EffectMgr")
                     .With("myHandSheepButton", () => Comps<Sky.Privirex.HandSheepButton>("left_team/extraSheep/0", "left_team/extraSheep/1"))
                     .With("enemyHandSheepButton", () => Comps<Sky.Privirex.HandSheepButton>("right_team/extraSheep/0", "right_team/extraSheep/1"))

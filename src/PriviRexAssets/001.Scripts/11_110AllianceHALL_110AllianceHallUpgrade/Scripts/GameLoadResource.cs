@@ -26,7 +26,7 @@ namespace Sky.Privirex
         /// 公告已取回且没有停服公告; 返回登录(重进本场景)时不再等待
         /// </summary>
         static bool noticeExited;
-        static readonly string[] jsonTables = { "localization", "tbl_system_config", "bubble", "tbl_prop_info", "tbl_prop_mall", "ShopConfig", "tbl_season_level_rewards", "tbl_mission_info", "tbl_res_warehouse_level_info", "tbl_loading_tips", "sheepInfo" };
+        static readonly string[] jsonTables = { "localization", "tbl_system_config", "bubble", "tbl_prop_info", "tbl_prop_mall", "ShopConfig", "tbl_season_level_rewards", "tbl_mission_info", "tbl_res_warehouse_level_info", "tbl_loading_tips", "sheepInfo", "ingameGuide" };
 
         void Awake()
         {
