@@ -67,6 +67,8 @@ namespace Example
                     // FlyLblStack shows the flying tips; both live on across scenes.
                     "Sky.Privirex.BDCProccesser",
                     "Sky.Privirex.FlyLblStack",
+                    // NetworkStatistics (Singleton2Mono, set in Awake) pings the game server; the battle menu shows its delay.
+                    "Sky.Privirex.NetworkStatistics",
                     // SoundManager.Instance (set in Awake) plays the menus' and the battle's sounds, so it lives on the kept object.
                     "Sky.Privirex.SoundManager",
                     // replay (FindObjectOfType) keeps a battle's recording across the "level" loads (VideoReplay reloads it).

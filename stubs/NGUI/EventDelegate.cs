@@ -27,7 +27,9 @@ public class EventDelegate
     {
         if (cached != null) { cached(); return true; }
         if (target == null || string.IsNullOrEmpty(methodName)) return false;
-        var m = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+        // among overloads, the one taking as many parameters as the delegate holds (none: the parameterless one)
+        var all = System.Array.FindAll(target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic), x => x.Name == methodName);
+        var m = System.Array.Find(all, x => x.GetParameters().Length == (parameters == null ? 0 : parameters.Length)) ?? (all.Length > 0 ? all[0] : null);
         if (m == null) { Debug.LogError("EventDelegate: " + target.GetType().Name + " has no method " + methodName); return false; }
         var ps = m.GetParameters();
         object[] args = ps.Length == 0 ? null : (parameters != null && parameters.Length == ps.Length ? parameters : new object[ps.Length]);
