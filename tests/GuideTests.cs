@@ -4,6 +4,8 @@ using System.Linq;
 using System.Text.Json;
 using com.melretra.yangyang.protobuf;
 using GameServerStandIn;
+using Sky.Privirex;
+using UnityEngine;
 using Xunit;
 
 // The rules, the catch-up in the hall and the tutorial, run as a player runs them: the start command's host with typed commands.
@@ -13,6 +15,8 @@ public class GuideTests
     const string Login = Panel + "/Login";
     const string Rule = Panel + "/Rule";
     const string Setting = Panel + "/Setting";
+    const string Guide = Panel + "/LevelUI/IngameGuide";
+    const string Words = "UI Root/Camera/FlyLblNew(Clone)";
 
     static string Profile(long userId)
     {
@@ -67,5 +71,57 @@ public class GuideTests
         string output = Run(Host.Server, Profile(100081), "wait 4", "show " + Panel);
         Assert.Contains("MainMenu {MainMenuView", output);
         Assert.DoesNotContain("scene 'level'", output);
+    }
+
+    [Fact]
+    public void EachGuideLevelRunsItsStepsInOrderAndEndsOnItsFinishStep()
+    {
+        var root = JsonUtility.FromJson<IngameGuideInfoRoot>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "ingameGuide.json")));
+        var levels = new[] { root.ingameGuideInfo1, root.ingameGuideInfo2, root.ingameGuideInfo3 };
+        for (int lv = 0; lv < 3; lv++)
+        {
+            // IngameGuide.Init picks the level's list by name; the steps go by id, one after the other
+            var steps = levels[int.Parse(root.gameLv[lv].gameGuide.Substring("ingameGuideInfo".Length)) - 1];
+            Assert.Equal(Enumerable.Range(1, steps.Count), steps.Select(s => s.id));
+            // only the last step finishes the guide (marks it and starts the real match)
+            Assert.Equal(steps.Count - 1, steps.FindIndex(s => s.bFinsh == 1));
+            // a word is "x:y:localization id:bubble"; y 0 shows nothing
+            foreach (var w in steps.Where(s => s.words.Length > 0).SelectMany(s => s.words.Split(';')))
+                Assert.NotEqual("0", w.Split(':')[1]);
+            // a step after a paused one starts at once (the game is paused until the tap)
+            for (int i = 1; i < steps.Count; i++)
+                if (steps[i - 1].bPause == 1) Assert.Equal(0f, steps[i].startTime);
+        }
+    }
+
+    [Fact]
+    public void AFirstStartEntersTheGuidedLevelItsStepsShowAndReactToTheTapAndItsEndIsMarked()
+    {
+        string profile = Host.NewProfile();
+        string output = Run(Host.Server, profile, "wait 6", "show " + Guide, "show " + Words,
+            "click " + Guide + "/Mask/line3(Clone)", "wait 1", "show " + Words, "wait 6", "show " + Guide);
+        string[] shows = output.Split("> show ").Skip(1).ToArray();
+        Assert.Contains("[host] scene 'level': building its roots", output);
+        // step 2 waits for the tap on the lane it lights up, copied over the mask
+        Assert.Contains("line3(Clone) {list, UIButton, HoverRelease", shows[0]);
+        Assert.Matches("content1 \\{UILabel, TweenScale\\} text=\"欢迎来到羊羊大作战！把羊放上跑道，把对面的羊顶回去\"(\\s+\\S.*)*?\\s+content2 \\{UILabel, TweenScale\\} text=\"点击发光的跑道，放下你的羊\"", shows[1]);
+        Assert.DoesNotContain("漂亮！", shows[1]);
+        Assert.Contains("content3 {UILabel, TweenScale} text=\"漂亮！越重的羊顶得越有力，羊跑到对面就能得分\"", shows[2]);
+        // the end: the guide closes, marks FirstGuide0 (here and on the server) and enters the real match of room 900
+        Assert.DoesNotContain("IngameGuide {IngameGuide}", shows[3]);
+        long userId = long.Parse(Prefs(profile, "UserIDguest"));
+        Assert.Equal("1", Prefs(profile, userId + "#FirstGuide0"));
+        Assert.Contains("FirstGuide0", Host.Server.Seed.FinishedGuides(Host.Server.Seed.Players.Single(p => p.userId == userId)));
+        Assert.Contains("EnterTable 900", output);
+    }
+
+    [Fact]
+    public void TheRuleViewsTeachButtonEntersTheGuidedLevelWithItsExit()
+    {
+        string output = Run(Host.Server, Profile(100001), "call " + Panel + "/Title onClickRule", "wait 1", "call " + Rule + " OnClickTeachLevel", "wait 6",
+            "show " + Guide, "show " + Words);
+        string shown = output.Substring(output.IndexOf("> show " + Guide));
+        Assert.Matches("Mask\\s+guideExit\\s+line3\\(Clone\\)", shown);
+        Assert.Contains("text=\"点击发光的跑道，放下你的羊\"", shown);
     }
 }
