@@ -99,11 +99,11 @@ public class GuideTests
     {
         string profile = Host.NewProfile();
         string output = Run(Host.Server, profile, "wait 6", "show " + Guide, "show " + Words,
-            "click " + Guide + "/Mask/line3(Clone)", "wait 1", "show " + Words, "wait 6", "show " + Guide);
+            "click " + Guide + "/Mask/list3(Clone)", "wait 1", "show " + Words, "wait 6", "show " + Guide);
         string[] shows = output.Split("> show ").Skip(1).ToArray();
         Assert.Contains("[host] scene 'level': building its roots", output);
         // step 2 waits for the tap on the lane it lights up, copied over the mask
-        Assert.Contains("line3(Clone) {list, UIButton, HoverRelease", shows[0]);
+        Assert.Contains("list3(Clone) {list, UIButton, HoverRelease", shows[0]);
         Assert.Matches("content1 \\{UILabel, TweenScale\\} text=\"欢迎来到羊羊大作战！把羊放上跑道，把对面的羊顶回去\"(\\s+\\S.*)*?\\s+content2 \\{UILabel, TweenScale\\} text=\"点击发光的跑道，放下你的羊\"", shows[1]);
         Assert.DoesNotContain("漂亮！", shows[1]);
         Assert.Contains("content3 {UILabel, TweenScale} text=\"漂亮！越重的羊顶得越有力，羊跑到对面就能得分\"", shows[2]);
@@ -121,7 +121,7 @@ public class GuideTests
         string output = Run(Host.Server, Profile(100001), "call " + Panel + "/Title onClickRule", "wait 1", "call " + Rule + " OnClickTeachLevel", "wait 6",
             "show " + Guide, "show " + Words);
         string shown = output.Substring(output.IndexOf("> show " + Guide));
-        Assert.Matches("Mask\\s+guideExit\\s+line3\\(Clone\\)", shown);
+        Assert.Matches("Mask\\s+guideExit\\s+list3\\(Clone\\)", shown);
         Assert.Contains("text=\"点击发光的跑道，放下你的羊\"", shown);
     }
 }
