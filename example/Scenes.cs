@@ -152,7 +152,14 @@ namespace Example
                 new Obj("UI Root/Camera/Panel/LevelUI/Phrase/content/Scroll View/grid/item/bg", null, true, "UIButton") // the phrase item template
                     .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find("UI Root/Camera/Panel/LevelUI/Phrase").GetComponent<Sky.Privirex.Phrase_BttleHandler>(), "onClickTalk") }),
                 // The tutorial's guide (IngameGuide.instance; gameManager places its Mask); it does nothing outside the tutorial.
-                new Obj("UI Root/Camera/Panel/LevelUI/IngameGuide", null, true, "Sky.Privirex.IngameGuide"),
+                // Its mask (the guide's exit button under it), the finger pointing at the step's button and the word bubble it copies.
+                new Obj("UI Root/Camera/Panel/LevelUI/IngameGuide/Mask/guideExit", null, false),
+                new Obj("UI Root/Camera/Panel/LevelUI/IngameGuide/Finger", null, false),
+                new Obj("UI Root/Camera/Panel/LevelUI/IngameGuide/GuideWords", null, false),
+                new Obj("UI Root/Camera/Panel/LevelUI/IngameGuide", null, true, "Sky.Privirex.IngameGuide")
+                    .With("Mask", () => Find("UI Root/Camera/Panel/LevelUI/IngameGuide/Mask"))
+                    .With("Finger", () => Find("UI Root/Camera/Panel/LevelUI/IngameGuide/Finger"))
+                    .With("GuideWords", () => Find("UI Root/Camera/Panel/LevelUI/IngameGuide/GuideWords")),
                 // The in-game prop bar: one button a prop hole (PropManager's three).
                 new Obj("UI Root/Camera/Panel/LevelUI/inGameProp", null, true, "Sky.Privirex.inGame_prop")
                     .With("props", () => new[] { Find("UI Root/Camera/Panel/LevelUI/inGameProp/prop0"), Find("UI Root/Camera/Panel/LevelUI/inGameProp/prop1"), Find("UI Root/Camera/Panel/LevelUI/inGameProp/prop2") }),

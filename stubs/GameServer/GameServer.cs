@@ -139,6 +139,7 @@ namespace GameServerStandIn
             public Dictionary<long, MyChallengeInfoResp> challenges { get; set; }
             public List<int> pushesSent { get; set; }
             public Dictionary<long, List<long>> follows { get; set; }
+            public Dictionary<long, List<string>> guides { get; set; }
         }
 
         public static Seed Load(string path, string statePath = null)
@@ -170,6 +171,8 @@ namespace GameServerStandIn
                 if (root.TryGetProperty("season", out var season)) seed.LoadSeason(season);
                 if (root.TryGetProperty("friends", out var friends))
                     seed.LoadFriends(friends);
+                if (root.TryGetProperty("finishedGuides", out var fg))
+                    seed.guides = fg.Deserialize<Dictionary<long, List<string>>>(Json);
                 if (root.TryGetProperty("battle", out var battle))
                     seed.battle = battle.Deserialize<BattleRules>(Json);
                 if (root.TryGetProperty("match", out var match))
@@ -186,6 +189,7 @@ namespace GameServerStandIn
                 if (state.challenges != null) seed.challenges = state.challenges;
                 if (state.pushesSent != null) seed.pushesSent = state.pushesSent;
                 if (state.follows != null) seed.follows = state.follows;
+                if (state.guides != null) seed.guides = state.guides;
                 if (state.thirdIds != null) foreach (var kv in state.thirdIds) seed.thirdIds[kv.Key] = kv.Value;
                 if (state.replies != null) foreach (var kv in state.replies) seed.replies[kv.Key] = kv.Value.Clone();
             }
@@ -199,6 +203,7 @@ namespace GameServerStandIn
             var state = new State { players = players, thirdIds = thirdIds, wareHouses = wareHouses, challenges = challenges, replies = new Dictionary<string, JsonElement>() };
             state.pushesSent = pushesSent;
             state.follows = follows;
+            state.guides = guides;
             foreach (var kv in changed) state.replies[kv.Key] = JsonSerializer.SerializeToElement(kv.Value, kv.Value.GetType(), Json);
             File.WriteAllText(statePath, JsonSerializer.Serialize(state, Json));
         }

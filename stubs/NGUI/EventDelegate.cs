@@ -28,10 +28,13 @@ public class EventDelegate
     {
         if (cached != null) { cached(); return true; }
         if (target == null || string.IsNullOrEmpty(methodName)) return false;
-        // the target's own (instance) method first, as NGUI binds it; a static one of that name otherwise
+        // the target's own (instance) method first, as NGUI binds it, the overload taking as many parameters as the
+        // delegate holds (else the one with fewest); a static one of that name otherwise
+        int count = parameters == null ? 0 : parameters.Length;
         MethodInfo m = null;
         foreach (var c in target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-            if (c.Name == methodName && (m == null || (m.IsStatic && !c.IsStatic) || (m.IsStatic == c.IsStatic && c.GetParameters().Length < m.GetParameters().Length))) m = c;
+            if (c.Name == methodName && (m == null || (m.IsStatic && !c.IsStatic) || (m.IsStatic == c.IsStatic && m.GetParameters().Length != count
+                && (c.GetParameters().Length == count || c.GetParameters().Length < m.GetParameters().Length)))) m = c;
         if (m == null) { Debug.LogError("EventDelegate: " + target.GetType().Name + " has no method " + methodName); return false; }
         var ps = m.GetParameters();
         object[] args = ps.Length == 0 ? null : (parameters != null && parameters.Length == ps.Length ? parameters : new object[ps.Length]);
