@@ -106,7 +106,9 @@ public class GuideTests
         Assert.Contains("list3(Clone) {list, UIButton, HoverRelease", shows[0]);
         Assert.Matches("content1 \\{UILabel, TweenScale\\} text=\"欢迎来到羊羊大作战！把羊放上跑道，把对面的羊顶回去\"(\\s+\\S.*)*?\\s+content2 \\{UILabel, TweenScale\\} text=\"点击发光的跑道，放下你的羊\"", shows[1]);
         Assert.DoesNotContain("漂亮！", shows[1]);
-        Assert.Contains("content3 {UILabel, TweenScale} text=\"漂亮！越重的羊顶得越有力，羊跑到对面就能得分\"", shows[2]);
+        // the tap praises at once ("漂亮", list.Click), the next step's words follow a frame later: the word stack shows them in turn
+        Assert.Contains("{UILabel, TweenScale} text=\"漂亮\"", shows[2]);
+        Assert.Matches("content\\d \\{UILabel, TweenScale\\} text=\"漂亮！越重的羊顶得越有力，羊跑到对面就能得分\"", shows[2]);
         // the end: the guide closes, marks FirstGuide0 (here and on the server) and enters the real match of room 900
         Assert.DoesNotContain("IngameGuide {IngameGuide}", shows[3]);
         long userId = long.Parse(Prefs(profile, "UserIDguest"));
