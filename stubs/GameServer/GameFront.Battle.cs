@@ -76,10 +76,10 @@ namespace GameServerStandIn
         /// frameRate ms: frame 2 starts the game (505 and the first cards), each later frame carries the broadcast echo
         /// of the in-game requests got since the last one (a valid frame, numbered on from 2) or nothing (validFrameId -1).
         /// The end of time or a give-up settles (517) from the scores echoed.</summary>
-        internal sealed class Fight
+        internal sealed partial class Fight
         {
             readonly GameFront front;
-            readonly Session s;
+            Session s;
             readonly Seed.BattleRules rules;
             public readonly long Me, Opp;
             public readonly int MyTeam, RoomType, FrameRate, FightMs;
@@ -158,8 +158,8 @@ namespace GameServerStandIn
             void Tick()
             {
                 if (Over) return;
-                // the server stops or the player's connection is gone: no more frames
-                if (front.stopping || !s.Stream.CanWrite) { Stop(); return; }
+                // the server stops or the player's connection is gone for good (see Gone in GameFront.Guide.cs): no more frames
+                if (front.stopping || Gone()) { Stop(); return; }
                 frameId++;
                 if (frameId > 2) elapsedMs += FrameRate;
                 while (fruitsDown < fruitTimes.Count && elapsedMs >= fruitTimes[fruitsDown] * 1000L)

@@ -39,7 +39,7 @@ namespace GameServerStandIn
         public GameFront(Seed seed)
         {
             this.seed = seed;
-            parts = new Part[] { Shops, Social, Chat, Season, Match, Battle, Guide };
+            parts = new Part[] { Shops, Social, Chat, Season, Guide, Match, Battle };
         }
 
         static List<(PropertyInfo, PropertyInfo)> MapPayloads()
@@ -153,6 +153,7 @@ namespace GameServerStandIn
                     s.Player = found;
                     var login = (LoginResp)seed.Reply(typeof(LoginResp));
                     login.player = found;
+                    ReturnToTable(found, login);
                     n.loginResp = login;
                     return n;
                 case ChangeNameReq c when s.Player != null:

@@ -58,6 +58,11 @@ namespace GameServerStandIn
             });
         }
 
+        /// <summary>For tests: the player's connection drops as a network failure would, when the <paramref name="nth"/> next
+        /// request of type <paramref name="onRequest"/> (e.g. "SetDownSheepReq") comes in (the server still takes it), or now
+        /// when it is null. With keepTable false the player's table and match are gone too (a room that no longer exists).</summary>
+        public void Drop(long userId, string onRequest = null, int nth = 1, bool keepTable = true) { game.Drop(userId, onRequest, nth, keepTable); }
+
         public void Stop()
         {
             keepAlive?.Dispose();

@@ -194,6 +194,9 @@ namespace Sky.Privirex
                 callBack.receiveFun.Remove(notify.messageId);
                 if (fun != null)
                     fun(notify);
+                // 未登录(10005, 如断线重连后的新连接): Msg_commndBDC.read 用保存的账号重新登录
+                if (notify.result == 10005)
+                    Msg_commndBDC.read(notify);
                 return;
             }
             Msg_commndBDC.read(notify);
