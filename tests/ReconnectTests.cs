@@ -4,31 +4,54 @@ using System.Linq;
 using GameServerStandIn;
 using Xunit;
 
-// Reconnect in a match: the connection drops mid-match, the game connects and logs in again, sits down at its table
-// again and fetches the frames it missed; a table that is gone sends the player back to the hall.
+// Reconnect in a match: the connection drops mid-match (the server stand-in drops it as the player's second sheep is
+// sent), the player asks to reconnect; the game connects and logs in again (its frame re-fetch is answered 10005), sits
+// down again at its table and fetches the frames it missed; a table that is gone sends the player back to the hall.
 public class ReconnectTests
 {
     const string Panel = "UI Root/Camera/Panel";
 
     static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
 
-    // Seeded player 100001 logs in and enters a classic match (as in BattleTests).
-    static string Battle(GameServer server, params string[] commands)
+    // Seeded player 100001 enters a classic match (as in BattleTests), sends a sheep down lane 1 and, once the card's
+    // cool-down is over, one down lane 2: the connection drops as that request comes in; the "reconnect?" popup's
+    // 重连 button (onClickCancelBtn) connects again.
+    static string DropAndReconnect(GameServer server, params string[] commands)
     {
         string profile = Host.NewProfile();
         File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
         return Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4", "call " + Panel + "/MainMenu onClickStartContent", "wait 2",
-            "call " + Panel + "/ModelChoose/content/modes/mode1 onClick", "wait 1", "call " + Panel + "/ModelGuide onClickConfirm", "wait 14" }.Concat(commands).ToArray());
+            "call " + Panel + "/ModelChoose/content/modes/mode1 onClick", "wait 1", "call " + Panel + "/ModelGuide onClickConfirm", "wait 14",
+            "click left_team/list1", "wait 8", "click left_team/list2", "wait 2", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickCancelBtn", "wait 3" }.Concat(commands).ToArray());
     }
 
     [Fact]
-    public void Probe()
+    public void AfterADropTheGameLogsInAgainSitsDownAtItsTableAndFetchesTheFramesItMissed()
     {
-        var err = new StreamWriter("/tmp/reconnect_server.txt") { AutoFlush = true };
-        Console.SetError(err);
         using var server = Server();
         server.Drop(100001, "SetDownSheepReq", 2);
-        string output = Battle(server, "click left_team/list1", "wait 8", "click left_team/list2", "wait 2", "show " + Panel, "call " + Panel + "/PopupTip onClickCancelBtn", "wait 5", "show left_team", "show gameManager/TitleObj");
-        File.WriteAllText("/tmp/reconnect_probe.txt", output);
+        string output = DropAndReconnect(server, "wait 2", "show left_team", "show gameManager/TitleObj");
+        Assert.Contains("lbl_content {UILabel} text=\"网络连接已断开，是否重连？\"", output);
+        string after = output.Substring(output.IndexOf("called PopupTip.onClickCancelBtn"));
+        // the first re-fetch on the new connection is refused (not logged in): the game logs in with the kept account,
+        // is told its table and enters it again
+        Assert.Matches("sendGameReGetCommndReq =3[\\s\\S]*result10005[\\s\\S]*LoginReponse errcode = 200[\\s\\S]*game loginCall", after);
+        // the frame saying it came back shows a gap: the missed frames are fetched from valid frame 4 on
+        Assert.Matches("sendGameReGetCommndReq =4[\\s\\S]*重连成功 count =[1-9]", after);
+        // the missed echo of the second sheep: sheep 2 runs on lane 2; the clock goes on (02:xx)
+        Assert.Contains("new sheep Id = 2", after);
+        Assert.Matches("sheep_2 \\{sheep, [^}]*BoxCollider2D\\}", after);
+        Assert.Matches("time1 \\{UILabel\\} text=\"0\"\\s+time2 \\{UILabel\\} text=\"2\"", after);
+    }
+
+    [Fact]
+    public void WhenTheTableIsGoneTheGameSaysSoAndGoesBackToTheHall()
+    {
+        using var server = Server();
+        server.Drop(100001, "SetDownSheepReq", 2, keepTable: false);
+        string output = DropAndReconnect(server, "show " + Panel + "/LevelUI/PopupTip", "call " + Panel + "/LevelUI/PopupTip onClickConfirmBtn", "wait 3");
+        // logged in again, entering the table it had is refused (12006): the tip, and its button leaves the level
+        Assert.Matches("game loginCall[\\s\\S]*lbl_content \\{UILabel\\} text=\"房间不存在\"", output);
+        Assert.Contains("scene 'start': building its roots", output.Substring(output.IndexOf("called PopupTip.onClickConfirmBtn")));
     }
 }
