@@ -76,13 +76,9 @@ public class ChatTests
     {
         using var server = Server();
         const long farId = 3000000001;
+        // a player of the server with that id: its FriendInfoReq answers him as it answers any player
         var far = server.Seed.Register(new RegisterReq { nickName = "远方羊" });
         server.Seed.Change(far, p => p.userId = farId);
-        server.Seed.Change<FriendInfoResp, bool>(r =>
-        {
-            r.info.Add(new Friend { userid = farId, state = 1, friend = new PlayerInfo { userId = farId, nickName = "远方羊", headId = 6902 } });
-            return true;
-        });
         var push = Say(server, 16, 1, farId, "远方羊", "你好");
         string output = Run(server, Profile(), "wait 6", "call " + Panel + "/MainMenu onClickSocial", "wait 1",
             "call " + Social + " onClickBtn_RecentChat", "wait 2", "call " + Chat + " talkClick 你好呀", "wait 2",
@@ -138,11 +134,6 @@ public class ChatTests
     public async Task AnInviteFromTheRecentChatCanBeCancelledRefusedAndAcceptedTheAcceptGivesBothTheRoom()
     {
         using var server = Server();
-        server.Seed.Change<FriendInfoResp, bool>(r =>
-        {
-            r.info.Add(new Friend { userid = 100001, state = 1, friend = new PlayerInfo { userId = 100001, nickName = "咩咩", headId = 6901 } });
-            return true;
-        });
         string guest = Host.NewProfile();
         File.WriteAllText(Path.Combine(guest, "PlayerPrefs.json"), "{\"UserIDguest\":\"100002\",\"Tokenguest\":\"seedtoken100002\"}");
         var push = Say(server, 16, 1, 100001, "咩咩", "来一局？", 100002);

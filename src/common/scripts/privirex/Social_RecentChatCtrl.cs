@@ -89,7 +89,7 @@ namespace Sky.Privirex
         public void FriendInfoBDC(object notifyPro)
         {
             if (string.IsNullOrEmpty(seachkey))
-                ChatList = mgr.CurAllFriend;
+                ChatList = new List<long>(mgr.CurAllFriend);
             else
                 ChatList = mgr.CurAllFriend.FindAll(c => mgr.MapFriend[c].friend.nickName.Contains(seachkey));
 
@@ -125,7 +125,7 @@ namespace Sky.Privirex
             if (!string.IsNullOrEmpty(seachkey))
                 ChatList = mgr.CurAllFriend.FindAll(c => mgr.MapFriend[c].friend.nickName.Contains(seachkey));
             else
-                ChatList = mgr.CurAllFriend;
+                ChatList = new List<long>(mgr.CurAllFriend);
 
             view.SetWrapLimit(0, ChatList.Count);
             view.ResetScrollView();
