@@ -60,7 +60,7 @@ namespace Sky.Privirex
             LoginMgr.Instance.SuccessNotify += callback;
             LoginMgr.Instance.RegisterSuccessNotify += callback;
 
-            MSG_CommndManager.getInstance().RegisterCommndType(MSG_CommndEnum.PUSH_BDC_CODE_CHANGE_CLOTHES, typeof(ChangeMyClothesBDC), UpdatePropDataBDC);
+            MSG_CommndManager.getInstance().RegisterCommndType(ProtocolConsts.PROTOCOL_PROP_CHANGE_BDC, typeof(ChangeUserPropBDC), UpdatePropDataBDC);
 
             this.InitBaseProp();
         }

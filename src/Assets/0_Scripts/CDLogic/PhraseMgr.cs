@@ -164,8 +164,8 @@ namespace Sky.Privirex
         {
             SendChatMsgReq req = new SendChatMsgReq();
             req.target = (int)ChatTargetType.TO_BATTLE_TEAM;
-            Dictionary<string, object> shop_limit = Dic_PhraseName2Item[content].shop_forever;
-            Dictionary<string, object> shop_forever = Dic_PhraseName2Item[content].shop_limit;
+            Dictionary<string, object> shop_limit = Dic_PhraseName2Item[content].shop_limit;
+            Dictionary<string, object> shop_forever = Dic_PhraseName2Item[content].shop_forever;
             long propId_limit = shop_limit == null ? -1 : (long)shop_limit["prop_id"];
             long propId_forever = shop_forever == null ? -1 : (long)shop_forever["prop_id"];
             long propId = -1;
