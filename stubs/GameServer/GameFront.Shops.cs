@@ -1,4 +1,5 @@
 // The game server stand-in (a plain stand-in, not the real server): the requests of the shops, the bag and the clothes.
+using com.melretra.server.yangyang.client;
 using com.melretra.yangyang.protobuf;
 
 namespace GameServerStandIn
@@ -7,6 +8,14 @@ namespace GameServerStandIn
     {
         bool Shops(Session s, object payload, ref NotifyProtocol n)
         {
+            switch (payload)
+            {
+                case CreateOrderReq o when s.Player != null:
+                    // an order for the platform to collect; nothing is granted until a payment result, which never comes
+                    n.createOrderResp = seed.CreateOrder(s.Player, o.mallId);
+                    if (n.createOrderResp == null) { n.result = ProtocolConsts_Fields.FAIL; n.msg = "没有这个商品"; }
+                    return true;
+            }
             return false;
         }
     }

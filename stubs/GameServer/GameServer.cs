@@ -109,6 +109,7 @@ namespace GameServerStandIn
             public int count { get; set; }
             public int price_type { get; set; }
             public int price { get; set; }
+            public string sky_pay_point { get; set; }
         }
 
         /// <summary>One mission (the server's copy of tbl_mission_info): the progress it requires and its rewards.</summary>
@@ -250,6 +251,9 @@ namespace GameServerStandIn
                 changed[typeof(GetAllUserPropInfosResp).Name] = bag;
                 foreach (var item in items)
                 {
+                    // gold (1001) and grass (1002) bought go to the player
+                    if (item.prop_id == 1001) { player.gold += item.count; bought.Add(new Prop { id = 1001, num = item.count }); continue; }
+                    if (item.prop_id == 1002) { player.diamond += item.count; bought.Add(new Prop { id = 1002, num = item.count }); continue; }
                     var prop = bag.userProps.Find(p => p.id == item.prop_id);
                     if (prop == null) bag.userProps.Add(prop = new Prop { id = item.prop_id });
                     prop.num += item.count;
