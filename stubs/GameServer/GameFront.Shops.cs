@@ -15,6 +15,20 @@ namespace GameServerStandIn
                     n.createOrderResp = seed.CreateOrder(s.Player, o.mallId);
                     if (n.createOrderResp == null) { n.result = ProtocolConsts_Fields.FAIL; n.msg = "没有这个商品"; }
                     return true;
+                case PropBagReq _:
+                    n.propBagResp = seed.PropBag();
+                    return true;
+                case UnLockSkillReq u when s.Player != null:
+                    n.result = seed.Unlock(s.Player, u.id);
+                    if (n.result != ProtocolConsts_Fields.SUCCESS)
+                    {
+                        n.msg = n.result == 11014 ? "金币不足" : n.result == 11015 ? "嫩草不足" : "不能解锁";
+                        return true;
+                    }
+                    PushPlayer(s.Player);
+                    n.unLockSkillResp = new UnLockSkillResp();
+                    n.unLockSkillResp.id.AddRange(u.id);
+                    return true;
             }
             return false;
         }

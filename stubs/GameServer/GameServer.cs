@@ -165,6 +165,7 @@ namespace GameServerStandIn
                 if (root.TryGetProperty("wareHouse", out var levels))
                     foreach (var l in levels.EnumerateArray())
                         seed.wareHouseLevels.Add(l.Deserialize<WareHouseLevel>(Json));
+                seed.LoadShops(root);
                 if (root.TryGetProperty("replies", out var rs))
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();

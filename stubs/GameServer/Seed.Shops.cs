@@ -1,6 +1,7 @@
 // The game server stand-in (a plain stand-in, not the real server): the shops' state (orders, clothes, prop slots).
 using System;
 using System.Collections.Generic;
+using System.Text.Json;
 using com.melretra.yangyang.protobuf;
 
 namespace GameServerStandIn
@@ -8,6 +9,52 @@ namespace GameServerStandIn
     public sealed partial class Seed
     {
         private readonly List<CreateOrderResp> orders = new List<CreateOrderResp>();
+        private readonly List<MallItem> skills = new List<MallItem>();
+
+        /// <summary>Reads the seed's "skills": what unlocking each battle prop costs (prop_id, price_type, price).</summary>
+        void LoadShops(JsonElement root)
+        {
+            if (root.TryGetProperty("skills", out var list))
+                foreach (var k in list.EnumerateArray())
+                    skills.Add(k.Deserialize<MallItem>(Json));
+        }
+
+        /// <summary>The battle-prop bag (PropBagResp): the kept bag's props and the kept unlocked props (skillid).</summary>
+        public PropBagResp PropBag()
+        {
+            lock (gate)
+            {
+                var reply = new PropBagResp();
+                reply.skillid.AddRange(((PropBagResp)Reply(typeof(PropBagResp))).skillid);
+                foreach (var p in ((GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp))).userProps)
+                    reply.prop.Add(new Prop { id = p.id, num = p.num, expireDate = p.expireDate });
+                return reply;
+            }
+        }
+
+        /// <summary>Unlocks battle props: their unlock price (the seed's skills) is taken from the player's gold (1001) or
+        /// grass (1002), and they join the kept unlocked props. Returns 200, 11014/11015 not enough gold/grass, or 500
+        /// (no such prop, or unlocked already).</summary>
+        public int Unlock(PlayerInfo player, List<int> propIds)
+        {
+            lock (gate)
+            {
+                var unlocked = ((PropBagResp)Reply(typeof(PropBagResp))).skillid;
+                long gold = 0, grass = 0;
+                foreach (var id in propIds)
+                {
+                    var skill = skills.Find(k => k.prop_id == id);
+                    if (skill == null || unlocked.Contains(id)) return com.melretra.server.yangyang.client.ProtocolConsts_Fields.FAIL;
+                    if (skill.price_type == 1001) gold += skill.price; else grass += skill.price;
+                }
+                if (gold > player.gold) return 11014;
+                if (grass > player.diamond) return 11015;
+                player.gold -= gold;
+                player.diamond -= grass;
+                Change<PropBagResp, bool>(m => { m.skillid.AddRange(propIds); return true; });
+                return com.melretra.server.yangyang.client.ProtocolConsts_Fields.SUCCESS;
+            }
+        }
 
         /// <summary>The orders made (CreateOrderReq), in turn. None is ever paid here: no payment result comes back.</summary>
         public List<CreateOrderResp> Orders { get { lock (gate) return new List<CreateOrderResp>(orders); } }

@@ -253,7 +253,8 @@ public class UIWrapContent : MonoBehaviour
     public OnInitializeItem onInitializeItem;
     protected List<Transform> mChildren = new List<Transform>();
 
-    void Start() { SortBasedOnScrollMovement(); WrapContent(); }
+    bool started;
+    void Start() { started = true; SortBasedOnScrollMovement(); WrapContent(); }
 
     /// <summary>Collects the children (sibling order) and lines them up itemSize apart along the scroll view's axis.</summary>
     public virtual void SortBasedOnScrollMovement()
@@ -405,10 +406,11 @@ public class UIWrapContent : MonoBehaviour
         var sv = GetComponentInParent<UIScrollView>();
         return sv != null && Mathf.RoundToInt(scrolledItems(sv.transform.localPosition)) >= maxIndex - visibleCount;
     }
-    /// <summary>Lines the children up again from real index 0 (the scroll view at its start) and refills them.</summary>
+    /// <summary>Lines the children up again from real index 0 (the scroll view at its start) and refills them (as NGUI, none
+    /// before Start has collected them).</summary>
     public void ResetChildPositions()
     {
-        collectChildren();
+        if (started) collectChildren();
         placeChildrenFrom(firstChildIndex(0));
     }
     /// <summary>Moves the children to cover the items the scroll view now shows and refills them (after the limits or the data changed).</summary>

@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using com.melretra.yangyang.protobuf;
+using GameServerStandIn;
+using Xunit;
+
+// The shop jobs (issue 7), run as a player runs them: seeded player 100001 logs in through the start command's host
+// and types at the shops. The bag is one copy on the server stand-in, so each test has its own stand-in.
+public class ShopTests
+{
+    const string Panel = "UI Root/Camera/Panel";
+    const string Iap = Panel + "/Iap";
+    const string IapItems = Iap + "/content/Container/buyIap/ScrollView/wrap";
+    const string Fortune = Panel + "/Title/Content/fortune";
+    const string HeadShop = Panel + "/ShopHeadIconView";
+
+    static string Run(GameServer server, params string[] commands)
+    {
+        string profile = Host.NewProfile();
+        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
+        var o = Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4" }.Concat(commands).ToArray()); File.WriteAllText("/tmp/shops/t-" + commands[0].Replace("/", "_") + ".txt", o); return o; // DEBUG
+    }
+
+    static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
+
+    static PlayerInfo Player(GameServer server) { return server.Seed.Players.Single(p => p.userId == 100001); }
+
+    /// <summary>Sends a push to the player after some seconds (while the host waits).</summary>
+    static Task PushLater(GameServer server, int seconds, Action push)
+    {
+        return Task.Run(async () => { await Task.Delay(TimeSpan.FromSeconds(seconds)); push(); });
+    }
+
+    static string After(string output, string command) { return output.Split("> " + command + "\n")[1]; }
+
+    [Fact]
+    public async Task TheIapShopListsGrassAndGoldAGrassPackOnlyMakesAnOrderAndAPaymentResultGrantsGrass()
+    {
+        using var server = Server();
+        // only the test's own call hands the game a payment result: 60 grass paid for
+        var paid = PushLater(server, 24, () =>
+        {
+            server.Seed.Grant(Player(server), new System.Collections.Generic.List<Prop> { new Prop { id = 1002, num = 60 } });
+            server.Push(new NotifyProtocol { protocolId = 210, result = 200, playerInfoChangeBDC = new PlayerInfoChangeBDC { player = Player(server) } }, 100001);
+            var bdc = new PayResultBDC();
+            bdc.props.Add(new Prop { id = 1002, num = 60 });
+            server.Push(new NotifyProtocol { protocolId = 405, result = 200, payResultBDC = bdc }, 100001);
+        });
+        string output = Run(server, "call " + Panel + "/Title onClickDimonBtn", "wait 2", "show " + IapItems,
+            "call " + IapItems + "/item0 onClickBtn", "wait 2", "show " + Panel + "/PopupTip", "show " + Fortune,
+            "wait 10", "show " + Panel + "/PopupTip", "show " + Fortune,
+            "call " + Iap + " onClickTab_Gold", "wait 1", "show " + IapItems,
+            "call " + IapItems + "/item0 onClickBtn", "wait 2", "show " + Fortune);
+        await paid;
+
+        // the grass tab: the packs and their money prices
+        Assert.Matches("lbl_desc \\{UILabel\\} text=\"60棵嫩草\"\\s+lbl_price \\{UILabel\\} text=\"6.00\"\\s+icon_price \\{UISprite\\} sprite=RMB", output);
+        // choosing one makes an order on the server, handed to the platform: nothing is paid, nothing granted
+        var order = Assert.Single(server.Seed.Orders);
+        Assert.Equal(600, order.fee);
+        Assert.Equal("grass60", order.skyPayPoint);
+        var unpaid = output.Split("> wait 10\n")[0];
+        Assert.DoesNotContain("PopupTip {PopupTip", After(unpaid, "call " + IapItems + "/item0 onClickBtn"));
+        Assert.Matches("diamond\\s+lbl_num \\{UILabel\\} text=\"88\"", unpaid);
+        // the payment result (the test's push): the popup names the grass, the title shows it
+        var afterPay = output.Split("> wait 10\n")[1];
+        Assert.Contains("lbl_content {UILabel} text=\"获得嫩草60棵\"", afterPay);
+        Assert.Matches("diamond\\s+lbl_num \\{UILabel\\} text=\"148\"", afterPay);
+        // the gold tab: gold for grass, bought on the spot
+        Assert.Matches("lbl_desc \\{UILabel\\} text=\"1000金币\"\\s+lbl_price \\{UILabel\\} text=\"10\"\\s+icon_price \\{UISprite\\} sprite=icon_grass", output);
+        Assert.Matches("diamond\\s+lbl_num \\{UILabel\\} text=\"138\"\\s+gold\\s+lbl_num \\{UILabel\\} text=\"6200\"", output);
+        Assert.Equal(138, Player(server).diamond);
+        Assert.Equal(6200, Player(server).gold);
+    }
+
+    [Fact]
+    public async Task TheBagHoldsTheServersPropsAndFollowsThePropChangePushes()
+    {
+        using var server = Server();
+        var pushes = PushLater(server, 22, () =>
+        {
+            // a change elsewhere (bdcType 1): the server's bag gains 6902, the game asks for the bag again
+            server.Seed.Grant(Player(server), new System.Collections.Generic.List<Prop> { new Prop { id = 6902, num = 1 } });
+            var bdc = new ChangeUserPropBDC { bdcType = 1 };
+            server.Push(new NotifyProtocol { protocolId = 413, result = 200, changeUserPropBDC = bdc }, 100001);
+        });
+        string output = Run(server, "call " + Panel + "/MainMenu onClickHead", "wait 2", "show " + HeadShop + "/wrap/row0",
+            "wait 10", "show " + HeadShop + "/wrap/row0");
+        await pushes;
+        var before = output.Split("> wait 10\n")[0];
+        var after = output.Split("> wait 10\n")[1];
+        // 6902 (head0): not in the bag, then in it (to put on, for good)
+        Assert.Contains("btn_buy", before.Split("head1")[0]);
+        Assert.DoesNotContain("btn_equip", before.Split("head1")[0]);
+        Assert.Contains("btn_equip", after.Split("head1")[0]);
+        Assert.Contains("lbl_leftTimes {UILabel} text=\"永久\"", after.Split("head1")[0]);
+    }
+}
