@@ -15,6 +15,7 @@ public class ShopTests
     const string IapItems = Iap + "/content/Container/buyIap/ScrollView/wrap";
     const string Fortune = Panel + "/Title/Content/fortune";
     const string HeadShop = Panel + "/ShopHeadIconView";
+    const string PropBuy = Panel + "/PropBuy";
 
     static string Run(GameServer server, params string[] commands)
     {
@@ -96,5 +97,31 @@ public class ShopTests
         Assert.DoesNotContain("btn_equip", before.Split("head1")[0]);
         Assert.Contains("btn_equip", after.Split("head1")[0]);
         Assert.Contains("lbl_leftTimes {UILabel} text=\"永久\"", after.Split("head1")[0]);
+    }
+
+    [Fact]
+    public void ThePropShopListsPricesAndLocksBuyingAndUnlockingChangeTheCounts()
+    {
+        using var server = Server();
+        server.Seed.Change(Player(server), p => p.diamond = 20);
+        const string Grid = PropBuy + "/content/Scroll View/grid";
+        string output = Run(server, "call " + Panel + "/MainMenu onClickPropBuy", "wait 2", "show " + PropBuy + "/content",
+            "call " + PropBuy + " onClickBuy", "wait 2", "show " + Grid + "/item0",
+            "call " + Grid + "/item1 onClickBtn", "wait 1", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickConfirmBtn", "wait 2",
+            "show " + Grid + "/item1", "call " + PropBuy + " onClickBuy", "wait 2", "show " + Grid + "/item1",
+            "call " + Grid + "/item2 onClickBtn", "wait 1", "show " + Panel + "/PopupTip");
+        // the list: each prop, its count, a lock on the locked ones; the chosen one's price
+        Assert.Matches("item0 \\{PropItemMsg, UIButton\\}\\s+tweenTarget\\s+lbl_name \\{UILabel\\} text=\"加速\"\\s+lbl_num \\{UILabel\\} text=\"3\"", output);
+        Assert.Matches("text=\"护盾\"\\s+lbl_num \\{UILabel\\} text=\"0\"\\s+icon_select \\{UISprite\\} sprite=\\s+(atlas \\{UIAtlas\\}\\s+)?icon \\{UISprite\\} sprite=prop_2002\\s+(atlas \\{UIAtlas\\}\\s+)?lock", output);
+        Assert.Matches("btn \\{UIButton\\}\\s+tweenTarget\\s+icon \\{UISprite\\} sprite=icon_gold\\s+(atlas \\{UIAtlas\\}\\s+)?lbl_price \\{UILabel\\} text=\"100\"", output);
+        // bought one (100 gold): four
+        Assert.Matches("text=\"加速\"\\s+lbl_num \\{UILabel\\} text=\"4\"", output);
+        // the shield unlocked (1000 gold), then one bought (200 gold)
+        Assert.Contains("是否花费1000金币解锁道具:护盾", output);
+        Assert.Matches("text=\"护盾\"\\s+lbl_num \\{UILabel\\} text=\"1\"\\s+icon_select \\{UISprite\\} sprite=\\s+(atlas \\{UIAtlas\\}\\s+)?icon \\{UISprite\\} sprite=prop_2002\\s+(atlas \\{UIAtlas\\}\\s+)?> ", output);
+        Assert.Equal(5200 - 100 - 1000 - 200, Player(server).gold);
+        // the frost costs 50 grass to unlock, the player has 20: the code's not-enough-grass popup
+        Assert.Contains("lbl_title {UILabel} text=\"嫩草不足\"", output.Split("> call " + Grid + "/item2 onClickBtn\n")[1]);
+        Assert.Contains(2002, ((PropBagResp)server.Seed.Reply(typeof(PropBagResp))).skillid);
     }
 }
