@@ -15,6 +15,11 @@ namespace GameServerStandIn
                     n.createOrderResp = seed.CreateOrder(s.Player, o.mallId);
                     if (n.createOrderResp == null) { n.result = ProtocolConsts_Fields.FAIL; n.msg = "没有这个商品"; }
                     return true;
+                case ChangeClothesReq c when s.Player != null:
+                    n.result = seed.ChangeClothes(c.clothesId, c.clothesState);
+                    if (n.result != ProtocolConsts_Fields.SUCCESS) { n.msg = c.clothesState == 1 ? "没有这件服饰" : "没有穿着这件服饰"; return true; }
+                    n.changeClothesResp = new ChangeClothesResp { clothesState = c.clothesState };
+                    return true;
                 case PropBagReq _:
                     n.propBagResp = seed.PropBag();
                     return true;
@@ -31,6 +36,13 @@ namespace GameServerStandIn
                     return true;
             }
             return false;
+        }
+
+        /// <summary>ChangeUserPropBDC (413, bdcType 1: a change outside a match) after the kept bag changed: the game asks for
+        /// its bag again (sent ahead of the reply to the request that changed it).</summary>
+        void PushBag(PlayerInfo player)
+        {
+            Push(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_PROP_CHANGE_BDC, result = ProtocolConsts_Fields.SUCCESS, changeUserPropBDC = new ChangeUserPropBDC { bdcType = 1 } }, player.userId);
         }
     }
 }

@@ -172,6 +172,7 @@ namespace GameServerStandIn
                         return n;
                     }
                     PushPlayer(s.Player);
+                    PushBag(s.Player);
                     n.buyMallPropResp = new BuyMallPropResp();
                     n.buyMallPropResp.props.AddRange(bought);
                     return n;
@@ -247,6 +248,7 @@ namespace GameServerStandIn
                         return n;
                     }
                     PushPlayer(s.Player);
+                    PushBag(s.Player);
                     n.buyPropResp = new BuyPropResp();
                     n.buyPropResp.prop.AddRange(got);
                     return n;

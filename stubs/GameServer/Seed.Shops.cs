@@ -10,6 +10,7 @@ namespace GameServerStandIn
     {
         private readonly List<CreateOrderResp> orders = new List<CreateOrderResp>();
         private readonly List<MallItem> skills = new List<MallItem>();
+        private readonly Dictionary<int, int> clothes = new Dictionary<int, int>();
 
         /// <summary>Reads the seed's "skills": what unlocking each battle prop costs (prop_id, price_type, price).</summary>
         void LoadShops(JsonElement root)
@@ -17,6 +18,9 @@ namespace GameServerStandIn
             if (root.TryGetProperty("skills", out var list))
                 foreach (var k in list.EnumerateArray())
                     skills.Add(k.Deserialize<MallItem>(Json));
+            if (root.TryGetProperty("clothes", out var wear))
+                foreach (var c in wear.EnumerateObject())
+                    clothes[int.Parse(c.Name)] = c.Value.GetInt32();
         }
 
         /// <summary>The battle-prop bag (PropBagResp): the kept bag's props and the kept unlocked props (skillid).</summary>
@@ -78,6 +82,27 @@ namespace GameServerStandIn
                 };
                 orders.Add(order);
                 return order;
+            }
+        }
+
+        /// <summary>Puts clothes on (state 1) or takes them off (2) in the kept GetMyUseingClothesResp: the seed's "clothes"
+        /// says which sheep (1..5) wears each; putting on needs them in the bag and replaces what that sheep wore.
+        /// Returns 200 or 500 (not clothes, not in the bag, or not worn).</summary>
+        public int ChangeClothes(int clothesId, int state)
+        {
+            lock (gate)
+            {
+                if (!clothes.TryGetValue(clothesId, out int sheep) || (state == 1 && !Owns(clothesId)))
+                    return com.melretra.server.yangyang.client.ProtocolConsts_Fields.FAIL;
+                return Change<GetMyUseingClothesResp, int>(m =>
+                {
+                    m.usingEquipment ??= new SheepEquipment();
+                    var worn = sheep == 1 ? m.usingEquipment.sheepEquipment1 : sheep == 2 ? m.usingEquipment.sheepEquipment2
+                        : sheep == 3 ? m.usingEquipment.sheepEquipment3 : sheep == 4 ? m.usingEquipment.sheepEquipment4 : m.usingEquipment.sheepEquipment5;
+                    if (state == 2 && !worn.Remove(clothesId)) return com.melretra.server.yangyang.client.ProtocolConsts_Fields.FAIL;
+                    if (state == 1) { worn.Clear(); worn.Add(clothesId); }
+                    return com.melretra.server.yangyang.client.ProtocolConsts_Fields.SUCCESS;
+                });
             }
         }
     }

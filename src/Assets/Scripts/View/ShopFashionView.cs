@@ -25,6 +25,7 @@ namespace Sky.Privirex
         public Vector3 aniInitPos;
 
         public ShopItem item;
+        public UIWrapContent wrap;
 
         private static ShopFashionView instance;
         public int colum = 3;
@@ -164,6 +165,7 @@ namespace Sky.Privirex
                 poplist.onValueChanged = this.onPopListChanged;
             }
             preVaule = scrollVaule.value;
+            wrap.onInitializeItem = onInitlizeMsgItem;
         }
 
         //----新增数据结构的产物道具的加载处理----
@@ -382,7 +384,7 @@ namespace Sky.Privirex
             Debug.Log("ProductCur set over");
             item.CurLimit = item.CurLimit;
             Debug.Log("CurLimit set over");
-
+            wrap.RefreshChildData();
         }
 
         private void onInitlizeMsgItem(GameObject obj, int index, int realIndex)
