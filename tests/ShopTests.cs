@@ -16,6 +16,7 @@ public class ShopTests
     const string Fortune = Panel + "/Title/Content/fortune";
     const string HeadShop = Panel + "/ShopHeadIconView";
     const string PropBuy = Panel + "/PropBuy";
+    const string Fashion = Panel + "/ShopFashion";
 
     static string Run(GameServer server, params string[] commands)
     {
@@ -123,5 +124,32 @@ public class ShopTests
         // the frost costs 50 grass to unlock, the player has 20: the code's not-enough-grass popup
         Assert.Contains("lbl_title {UILabel} text=\"嫩草不足\"", output.Split("> call " + Grid + "/item2 onClickBtn\n")[1]);
         Assert.Contains(2002, ((PropBagResp)server.Seed.Reply(typeof(PropBagResp))).skillid);
+    }
+
+    [Fact]
+    public void TheFashionShopListsTheSkinsRefusesWhatThePlayerCannotPayBuysOnePutsItOnAndTakesItOff()
+    {
+        using var server = Server();
+        const string Row = Fashion + "/wrap/row0";
+        string output = Run(server, "call " + Panel + "/MainMenu onClickShop", "wait 2", "show " + Fashion,
+            "call " + Fashion + " onClickTab_Hav", "wait 1", "show " + Fashion + "/content",
+            "call " + Row + "/head1 onClickBtn", "wait 2", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickCloseBtn", "wait 1",
+            "call " + Row + "/head0 onClickBtn", "wait 3", "show " + Row + "/head0",
+            "call " + Row + "/head0 onClickBtn", "wait 3", "show " + Row + "/head0");
+        var shows = output.Split("> show " + Row + "/head0\n");
+        // the skin tab: the skins by sheep (the white sheep's two, then the black sheep's), each with its price
+        Assert.Matches("TabGrid \\{UIGrid\\}\\s+tab\\s+_Check\\s+Label \\{UILabel\\} text=\"头像\"\\s+tab\\(Clone\\)\\s+_Checked\\s+Label \\{UILabel\\} text=\"皮肤\"", output);
+        Assert.Matches("head0 (.|\\n)*text=\"小红帽\"(.|\\n)*text=\"1000\"(.|\\n)*head1 (.|\\n)*text=\"金冠\"(.|\\n)*sprite=icon_grass(.|\\n)*text=\"200\"(.|\\n)*head2 (.|\\n)*text=\"蓝围巾\"", output);
+        // the owned tab checked
+        Assert.Matches("HavTab\\s+_Checked\\s+unHavTab\\s+_Check", output);
+        // 200 grass with 88: the code's not-enough-grass popup
+        Assert.Contains("lbl_title {UILabel} text=\"嫩草不足\"", output);
+        // 1000 gold: bought and put on, then taken off (still owned)
+        Assert.Contains("lbl_desc {UILabel} text=\"卸下装扮\"", shows[1]);
+        Assert.DoesNotContain("btn_buy", shows[1]);
+        Assert.Contains("btn_equip", shows[2]);
+        Assert.DoesNotContain("卸下装扮", shows[2]);
+        Assert.Equal(4200, Player(server).gold);
+        Assert.Empty(((GetMyUseingClothesResp)server.Seed.Reply(typeof(GetMyUseingClothesResp))).usingEquipment.sheepEquipment1);
     }
 }
