@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.Json;
 using System.Threading.Tasks;
 using com.melretra.yangyang.protobuf;
 using GameServerStandIn;
@@ -17,6 +18,7 @@ public class ShopTests
     const string HeadShop = Panel + "/ShopHeadIconView";
     const string PropBuy = Panel + "/PropBuy";
     const string Fashion = Panel + "/ShopFashion";
+    const string Phrase = Panel + "/Phrase";
 
     static string Run(GameServer server, params string[] commands)
     {
@@ -151,5 +153,49 @@ public class ShopTests
         Assert.DoesNotContain("卸下装扮", shows[2]);
         Assert.Equal(4200, Player(server).gold);
         Assert.Empty(((GetMyUseingClothesResp)server.Seed.Reply(typeof(GetMyUseingClothesResp))).usingEquipment.sheepEquipment1);
+    }
+
+    /// <summary>The phrases carried, as kept in PlayerPrefs "PhraseConfig".</summary>
+    static string[] Carried(string profile)
+    {
+        string config = JsonDocument.Parse(File.ReadAllText(Path.Combine(profile, "PlayerPrefs.json"))).RootElement.GetProperty("100001#PhraseConfig").GetString();
+        return JsonDocument.Parse(config).RootElement.GetProperty("phrases").EnumerateArray().Select(p => p.GetProperty("phraseName").GetString()).ToArray();
+    }
+
+    [Fact]
+    public void APhraseIsBoughtEquippedAndUnequippedAndTheLoadoutIsKeptInPlayerPrefs()
+    {
+        using var server = Server();
+        const string Buy = Phrase + "/content/container_buy/Scroll View/Grid";
+        const string Hav = Phrase + "/content/container_hav";
+        string profile = Host.NewProfile();
+        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
+        string output = Host.Run(server, profile, "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4",
+            "call " + Panel + "/MainMenu onClickPhrase", "wait 2", "show " + Buy,
+            "call " + Buy + "/item1 onClickBtnBuy", "wait 2", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickCloseBtn", "wait 1",
+            "call " + Buy + "/item0 onClickBtnBuy", "wait 2", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickCloseBtn", "wait 1",
+            "call " + Phrase + " onClickHavTab", "wait 1", "show " + Hav,
+            "call " + Hav + "/_left/Scroll View/river/item(Clone) onClickBtn", "wait 1", "show " + Hav,
+            "call " + Phrase + " onClickExit", "wait 1");
+        var config = Carried(profile);
+        string equipped = Host.Run(server, profile, "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4",
+            "call " + Panel + "/MainMenu onClickPhrase", "wait 2", "call " + Phrase + " onClickHavTab", "wait 1",
+            "call " + Hav + "/_right/Scroll View/river/item onClickBtn", "wait 1", "show " + Hav, "call " + Phrase + " onClickExit", "wait 1");
+        // the shop: each phrase with its price, the owned one marked
+        Assert.Matches("lbl_name \\{UILabel\\} text=\"加油\"\\s+chooses\\s+forever\\s+lbl_days \\{UILabel\\} text=\"永久\"\\s+lbl_price \\{UILabel\\} text=\"300\"", output);
+        Assert.Matches("text=\"已购买\"\\s+tweenTarget\\s+(atlas \\{UIAtlas\\}\\s+)?lbl_name \\{UILabel\\} text=\"你好\"", output);
+        // 100 grass with 88: refused; 300 gold: bought
+        Assert.Contains("lbl_title {UILabel} text=\"嫩草不足\"", output);
+        Assert.Contains("lbl_content {UILabel} text=\"购买成功\"", output);
+        Assert.Equal(4900, Player(server).gold);
+        // owned: 加油 among the owned, then carried (the right river, kept in PlayerPrefs)
+        var havs = output.Split("> show " + Hav + "\n");
+        Assert.Contains("text=\"    加油\"", havs[1].Split("_right")[0]);
+        Assert.DoesNotContain("加油", havs[1].Split("_right")[1]);
+        Assert.Contains("text=\"    加油\"", havs[2].Split("_right")[1]);
+        Assert.Contains("加油", config);
+        // the next start: the kept loadout, 加油 taken off again
+        Assert.DoesNotContain("text=\"    加油\"", equipped.Split("> show " + Hav + "\n")[1].Split("_right")[1]);
+        Assert.DoesNotContain("加油", Carried(profile));
     }
 }
