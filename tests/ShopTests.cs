@@ -24,7 +24,7 @@ public class ShopTests
     {
         string profile = Host.NewProfile();
         File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
-        var o = Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4" }.Concat(commands).ToArray()); File.WriteAllText("/tmp/shops/t-" + commands[0].Replace("/", "_") + ".txt", o); return o; // DEBUG
+        return Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4" }.Concat(commands).ToArray());
     }
 
     static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
@@ -197,5 +197,38 @@ public class ShopTests
         // the next start: the kept loadout, 加油 taken off again
         Assert.DoesNotContain("text=\"    加油\"", equipped.Split("> show " + Hav + "\n")[1].Split("_right")[1]);
         Assert.DoesNotContain("加油", Carried(profile));
+    }
+
+    [Fact]
+    public async Task AnExpiredPropLandsInTheRenewListRenewingBuysItAgainAndRemovingDropsIt()
+    {
+        using var server = Server();
+        const string Grid = Panel + "/Renew/content/Scroll View/grid/row0";
+        long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        // kept renews: 5101 expired a day ago, 1202 four days ago (past the three days a renew is offered)
+        string renews = "{\\\"isNew\\\":false,\\\"renews\\\":{\\\"5101\\\":{\\\"propId\\\":5101,\\\"time\\\":" + (now - 86400000L)
+            + "},\\\"1202\\\":{\\\"propId\\\":1202,\\\"time\\\":" + (now - 4 * 86400000L) + "}}}";
+        string profile = Host.NewProfile();
+        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\",\"100001#Renews\":\"" + renews + "\"}");
+        // the black sheep's scarf expires now (the server's expiry push)
+        var expired = PushLater(server, 18, () =>
+            server.Push(new NotifyProtocol { protocolId = 414, result = 200, propExpiredBDC = new PropExpiredBDC { propId = 5201 } }, 100001));
+        string output = Host.Run(server, profile, "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 10",
+            "call " + Panel + "/Title onClickRenew", "wait 2", "show " + Grid,
+            "call " + Grid + "/item0 onClickBtn", "wait 2", "show " + Grid,
+            "call " + Grid + "/item0 onClickRemove", "wait 1", "show " + Grid);
+        await expired;
+        var shows = output.Split("> show " + Grid + "\n");
+        // listed: the new expiry first, then the one of yesterday; not the one past three days
+        Assert.Matches("item0 \\{RenewItemMsg\\}(.|\\n)*text=\"蓝围巾\"(.|\\n)*item1 \\{RenewItemMsg\\}(.|\\n)*text=\"小红帽\"", shows[1]);
+        Assert.DoesNotContain("加油", shows[1]);
+        // renewed: bought again (800 gold), off the list
+        Assert.DoesNotContain("蓝围巾", shows[2]);
+        Assert.Contains("text=\"小红帽\"", shows[2]);
+        Assert.Equal(5200 - 800, Player(server).gold);
+        Assert.Contains(((GetAllUserPropInfosResp)server.Seed.Reply(typeof(GetAllUserPropInfosResp))).userProps, p => p.id == 5201 && p.num > 0);
+        // removed: the list is empty, and so is the kept one
+        Assert.DoesNotContain("小红帽", shows[3]);
+        Assert.DoesNotContain("5101", JsonDocument.Parse(File.ReadAllText(Path.Combine(profile, "PlayerPrefs.json"))).RootElement.GetProperty("100001#Renews").GetString());
     }
 }
