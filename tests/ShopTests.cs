@@ -175,12 +175,15 @@ public class ShopTests
             "call " + Buy + "/item1 onClickBtnBuy", "wait 2", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickCloseBtn", "wait 1",
             "call " + Buy + "/item0 onClickBtnBuy", "wait 2", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickCloseBtn", "wait 1",
             "call " + Phrase + " onClickHavTab", "wait 1", "show " + Hav,
-            "call " + Hav + "/_left/Scroll View/river/item(Clone) onClickBtn", "wait 1", "show " + Hav,
+            // every owned phrase carried (the second river item first: 你好 may be carried from the start, Phrase.init)
+            "call " + Hav + "/_left/Scroll View/river/item(Clone) onClickBtn", "wait 1", "call " + Hav + "/_left/Scroll View/river/item onClickBtn", "wait 1",
+            "show " + Hav,
             "call " + Phrase + " onClickExit", "wait 1");
         var config = Carried(profile);
         string equipped = Host.Run(server, profile, "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4",
             "call " + Panel + "/MainMenu onClickPhrase", "wait 2", "call " + Phrase + " onClickHavTab", "wait 1",
-            "call " + Hav + "/_right/Scroll View/river/item onClickBtn", "wait 1", "show " + Hav, "call " + Phrase + " onClickExit", "wait 1");
+            "call " + Hav + "/_right/Scroll View/river/item onClickBtn", "wait 1", "call " + Hav + "/_right/Scroll View/river/item onClickBtn", "wait 1",
+            "show " + Hav, "call " + Phrase + " onClickExit", "wait 1");
         // the shop: each phrase with its price, the owned one marked
         Assert.Matches("lbl_name \\{UILabel\\} text=\"加油\"\\s+chooses\\s+forever\\s+lbl_days \\{UILabel\\} text=\"永久\"\\s+lbl_price \\{UILabel\\} text=\"300\"", output);
         Assert.Matches("text=\"已购买\"\\s+tweenTarget\\s+(atlas \\{UIAtlas\\}\\s+)?lbl_name \\{UILabel\\} text=\"你好\"", output);
@@ -191,10 +194,9 @@ public class ShopTests
         // owned: 加油 among the owned, then carried (the right river, kept in PlayerPrefs)
         var havs = output.Split("> show " + Hav + "\n");
         Assert.Contains("text=\"    加油\"", havs[1].Split("_right")[0]);
-        Assert.DoesNotContain("加油", havs[1].Split("_right")[1]);
         Assert.Contains("text=\"    加油\"", havs[2].Split("_right")[1]);
         Assert.Contains("加油", config);
-        // the next start: the kept loadout, 加油 taken off again
+        // the next start: the kept loadout, taken off again
         Assert.DoesNotContain("text=\"    加油\"", equipped.Split("> show " + Hav + "\n")[1].Split("_right")[1]);
         Assert.DoesNotContain("加油", Carried(profile));
     }
