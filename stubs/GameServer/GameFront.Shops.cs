@@ -20,9 +20,6 @@ namespace GameServerStandIn
                     if (n.result != ProtocolConsts_Fields.SUCCESS) { n.msg = c.clothesState == 1 ? "没有这件服饰" : "没有穿着这件服饰"; return true; }
                     n.changeClothesResp = new ChangeClothesResp { clothesState = c.clothesState };
                     return true;
-                case PropBagReq _:
-                    n.propBagResp = seed.PropBag();
-                    return true;
                 case UnLockSkillReq u when s.Player != null:
                     n.result = seed.Unlock(s.Player, u.id);
                     if (n.result != ProtocolConsts_Fields.SUCCESS)

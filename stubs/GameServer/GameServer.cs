@@ -138,6 +138,8 @@ namespace GameServerStandIn
             public Dictionary<string, JsonElement> replies { get; set; }
             public Dictionary<long, GetMyWareHouseInfoResp> wareHouses { get; set; }
             public Dictionary<long, MyChallengeInfoResp> challenges { get; set; }
+            public List<int> pushesSent { get; set; }
+            public Dictionary<long, List<long>> follows { get; set; }
         }
 
         public static Seed Load(string path, string statePath = null)
@@ -161,11 +163,17 @@ namespace GameServerStandIn
                     seed.challengeFee = ch.GetProperty("signFee").Deserialize<Prop>(Json);
                     foreach (var r in ch.GetProperty("rewards").EnumerateArray())
                         seed.challengeRewards.Add(r.Deserialize<List<Prop>>(Json));
+                    if (ch.TryGetProperty("runs", out var runs)) seed.LoadChallengeRuns(runs);
                 }
                 if (root.TryGetProperty("wareHouse", out var levels))
                     foreach (var l in levels.EnumerateArray())
                         seed.wareHouseLevels.Add(l.Deserialize<WareHouseLevel>(Json));
                 seed.LoadShops(root);
+                if (root.TryGetProperty("season", out var season)) seed.LoadSeason(season);
+                if (root.TryGetProperty("friends", out var friends))
+                    seed.LoadFriends(friends);
+                if (root.TryGetProperty("match", out var match))
+                    seed.match = match.Clone();
                 if (root.TryGetProperty("replies", out var rs))
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();
@@ -176,6 +184,8 @@ namespace GameServerStandIn
                 if (state.players != null) { seed.players.Clear(); seed.players.AddRange(state.players); }
                 if (state.wareHouses != null) seed.wareHouses = state.wareHouses;
                 if (state.challenges != null) seed.challenges = state.challenges;
+                if (state.pushesSent != null) seed.pushesSent = state.pushesSent;
+                if (state.follows != null) seed.follows = state.follows;
                 if (state.thirdIds != null) foreach (var kv in state.thirdIds) seed.thirdIds[kv.Key] = kv.Value;
                 if (state.replies != null) foreach (var kv in state.replies) seed.replies[kv.Key] = kv.Value.Clone();
             }
@@ -187,6 +197,8 @@ namespace GameServerStandIn
         {
             if (statePath == null) return;
             var state = new State { players = players, thirdIds = thirdIds, wareHouses = wareHouses, challenges = challenges, replies = new Dictionary<string, JsonElement>() };
+            state.pushesSent = pushesSent;
+            state.follows = follows;
             foreach (var kv in changed) state.replies[kv.Key] = JsonSerializer.SerializeToElement(kv.Value, kv.Value.GetType(), Json);
             File.WriteAllText(statePath, JsonSerializer.Serialize(state, Json));
         }

@@ -23,19 +23,6 @@ namespace GameServerStandIn
                     clothes[int.Parse(c.Name)] = c.Value.GetInt32();
         }
 
-        /// <summary>The battle-prop bag (PropBagResp): the kept bag's props and the kept unlocked props (skillid).</summary>
-        public PropBagResp PropBag()
-        {
-            lock (gate)
-            {
-                var reply = new PropBagResp();
-                reply.skillid.AddRange(((PropBagResp)Reply(typeof(PropBagResp))).skillid);
-                foreach (var p in ((GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp))).userProps)
-                    reply.prop.Add(new Prop { id = p.id, num = p.num, expireDate = p.expireDate });
-                return reply;
-            }
-        }
-
         /// <summary>Unlocks battle props: their unlock price (the seed's skills) is taken from the player's gold (1001) or
         /// grass (1002), and they join the kept unlocked props. Returns 200, 11014/11015 not enough gold/grass, or 500
         /// (no such prop, or unlocked already).</summary>

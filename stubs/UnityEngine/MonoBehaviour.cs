@@ -225,15 +225,16 @@ namespace UnityEngine
         /// <summary>Makes a blank placeholder asset (a prefab a scene refers to: not in the scene, no messages until instantiated).</summary>
         public static GameObject CreatePlaceholderAsset(string name) { return new GameObject(name, true, true); }
 
-        /// <summary>As a scene load does: the component is made, its serialized fields are set (<paramref name="deserialize"/>), then Awake.</summary>
-        public static Component AddComponent(GameObject go, Type type, Action<Component> deserialize)
+        /// <summary>As a scene load does: the component is made, its serialized fields are set (<paramref name="deserialize"/>), then Awake.
+        /// <paramref name="given"/>: the fields the scene sets (left as it sets them, even empty, when the rest is missing art).</summary>
+        public static Component AddComponent(GameObject go, Type type, Action<Component> deserialize, ICollection<string> given = null)
         {
             if (deserialize == null) return go.AddComponent(type);
             var c = (Component)Activator.CreateInstance(type, true);
             c.go = go;
             go.components.Add(c);
             deserialize(c);
-            if (go.placeholder && c is MonoBehaviour) Placeholders.FillFields(c);
+            if (go.placeholder && c is MonoBehaviour) Placeholders.FillFields(c, given);
             if (!go.isAsset && go.activeInHierarchy) Awaken(c);
             return c;
         }
@@ -439,13 +440,13 @@ namespace UnityEngine
         }
 
         static int depth;
-        internal static void FillFields(Component c)
+        internal static void FillFields(Component c, ICollection<string> given = null)
         {
             if (depth > 8) return; // a script whose fields hold its own type
             depth++;
-            try { Fill(c); } finally { depth--; }
+            try { Fill(c, given); } finally { depth--; }
         }
-        static void Fill(Component c)
+        static void Fill(Component c, ICollection<string> given)
         {
             for (var t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
@@ -453,6 +454,7 @@ namespace UnityEngine
                 {
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     if (f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
+                    if (given != null && given.Contains(f.Name)) continue;
                     // As Unity's deserialization leaves them, a serialized array or list is never null: empty here.
                     if (f.FieldType.IsArray && f.FieldType.GetArrayRank() == 1 && f.GetValue(c) == null)
                     { f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0)); continue; }
@@ -502,7 +504,11 @@ namespace UnityEngine
             foreach (var c in src.components)
             {
                 if (c is Transform) continue;
-                var nc = (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(c.GetType());
+                // As Unity does, the copy's script is made through its constructor (a view's constructor that keeps
+                // `Instance = this` then names the copy); the fields are copied over afterwards.
+                var nc = c.GetType().GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                    ? (Component)Activator.CreateInstance(c.GetType(), true)
+                    : (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(c.GetType());
                 InitEngineFields(nc);
                 nc.go = go;
                 if (nc is Behaviour b) b.enabledFlag = ((Behaviour)c).enabledFlag;
@@ -551,6 +557,15 @@ namespace UnityEngine
                 var nl = (IList)Activator.CreateInstance(vt);
                 foreach (var e in (IList)v) nl.Add(Remap(e, map));
                 return nl;
+            }
+            if (vt.IsClass && vt.IsSerializable && !(v is Object) && !(v is string) && !(v is Delegate))
+            {
+                // a serializable class (e.g. NGUI's EventDelegate) is copied by value as Unity does, when it refers into the copy
+                var fs = vt.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (!fs.Any(f => f.GetValue(v) is Object r && map.ContainsKey(r))) return v;
+                var nc = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(vt);
+                foreach (var f in fs) f.SetValue(nc, Remap(f.GetValue(v), map));
+                return nc;
             }
             return v;
         }
