@@ -18,6 +18,18 @@ namespace GameServerStandIn
                     seed.MarkGuides(s.Player, m.guideNames);
                     n.markFinishedFreshmanGuideResp = new MarkFinishedFreshmanGuideResp();
                     return true;
+                case GetGameRecordVideoReq v when s.Player != null:
+                    // a saved round's recording: its frames (GameFrameBDC 500), the first one the resource load (503)
+                    var video = seed.Video(s.Player, v.roomId);
+                    if (video == null)
+                    {
+                        n.result = com.melretra.server.yangyang.client.ProtocolConsts_Fields.FAIL;
+                        n.msg = "录像不存在";
+                        return true;
+                    }
+                    n.getGameRecordVideoResp = new GetGameRecordVideoResp { roomId = v.roomId };
+                    n.getGameRecordVideoResp.notifyProtocol.AddRange(video);
+                    return true;
                 case MsgReGetCommndReq _ when s.Player != null:
                     // the pushes sent to the player while no session of it was logged in
                     n.msgReGetCommndResp = new MsgReGetCommndResp();

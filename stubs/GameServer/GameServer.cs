@@ -177,6 +177,7 @@ namespace GameServerStandIn
                     seed.battle = battle.Deserialize<BattleRules>(Json);
                 if (root.TryGetProperty("match", out var match))
                     seed.match = match.Clone();
+                if (root.TryGetProperty("replay", out var rp)) seed.LoadReplay(rp);
                 if (root.TryGetProperty("replies", out var rs))
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();
