@@ -127,6 +127,9 @@ namespace Example
                     .With("sheepCardCtrls", () => new[] { Find("left_team"), Find("right_team") })
                     .With("bufTip", () => new[] { Find("gameManager/bufTip/0"), Find("gameManager/bufTip/1") })
                     .With("effect", () => new List<UnityEngine.GameObject> { Find("gameManager/effect/trap") })
+                    .With("videoPlay", () => Find(VideoButtons + "videoPlay"))
+                    .With("videoFast", () => Find(VideoButtons + "videoFast"))
+                    .With("videoExit", () => Find(VideoButtons + "videoExit"))
                     // the clock's four digits (Play_Update draws them while "time1" is found)
                     .With("timeLabel1", () => Find("gameManager/TitleObj/center/time/time1").GetComponent<UILabel>())
                     .With("timeLabel2", () => Find("gameManager/TitleObj/center/time/time2").GetComponent<UILabel>())
@@ -139,7 +142,18 @@ namespace Example
                     .With("tweenTarget", () => Find("UI Root/Camera/Panel/LevelUI/GameStart")),
                 // The battle menu: its three combo ("kebab") tips.
                 new Obj("UI Root/Camera/Panel/LevelUI/BattlefieldMenu", null, true, "Sky.Privirex.BattlefieldMenuHandler")
-                    .With("kebabPosition", () => new[] { Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu/kebab0"), Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu/kebab1"), Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu/kebab2") }),
+                    .With("kebabPosition", () => new[] { Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu/kebab0"), Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu/kebab1"), Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu/kebab2") })
+                    // the replay buttons below
+                    .With("videoPlay", () => Find(VideoButtons + "videoPlay").GetComponent<UISprite>())
+                    .With("videoSpeed", () => new[] { Find(VideoButtons + "videoFast/x1"), Find(VideoButtons + "videoFast/x2"), Find(VideoButtons + "videoFast/x4") })
+                    .With("speednum", () => Find(VideoButtons + "videoFast/speednum").GetComponent<UILabel>()),
+                // A replay's buttons on the battle menu (gameManager shows them while a recording plays): play/pause, the speed
+                // (its x1, x2, x4 icons and label) and exit; each click runs the menu's method (the play button's sprite is the menu's).
+                VideoButton("videoPlay", "OnClickVideoPlay"),
+                VideoButton("videoFast", "OnClickVideoFast"),
+                VideoButton("videoExit", "OnClickVideoExit"),
+                new Obj(VideoButtons + "videoFast/x2", null, false),
+                new Obj(VideoButtons + "videoFast/x4", null, false),
                 // The two grass bars and their scores (mine, the enemy's).
                 new Obj("UI Root/Camera/Panel/LevelUI/ScoreEff", null, true, "Sky.Privirex.ScoreEffHandler")
                     .With("teamGrass", () => new[] { Find("UI Root/Camera/Panel/LevelUI/ScoreEff/grass0").GetComponent<UISprite>(), Find("UI Root/Camera/Panel/LevelUI/ScoreEff/grass1").GetComponent<UISprite>() })
@@ -189,6 +203,13 @@ namespace Example
             return cut < 0 ? root : root.transform.Find(path.Substring(cut + 1)).gameObject;
         }
         static Sky.Privirex.goSheepIcon[] Cards(string team) { var a = new Sky.Privirex.goSheepIcon[3]; for (int i = 0; i < 3; i++) a[i] = Find(team + "/cards/icon" + i).GetComponent<Sky.Privirex.goSheepIcon>(); return a; }
+        const string VideoButtons = "UI Root/Camera/Panel/LevelUI/BattlefieldMenu/";
+        /// <summary>A replay button of the battle menu: its click (as wired in the editor) runs the menu's method.</summary>
+        static Obj VideoButton(string name, string method)
+        {
+            return new Obj(VideoButtons + name, null, true, "UIButton")
+                .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu").GetComponent<Sky.Privirex.BattlefieldMenuHandler>(), method) });
+        }
         /// <summary>A lane: `list` + lane id under its team; tapping it (its button's onClick, as wired in the editor) runs list.Click.</summary>
         static Obj Lane(string team, int lane, bool player)
         {

@@ -75,7 +75,8 @@ namespace UnityEngine
     /// A word `field=value` sets a plain (bool, number) serialized field of the line's script, e.g. `hideInactive=true`.
     /// A word `tag=name` sets the object's tag.
     /// A word `event=method` or `event=method(path)` adds to an event list of the line's script (e.g. a UIButton's `onClick`)
-    /// a call of that method of the prefab root's script, with the object at path as its argument, as the inspector wires it.
+    /// a call of that method of the prefab root's script (none has it: of the nearest parent's script that has it), with the
+    /// object at path as its argument, as the inspector wires it.
     /// A word `inactive` on a child line: that object is saved inactive in the prefab.
     /// A word in double quotes is one word (a name with spaces, e.g. `"Email/content/Scroll View" UIScrollView`).
     /// </summary>
@@ -188,6 +189,9 @@ namespace UnityEngine
                     // the prefab root's script that has it, its argument the object at path (its component of the parameter's type)
                     var call = System.Text.RegularExpressions.Regex.Match(kv[1], @"^(\w+)(?:\((.*)\))?$");
                     var script = root.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().GetMethod(call.Groups[1].Value) != null);
+                    // none there: the nearest parent's script that has it (e.g. a list item template's own button)
+                    for (var up = go.transform.parent; script == null && up != null && up != root.transform; up = up.parent)
+                        script = up.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().GetMethod(call.Groups[1].Value) != null);
                     if (script == null) { Debug.LogWarning("AssetBundle: no script with " + kv[1] + " on " + root.name); continue; }
                     var del = Activator.CreateInstance(field.f.FieldType.GetGenericArguments()[0]);
                     del.GetType().GetField("target").SetValue(del, script);

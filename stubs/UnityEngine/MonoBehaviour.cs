@@ -92,7 +92,8 @@ namespace UnityEngine
         internal void Step()
         {
             waitingOn = null;
-            stepFrame = Time.frameCount;
+            // a step made between frames (typed input) belongs to the next frame, as input is read in its Update
+            stepFrame = EngineLoop.InFrame ? Time.frameCount : Time.frameCount + 1;
             while (!done)
             {
                 if (stack.Count == 0) { Finish(); return; }
@@ -355,6 +356,13 @@ namespace UnityEngine
 
         /// <summary>Runs one frame: Start where due, FixedUpdate, Update, coroutines, invokes, LateUpdate, end-of-frame routines, destroys, scene load.</summary>
         public static void Frame(float deltaTime)
+        {
+            InFrame = true;
+            try { RunFrame(deltaTime); } finally { InFrame = false; }
+        }
+        /// <summary>Whether a frame is running (false while the host runs typed input between frames).</summary>
+        internal static bool InFrame;
+        static void RunFrame(float deltaTime)
         {
             Time.Advance(deltaTime);
 
