@@ -189,6 +189,7 @@ namespace GameServerStandIn
                 if (settle)
                 {
                     Stop();
+                    front.Recorded(s, sent);   // the round and its recording are kept (GameFront.Guide.cs)
                     // the match is over: the player leaves the table (a next EnterTableReq seats it again)
                     lock (front.tables) if (front.tables.TryGetValue(s, out var table) && table.Ready) front.tables.Remove(s);
                 }

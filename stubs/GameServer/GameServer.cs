@@ -140,6 +140,7 @@ namespace GameServerStandIn
             public List<int> pushesSent { get; set; }
             public Dictionary<long, List<long>> follows { get; set; }
             public Dictionary<long, List<string>> guides { get; set; }
+            public Dictionary<long, List<NotifyProtocol>> videos { get; set; }
         }
 
         public static Seed Load(string path, string statePath = null)
@@ -191,6 +192,7 @@ namespace GameServerStandIn
                 if (state.pushesSent != null) seed.pushesSent = state.pushesSent;
                 if (state.follows != null) seed.follows = state.follows;
                 if (state.guides != null) seed.guides = state.guides;
+                if (state.videos != null) foreach (var kv in state.videos) seed.videos[kv.Key] = kv.Value;
                 if (state.thirdIds != null) foreach (var kv in state.thirdIds) seed.thirdIds[kv.Key] = kv.Value;
                 if (state.replies != null) foreach (var kv in state.replies) seed.replies[kv.Key] = kv.Value.Clone();
             }
@@ -205,6 +207,7 @@ namespace GameServerStandIn
             state.pushesSent = pushesSent;
             state.follows = follows;
             state.guides = guides;
+            state.videos = videos;
             foreach (var kv in changed) state.replies[kv.Key] = JsonSerializer.SerializeToElement(kv.Value, kv.Value.GetType(), Json);
             File.WriteAllText(statePath, JsonSerializer.Serialize(state, Json));
         }

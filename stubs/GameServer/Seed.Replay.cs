@@ -17,10 +17,20 @@ namespace GameServerStandIn
                     videos[long.Parse(v.Name)] = v.Value.Deserialize<List<NotifyProtocol>>(Json);
         }
 
-        /// <summary>Keeps the frames of a round as its recording.</summary>
-        public void KeepVideo(long roomId, List<NotifyProtocol> frames)
+        /// <summary>Keeps a round played (newest first; one of the same room id, a table id used again after a restart,
+        /// is replaced) and its frames as its recording (in the state file).</summary>
+        public void KeepRound(GameRoundRecord round, List<NotifyProtocol> frames)
         {
-            lock (gate) videos[roomId] = frames;
+            lock (gate)
+            {
+                videos[round.roomId] = frames;
+                Change<GetGameRoundRecordListResp, bool>(m =>
+                {
+                    m.gameRoundRecord.RemoveAll(r => r.roomId == round.roomId);
+                    m.gameRoundRecord.Insert(0, round);
+                    return true;
+                });
+            }
         }
 
         /// <summary>The recording of a round whose video the player saved; null when there is none.</summary>
