@@ -161,7 +161,7 @@ public class SeasonTests
         Assert.Contains("score {UILabel} text=\"80:300\"", reports[1]);              // team2 this time, knocked out
         Assert.Contains("        isbko\n", reports[1]);
         Assert.DoesNotContain("        isko\n", reports[1]);
-        Assert.Contains("        watch\n", reports[1]);                                 // its video is saved
+        Assert.Contains("        watch {UIButton}\n", reports[1]);                       // its video is saved
         Assert.Single(videos);
         Assert.Contains("gamemode {UILabel} text=\"吃货模式\"", videos[0]);
     }
