@@ -146,6 +146,7 @@ namespace GameServerStandIn
             public List<int> pushesSent { get; set; }
             public Dictionary<long, List<long>> follows { get; set; }
             public Dictionary<long, List<string>> guides { get; set; }
+            public Dictionary<long, List<NotifyProtocol>> videos { get; set; }
         }
 
         public static Seed Load(string path, string statePath = null)
@@ -184,6 +185,7 @@ namespace GameServerStandIn
                     seed.battle = battle.Deserialize<BattleRules>(Json);
                 if (root.TryGetProperty("match", out var match))
                     seed.match = match.Clone();
+                if (root.TryGetProperty("replay", out var rp)) seed.LoadReplay(rp);
                 if (root.TryGetProperty("replies", out var rs))
                     foreach (var r in rs.EnumerateObject())
                         seed.replies[r.Name] = r.Value.Clone();
@@ -197,6 +199,7 @@ namespace GameServerStandIn
                 if (state.pushesSent != null) seed.pushesSent = state.pushesSent;
                 if (state.follows != null) seed.follows = state.follows;
                 if (state.guides != null) seed.guides = state.guides;
+                if (state.videos != null) foreach (var kv in state.videos) seed.videos[kv.Key] = kv.Value;
                 if (state.thirdIds != null) foreach (var kv in state.thirdIds) seed.thirdIds[kv.Key] = kv.Value;
                 if (state.replies != null) foreach (var kv in state.replies) seed.replies[kv.Key] = kv.Value.Clone();
             }
@@ -211,6 +214,7 @@ namespace GameServerStandIn
             state.pushesSent = pushesSent;
             state.follows = follows;
             state.guides = guides;
+            state.videos = videos;
             foreach (var kv in changed) state.replies[kv.Key] = JsonSerializer.SerializeToElement(kv.Value, kv.Value.GetType(), Json);
             File.WriteAllText(statePath, JsonSerializer.Serialize(state, Json));
         }
