@@ -65,7 +65,8 @@ public class MatchTests
         Assert.Contains("scene 'level'", output);
         Assert.Contains("lblTypeName {UILabel} text=\"排位赛\"", output);
         Assert.Contains("lbl_player1 {UILabel} text=\"对战羊\"", output);
-        Assert.Contains("lbl_player2 {UILabel} text=\"白云羊\"", output); // the opponent the stand-in seated
+        // the opponent the stand-in seated (100002, whom another test may have renamed on the shared server)
+        Assert.Contains("lbl_player2 {UILabel} text=\"" + Host.Server.Seed.Players.First(p => p.userId == 100002).nickName + "\"", output);
         // room 1's rocks: lane 2 and lane 4
         Assert.Matches("Prop \\{PropObjectManager\\}[\\s\\S]*gopoint-2[\\s\\S]*gopoint-4", output);
     }

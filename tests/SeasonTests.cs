@@ -156,7 +156,8 @@ public class SeasonTests
         Assert.Contains("rank {UILabel} text=\"+20\"", reports[0]);
         Assert.Contains("score {UILabel} text=\"300:120\"", reports[0]);             // he was team1
         Assert.Matches("my\\s+icon {UISprite} sprite=head_6901\\s+atlas {UIAtlas}\\s+name {UILabel} text=\"战报羊\"", reports[0]);
-        Assert.Matches("enemy\\s+icon {UISprite} sprite=head_6902\\s+atlas {UIAtlas}\\s+name {UILabel} text=\"白云羊\"", reports[0]);
+        // 100002, whom another test may have renamed on the shared server
+        Assert.Matches("enemy\\s+icon {UISprite} sprite=head_6902\\s+atlas {UIAtlas}\\s+name {UILabel} text=\"" + Host.Server.Seed.Players.First(p => p.userId == 100002).nickName + "\"", reports[0]);
         Assert.Contains("battleEndState {UISprite} sprite=battleReport_lose", reports[1]);
         Assert.Contains("score {UILabel} text=\"80:300\"", reports[1]);              // team2 this time, knocked out
         Assert.Contains("        isbko\n", reports[1]);
