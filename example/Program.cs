@@ -130,13 +130,20 @@ namespace Example
             foreach (var o in Scenes.For(scene).Where(o => o.AssetName != null))
             {
                 if (kept.Contains(o.Path.Split('/')[0])) continue;
-                var asset = EngineLoop.CreatePlaceholderAsset(o.AssetName);
+                // a path under a prefab already made is a child of that prefab
+                var owner = prefabs.Keys.FirstOrDefault(k => o.Path.StartsWith(k + "/"));
+                var asset = owner != null ? prefabs[owner].transform.Find(o.Path.Substring(owner.Length + 1)).gameObject : EngineLoop.CreatePlaceholderAsset(o.AssetName);
+                if (o.Tag != null) asset.tag = o.Tag;
+                if (o.Position.HasValue) asset.transform.localPosition = o.Position.Value;
                 foreach (var s in o.Scripts)
                 {
                     var t = FindType(s);
                     if (t == null || !typeof(Component).IsAssignableFrom(t)) { Say("  skipped " + s + " on prefab " + o.AssetName + ": type not in the build"); continue; }
-                    asset.AddComponent(t);
+                    var prefab = o;
+                    var c = EngineLoop.AddComponent(asset, t, c => Deserialize(c, prefab, prefabs), prefab.Fields.Keys);
+                    if (o.Off.Contains(s)) ((Behaviour)c).enabled = false;
                 }
+                if (owner != null) continue;
                 prefabs[o.Path] = asset;
                 Say("  " + o.Path + ": the prefab " + o.AssetName + " {" + string.Join(", ", o.Scripts) + "}");
             }
@@ -149,6 +156,7 @@ namespace Example
                 foreach (var p in parts.Skip(1)) go = go.transform.Find(p).gameObject; // a placeholder makes missing children
                 if (o.Tag != null) go.tag = o.Tag;
                 if (o.Position.HasValue) go.transform.localPosition = o.Position.Value;
+                if (o.Scale.HasValue) go.transform.localScale = o.Scale.Value * Vector3.one;
                 made.Add((o, go));
             }
             foreach (var (o, go) in made) if (!o.Active) go.SetActive(false);

@@ -22,6 +22,12 @@ namespace Example
         /// <summary>The object's local position in the scene (null: where a new object is).</summary>
         public UnityEngine.Vector3? Position;
         public Obj At(float x, float y, float z = 0) { Position = new UnityEngine.Vector3(x, y, z); return this; }
+        /// <summary>The object's local scale (null: 1).</summary>
+        public float? Scale;
+        public Obj Scaled(float scale) { Scale = scale; return this; }
+        /// <summary>Scripts the object carries switched off (a prefab's tween that plays only when the code starts it).</summary>
+        public readonly HashSet<string> Off = new HashSet<string>();
+        public Obj Disabled(params string[] scripts) { Off.UnionWith(scripts); return this; }
     }
 
     static class Scenes
@@ -94,7 +100,18 @@ namespace Example
                 new Obj("left_team/cd", null, true),
                 new Obj("left_team/extraSheep", null, true),
                 new Obj("right_team/extraSheep", null, true),
-                new Obj("Prop", null, true, "Sky.Privirex.PropObjectManager"), // the ground props' manager (FindObjectOfType); CreateRock finds its lanes' points
+                // The ground props' manager (FindObjectOfType); CreateRock and the props find its lanes' points (gopoint-N: the
+                // lane's height) in it. It spans the field as the teams do, its middle at 0 (a prop's posX 0).
+                new Obj("Prop", null, true, "Sky.Privirex.PropObjectManager").Scaled(Ui),
+                LanePoint(1), LanePoint(2), LanePoint(3), LanePoint(4), LanePoint(5),
+                // A ground prop: its box meets a sheep's point (tag "sheeppoint") as the sheep walks over it.
+                Obj.Prefab("Prop/prefabObjProp", "prop", "Sky.Privirex.PropObject", "BoxCollider2D").With("m_Size", () => new UnityEngine.Vector2(100, 100)),
+                // The sheep (SheepPool's template, gameManager.sheepObj): its box (tag "sheep", sized by setBoxCollider2D) meets
+                // the other sheep of its lane; its point (tag "sheeppoint") picks up the props. Its ufo tweens play only when
+                // the UFO takes it; its card hand is the team's (Init: GetComponentInParent).
+                new Obj("gameManager/sheepObj", "sheep", true, "Sky.Privirex.sheep", "UISprite", "UISpriteAnimation", "BoxCollider2D", "TweenPosition", "TweenScale") { AssetName = "sheep" }
+                    .Disabled("TweenPosition", "TweenScale").With("_sheepCtrl", () => null),
+                new Obj("gameManager/sheepObj/sheeppoint", "sheeppoint", true, "BoxCollider2D") { AssetName = "sheeppoint" }.With("m_Size", () => new UnityEngine.Vector2(10, 10)),
                 // The weights shown where two lanes' sheep push: one label pair a lane (five lanes).
                 new Obj("sheepBase", null, true, "Sky.Privirex.sheepBase")
                     .With("vsLabels", () => Lanes(i => Find("sheepBase/vs" + i)))
@@ -102,8 +119,8 @@ namespace Example
                     .With("vsLabelsRight", () => Lanes(i => Find("sheepBase/vs" + i + "/right").GetComponent<UILabel>())),
                 // The two teams' hands (sheepCardCtrl: three card icons) and their five lanes each ("list" + lane id: list
                 // registers itself by team and the name's last digit; my team's lanes bPlayer).
-                new Obj("left_team", null, true, "Sky.Privirex.sheepCardCtrl").At(-500, 0).With("_goSheepIcon", () => Cards("left_team")).With("sheep_virtual_ins", () => null), // no dragged sheep yet
-                new Obj("right_team", null, true, "Sky.Privirex.sheepCardCtrl").At(500, 0).With("_goSheepIcon", () => Cards("right_team")).With("sheep_virtual_ins", () => null),
+                new Obj("left_team", null, true, "Sky.Privirex.sheepCardCtrl").At(-500 * Ui, 0).Scaled(Ui).With("_goSheepIcon", () => Cards("left_team")).With("sheep_virtual_ins", () => null), // no dragged sheep yet
+                new Obj("right_team", null, true, "Sky.Privirex.sheepCardCtrl").At(500 * Ui, 0).Scaled(Ui).With("_goSheepIcon", () => Cards("right_team")).With("sheep_virtual_ins", () => null),
                 Lane("left_team", 1, true),
                 Lane("left_team", 2, true),
                 Lane("left_team", 3, true),
@@ -190,22 +207,31 @@ namespace Example
         }
         static Sky.Privirex.goSheepIcon[] Cards(string team) { var a = new Sky.Privirex.goSheepIcon[3]; for (int i = 0; i < 3; i++) a[i] = Find(team + "/cards/icon" + i).GetComponent<Sky.Privirex.goSheepIcon>(); return a; }
         /// <summary>A lane: `list` + lane id under its team; tapping it (its button's onClick, as wired in the editor) runs list.Click.</summary>
+        /// <summary>The world scale of the battle field: NGUI's UIRoot scales its UI units by 2 / the screen's height
+        /// (1080), and the sheep walk in world units (sheep.SheepFixedUpdate: speed * 0.3 / 140 a second).</summary>
+        const float Ui = 2f / 1080;
+        /// <summary>A lane's height on the field (lane 1 at the top).</summary>
+        static float LaneY(int lane) { return 400 - 189 * lane; }
+        /// <summary>A lane: `list` + lane id under its team; tapping it (its button's onClick, as wired in the editor) runs list.Click.
+        /// The team is the lanes' space (list.newSheep puts the sheep under the team at goPoint's local position), the lane at
+        /// its origin; the field runs from -900 to 900 (sheep.TileX), my team's half at -500, the enemy's at 500.</summary>
         static Obj Lane(string team, int lane, bool player)
         {
             string path = team + "/list" + lane;
             // the sheep start at the near end (goPoint) and score past the far end (TargetPoint): my lanes run rightwards
             float near = player ? -400 : 400, far = player ? 1400 : -1400;
-            return new Obj(path, null, true, "Sky.Privirex.list", "UIButton").At(0, 400 - 189 * lane).With("bPlayer", () => player)
-                .With("goPoint", () => Point(path + "/goPoint", near)).With("TargetPoint", () => Point(path + "/TargetPoint", far))
+            return new Obj(path, null, true, "Sky.Privirex.list", "UIButton").With("bPlayer", () => player)
+                .With("goPoint", () => Point(path + "/goPoint", near, LaneY(lane))).With("TargetPoint", () => Point(path + "/TargetPoint", far, LaneY(lane)))
                 .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find(path).GetComponent<Sky.Privirex.list>(), "Click") });
         }
-        /// <summary>The child at path, put at x along its lane.</summary>
-        static UnityEngine.GameObject Point(string path, float x)
+        /// <summary>The child at path, put at (x, y) along its lane.</summary>
+        static UnityEngine.GameObject Point(string path, float x, float y)
         {
             var go = Find(path);
-            go.transform.localPosition = new UnityEngine.Vector3(x, 0, 0);
+            go.transform.localPosition = new UnityEngine.Vector3(x, y, 0);
             return go;
         }
+        static Obj LanePoint(int lane) { return new Obj("Prop/gopoint-" + lane, null, true).At(0, LaneY(lane)); }
         static T[] Lanes<T>(Func<int, T> lane) { var a = new T[5]; for (int i = 0; i < 5; i++) a[i] = lane(i + 1); return a; }
 
         /// <summary>A scene not in the table still gets the NGUI root.</summary>

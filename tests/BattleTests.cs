@@ -114,7 +114,7 @@ public class BattleTests
         Assert.Contains("icon0 {goSheepIcon, UISprite} sprite=sheepIcon_left_team_1", output);
         // the echo of SetDownSheepReq put sheep 1 (the head card, type 1) on lane 1, and a new card came in
         Assert.Contains("[host] clicked left_team/list1", output);
-        Assert.Matches("sheep_1 \\{sheep, [^}]*BoxCollider2D\\}", output);
+        Assert.Matches("sheep_1 \\[sheep\\] \\{sheep, [^}]*BoxCollider2D", output);
         Assert.Contains("curCard.Type = 1", output);
         Assert.Contains("type is AddSheepInQueueBDC", output.Substring(output.IndexOf("> click left_team/list1")));
     }
@@ -135,5 +135,25 @@ public class BattleTests
         Assert.Equal(gold + 30, server.Seed.Players.Single(p => p.userId == 100001).gold);
         // back in the hall
         Assert.Contains("scene 'start': building its roots", output.Substring(output.IndexOf("onClickExit")));
+    }
+
+    [Fact]
+    public void SheepRunTheHeavierSidePushesAndOneThatReachesTheEndScoresAgainstTheEnemysGrass()
+    {
+        using var server = Server();
+        server.Seed.Battle.opponentAnswerLine = 2; // the opponent answers a sheep on lane 2 with its head card (type 2, 20 kg)
+        string output = Battle(server, "click left_team/list2", "wait 6", "click left_team/list1", "wait 40",
+            "show UI Root/Camera/Panel/LevelUI/ScoreEff", "show left_team").Replace("\r", "");
+        // my 10 kg sheep (id 1) meets their 20 kg one (id 6) on lane 2: theirs push it back
+        Assert.Contains("主碰撞羊 Id = 1\n从碰撞羊 Id = 6\nWarning: leftkg = 10\nWarning: rightkg = 20\nWarning: leftspeed = 60\nWarning: rightspeed = 50", output);
+        var x = System.Text.RegularExpressions.Regex.Matches(output, "SheepId = 1,SheepPosX = (-?[0-9.]+)").Select(m => float.Parse(m.Groups[1].Value)).ToList();
+        Assert.True(x.Last() < x.First() - 100, string.Join(" ", x));
+        // my second sheep (id 2, type 2) ran lane 1 to its end: it scores 2 (RemoveSheepReq/BDC), the enemy's grass (255) loses 2
+        Assert.Contains("sendRemvoeSheep 2", output);
+        Assert.Contains("RemoveSheepBDC 2", output);
+        Assert.Contains("blood1 {UILabel} text=\"253\"", output);
+        Assert.Contains("blood0 {UILabel} text=\"255\"", output);
+        Assert.DoesNotContain("sheep_2 [sheep]", output.Substring(output.LastIndexOf("> show left_team")));
+        Assert.DoesNotContain("Exception:", output);
     }
 }

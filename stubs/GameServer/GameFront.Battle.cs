@@ -95,6 +95,7 @@ namespace GameServerStandIn
             readonly List<(GroundFruit fruit, long forTeam)> fruits = new List<(GroundFruit, long)>();
             readonly Dictionary<long, long> doubleScoreUntil = new Dictionary<long, long>();
             readonly List<int> fruitTimes;
+            readonly List<(long atMs, int lineId)> answers = new List<(long, int)>();
             int nextSheepId = 1, nextObjectId = 1000, dealt, fruitsDown;
             long frameId = 1, validFrameId = 1, elapsedMs;
             Timer timer;
@@ -174,6 +175,16 @@ namespace GameServerStandIn
                     }
                     pending.Add(new NotifyProtocol { protocolId = 525, result = 200, setDownFruitBDC = down });
                 }
+                // the opponent answers the player's sheep: its head card down the same lane
+                while (answers.Count > 0 && answers[0].atMs <= elapsedMs && cards[Opp].Count > 0)
+                {
+                    var card = cards[Opp][0];
+                    cards[Opp].RemoveAt(0);
+                    onField[card.id] = (Opp, card.type);
+                    pending.Add(new NotifyProtocol { protocolId = 508, result = 200, setDownSheepBDC = new SetDownSheepBDC { userId = Opp, lineId = answers[0].lineId, sheepId = card.id } });
+                    answers.RemoveAt(0);
+                    NewCard(Opp);
+                }
                 bool settle = giveUp != 0 || elapsedMs >= FightMs;
                 if (settle) pending.Add(new NotifyProtocol { protocolId = 517, result = 200, settleRepotBDC = Settle() });
                 var frame = new GameFrameBDC
@@ -249,7 +260,8 @@ namespace GameServerStandIn
                     }
                     onField[card.id] = (Me, card.type);
                     pending.Add(new NotifyProtocol { protocolId = 508, result = 200, setDownSheepBDC = new SetDownSheepBDC { userId = Me, lineId = lineId, sheepId = card.id } });
-                    if (fromQueue) NewCard();
+                    if (fromQueue) NewCard(Me);
+                    if (rules.opponentAnswerLine == lineId) answers.Add((elapsedMs + rules.opponentAnswerMs, lineId));
                     int eaten = fruits.FindIndex(x => x.forTeam == MyTeam && x.fruit.lineId == lineId);
                     if (eaten >= 0)
                     {
@@ -263,10 +275,10 @@ namespace GameServerStandIn
                 }
             }
 
-            void NewCard()
+            void NewCard(long userId)
             {
                 var more = new AddSheepInQueueBDC();
-                more.addSheepInfo.Add(Deal(Me, 1));
+                more.addSheepInfo.Add(Deal(userId, 1));
                 pending.Add(new NotifyProtocol { protocolId = 506, result = 200, addSheepInQueueBDC = more });
             }
 
@@ -281,13 +293,13 @@ namespace GameServerStandIn
                     hand[gridId] = queue[0];
                     queue.RemoveAt(0);
                     pending.Add(new NotifyProtocol { protocolId = 524, result = 200, setHandSheepBDC = new SetHandSheepBDC { userId = Me, gridId = gridId, sheepId = sheepId } });
-                    NewCard();
+                    NewCard(Me);
                     return ProtocolConsts_Fields.SUCCESS;
                 }
             }
 
             /// <summary>A sheep leaves the lane: one that reached the end scores for its owner (its type's score, twice
-            /// under SCORE_DOUBLE) and the other side's grass loses as much (528); echoed as 516.</summary>
+            /// under SCORE_DOUBLE) and the other side's grass loses as much; echoed as 516 (in the grass room: with 528).</summary>
             public void RemoveSheep(RemoveSheepReq r)
             {
                 lock (gate)
@@ -310,11 +322,15 @@ namespace GameServerStandIn
                         gone.score = SheepScore(type) * (doubleScoreUntil.TryGetValue(owner, out var until) && elapsedMs < until ? 2 : 1);
                         scores[owner] += gone.score;
                     }
+                    // the client counts a score once against the other side's grass, from 516 or from 528: the grass room
+                    // (room type 2) tells it as the grass lost (528), the others as the sheep's score (516)
+                    int lost = gone.score;
+                    if (RoomType == 2) gone.score = 0;
                     pending.Add(new NotifyProtocol { protocolId = 516, result = 200, removeSheepBDC = gone });
-                    if (gone.score > 0)
+                    if (lost > 0 && RoomType == 2)
                     {
                         var blood = new GrassLoseBloodBDC();
-                        blood.playerScoreInfo.Add(new PlayerScoreInfo { playerId = owner == Me ? Opp : Me, scoreChange = -gone.score });
+                        blood.playerScoreInfo.Add(new PlayerScoreInfo { playerId = owner == Me ? Opp : Me, scoreChange = -lost });
                         pending.Add(new NotifyProtocol { protocolId = 528, result = 200, grassLoseBloodBDC = blood });
                     }
                 }

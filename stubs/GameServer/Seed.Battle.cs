@@ -22,6 +22,10 @@ namespace GameServerStandIn
             public List<SheepRule> sheep { get; set; } = new List<SheepRule>();
             /// <summary>Cards each player holds in the queue at the start.</summary>
             public int startCards { get; set; } = 5;
+            /// <summary>0: the opponent plays nothing; else the lane where it answers each sheep the player sends there
+            /// with its own head card, opponentAnswerMs later.</summary>
+            public int opponentAnswerLine { get; set; }
+            public int opponentAnswerMs { get; set; } = 1000;
             /// <summary>Props laid on the ground at the start (objectId, lineId, posX, propType).</summary>
             public List<GroundProp> groundProps { get; set; } = new List<GroundProp>();
             /// <summary>The score a grass prop (4001..4005) gives the sheep that picks it up, by prop id.</summary>

@@ -143,10 +143,14 @@ namespace UnityEngine
 
     public class Collider2D : Behaviour { }
 
+    /// <summary>A box in the object's local space (offset, size; serialized as m_Offset, m_Size), met by others as the
+    /// world-aligned box it spans (Physics2D).</summary>
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size { get; set; } = Vector2.one;
-        public Vector2 offset { get; set; }
+        [SerializeField] Vector2 m_Size = Vector2.one;
+        [SerializeField] Vector2 m_Offset;
+        public Vector2 size { get { return m_Size; } set { m_Size = value; } }
+        public Vector2 offset { get { return m_Offset; } set { m_Offset = value; } }
     }
 
     /// <summary>A real ICMP ping (time in ms, -1 if it failed).</summary>

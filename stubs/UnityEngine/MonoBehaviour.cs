@@ -366,6 +366,7 @@ namespace UnityEngine
             {
                 fixedAccumulator -= Time.fixedDeltaTime;
                 Each("FixedUpdate");
+                Physics2D.Step();
             }
             if (fixedAccumulator > Time.fixedDeltaTime) fixedAccumulator = 0;
 
