@@ -156,4 +156,18 @@ public class BattleTests
         Assert.DoesNotContain("sheep_2 [sheep]", output.Substring(output.LastIndexOf("> show left_team")));
         Assert.DoesNotContain("Exception:", output);
     }
+
+    [Fact]
+    public void APhraseTheSeededPlayerOwnsIsSaidInTheMatchAndShownInItsBubble()
+    {
+        using var server = Server();
+        // the phrase bar lists the player's phrase (你好, prop 1201, owned in the seed's bag); a tap on it says it
+        string output = Battle(server, "call " + Panel + "/LevelUI/Phrase Enter", "wait 1", "click \"" + Panel + "/LevelUI/Phrase/content/Scroll View/grid/item/bg\"", "wait 1",
+            "show " + Panel + "/LevelUI/Phrase");
+        Assert.Contains("lbl_name {UILabel} text=\"你好\"", output);
+        // SendChatMsgReq (target 2, the battle's phrases) answered, its push (609) says it in my bubble
+        Assert.Contains("Send Phrase Success", output);
+        Assert.Contains("ShowChatBubble 你好", output);
+        Assert.Contains("self {TextAdapter, UILabel, TweenAlpha} text=\"你好\"", output);
+    }
 }

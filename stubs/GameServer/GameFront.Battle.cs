@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 using com.melretra.yangyang.protobuf;
 
 namespace GameServerStandIn
@@ -63,6 +64,29 @@ namespace GameServerStandIn
                     n.result = f.UseProp(u.propType, u.slotId);
                     if (n.result == ProtocolConsts_Fields.SUCCESS) n.usePropResp = new UsePropResp();
                     else n.msg = "没有这个道具";
+                    return true;
+                case SendChatMsgReq c when c.target == Consts_Fields.CHAT_TARGET_SHORT_MSG && f != null:
+                    // a phrase said in the match: its text (by the phrase's prop id) to both players of the table
+                    if (!seed.Battle.phrases.TryGetValue(c.propId.ToString(), out var said))
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "没有这个快捷语";
+                        return true;
+                    }
+                    n.sendChatMsgResp = new SendChatMsgResp { text = said };
+                    s.Send(n);
+                    n = null;
+                    var phrase = new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_CHAT_MSG_BDC, result = 200, sendChatMsgBDC = new SendChatMsgBDC { msg = new ChatInfo
+                    {
+                        target = c.target,
+                        time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                        text = said,
+                        simpleUser = new SimpleUser { userId = s.Player.userId, headId = s.Player.headId, nickName = s.Player.nickName },
+                    } } };
+                    Session[] all;
+                    lock (sessions) all = sessions.ToArray();
+                    foreach (var one in all)
+                        if (one.Player != null && (one.Player.userId == f.Me || one.Player.userId == f.Opp)) one.Send(phrase);
                     return true;
                 case PlayerGiveUpReq _ when f != null:
                     f.GiveUp(s.Player.userId);

@@ -33,6 +33,8 @@ namespace GameServerStandIn
             /// <summary>The fruit's prop id (its prop_attr in tbl_prop_info) and how long its buff lasts (ms).</summary>
             public int fruitPropId { get; set; }
             public int fruitEffectTime { get; set; } = 30000;
+            /// <summary>The in-battle phrases (shop tab 7) by prop id: the text said.</summary>
+            public Dictionary<string, string> phrases { get; set; } = new Dictionary<string, string>();
             /// <summary>What the winner and the loser get (gold, chests), granted at the settle.</summary>
             public List<Prop> winLoots { get; set; } = new List<Prop>();
             public List<Prop> loseLoots { get; set; } = new List<Prop>();
