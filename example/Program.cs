@@ -167,7 +167,8 @@ namespace Example
                     var t = FindType(s);
                     if (t == null || !typeof(Component).IsAssignableFrom(t)) { Say("  skipped " + s + " on " + o.Path + ": type not in the build"); continue; }
                     var owner = o;
-                    EngineLoop.AddComponent(go, t, c => Deserialize(c, owner, prefabs), owner.Fields.Keys);
+                    var added = EngineLoop.AddComponent(go, t, c => Deserialize(c, owner, prefabs), owner.Fields.Keys);
+                    if (o.Off.Contains(s)) ((Behaviour)added).enabled = false;
                     Say("  " + o.Path + ": " + t.FullName);
                 }
             }

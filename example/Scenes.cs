@@ -185,7 +185,15 @@ namespace Example
                 new Obj("UI Root/Camera/Panel/LevelUI/inGameProp/prop2", null, true, "UISprite", "UIPlayTween"),
                 // The ping shown in the battle menu (Singleton2Mono, set in Awake).
                 new Obj("NetworkStatistics", null, true, "Sky.Privirex.NetworkStatistics"),
-                new Obj("BuffFruitMgr", null, true, "Sky.Privirex.BuffFruitMgr"),
+                // The fruits' manager and its two fruit templates (mine, the enemy's; it hides them in Awake and copies one per
+                // fruit set down, moved down by 189 a lane from lane 1): the fruit's picture, the tweens that play as it is eaten.
+                new Obj("BuffFruitMgr", null, true).Scaled(Ui),
+                Fruit("myBuffFruit", -300), Fruit("enemyBuffFruit", 300),
+                new Obj("BuffFruitMgr/myBuffFruit/fruit", null, true, "UISprite"),
+                new Obj("BuffFruitMgr/enemyBuffFruit/fruit", null, true, "UISprite"),
+                new Obj("BuffFruitMgr", null, true, "Sky.Privirex.BuffFruitMgr")
+                    .With("myBuffFruit", () => Find("BuffFruitMgr/myBuffFruit").GetComponent<BuffFruit>())
+                    .With("enemyBuffFruit", () => Find("BuffFruitMgr/enemyBuffFruit").GetComponent<BuffFruit>()),
             },
         };
 
@@ -231,6 +239,7 @@ namespace Example
             go.transform.localPosition = new UnityEngine.Vector3(x, y, 0);
             return go;
         }
+        static Obj Fruit(string name, float x) { return new Obj("BuffFruitMgr/" + name, null, true, "BuffFruit", "TweenPosition", "TweenScale", "TweenAlpha").Disabled("TweenPosition", "TweenScale", "TweenAlpha").At(x, LaneY(1)); }
         static Obj LanePoint(int lane) { return new Obj("Prop/gopoint-" + lane, null, true).At(0, LaneY(lane)); }
         static T[] Lanes<T>(Func<int, T> lane) { var a = new T[5]; for (int i = 0; i < 5; i++) a[i] = lane(i + 1); return a; }
 
