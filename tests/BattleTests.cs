@@ -170,4 +170,17 @@ public class BattleTests
         Assert.Contains("ShowChatBubble 你好", output);
         Assert.Contains("self {TextAdapter, UILabel, TweenAlpha} text=\"你好\"", output);
     }
+
+    [Fact]
+    public void ASheepWalkingOverTheGrassOnItsLanePicksItUpAndScores()
+    {
+        using var server = Server();
+        // the seed lays grass 4001 mid lane 2: my sheep's point meets its box (OnTriggerEnter2D), CollisionPropReq, the echo (511)
+        string output = Battle(server, "click left_team/list2", "wait 18", "show Prop", "show " + Panel + "/LevelUI/ScoreEff");
+        string shown = output.Substring(output.LastIndexOf("> show Prop"));
+        Assert.Contains("score_seed(Clone) {UILabel, TweenScale} text=\"+1\"", shown);
+        // the grass fades away without its box; the other prop (lane 4) is still there
+        Assert.Contains("prop(Clone) {PropObject, TweenPosition, TweenAlpha}", shown);
+        Assert.Contains("prop(Clone) {PropObject, BoxCollider2D}", shown);
+    }
 }
