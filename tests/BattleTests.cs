@@ -172,15 +172,23 @@ public class BattleTests
     }
 
     [Fact]
-    public void ASheepWalkingOverTheGrassOnItsLanePicksItUpAndScores()
+    public void SheepPickUpTheGroundPropsOnTheirLanesAndACarriedPropIsUsed()
     {
         using var server = Server();
-        // the seed lays grass 4001 mid lane 2: my sheep's point meets its box (OnTriggerEnter2D), CollisionPropReq, the echo (511)
-        string output = Battle(server, "click left_team/list2", "wait 18", "show Prop", "show " + Panel + "/LevelUI/ScoreEff");
+        // the seed lays grass 4001 mid lane 2 and double score 2006 mid lane 4: a sheep's point meets a prop's box
+        // (OnTriggerEnter2D), CollisionPropReq, the echo (511): the grass scores, the item goes into my first slot
+        string output = Battle(server, "click left_team/list2", "wait 6", "click left_team/list4", "wait 12", "show " + Panel + "/LevelUI/ScoreEff", "wait 9", "show Prop",
+            "show " + Panel + "/LevelUI/inGameProp", "call " + Panel + "/LevelUI/inGameProp propClick prop0", "wait 2", "show " + Panel + "/LevelUI/inGameProp");
+        Assert.Contains("score_seed(Clone) {UILabel, TweenScale} text=\"+1\"", output.Substring(output.LastIndexOf("> show " + Panel + "/LevelUI/ScoreEff")));
         string shown = output.Substring(output.LastIndexOf("> show Prop"));
-        Assert.Contains("score_seed(Clone) {UILabel, TweenScale} text=\"+1\"", shown);
-        // the grass fades away without its box; the other prop (lane 4) is still there
+        // a picked-up prop fades away without its box (the grass is gone already)
         Assert.Contains("prop(Clone) {PropObject, TweenPosition, TweenAlpha}", shown);
-        Assert.Contains("prop(Clone) {PropObject, BoxCollider2D}", shown);
+        Assert.DoesNotContain("BoxCollider2D", shown.Substring(0, shown.IndexOf("> show " + Panel)));
+        Assert.Matches("prop0 \\{UISprite, UIPlayTween\\} sprite=\\s+atlas {UIAtlas}\\s+tweenTarget\\s+num \\{UILabel\\} text=\"\"\\s+Img \\{UISprite\\} sprite=prop_2006", shown);
+        // used (UsePropReq, its echo 513): the double score's buff, the slot empty again
+        Assert.Contains("处理道具SCORE_DOUBLE", shown);
+        string after = output.Substring(output.LastIndexOf("> show "));
+        Assert.Matches("prop0 \\{UISprite, UIPlayTween\\} sprite=\\s+atlas {UIAtlas}\\s+tweenTarget\\s+num \\{UILabel\\} text=\"1\"\\s+Img \\{UISprite\\} sprite=equip_icon", after);
+        Assert.DoesNotContain("Exception:", output);
     }
 }
