@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 using com.melretra.yangyang.protobuf;
 
 namespace GameServerStandIn
@@ -64,6 +65,29 @@ namespace GameServerStandIn
                     if (n.result == ProtocolConsts_Fields.SUCCESS) n.usePropResp = new UsePropResp();
                     else n.msg = "没有这个道具";
                     return true;
+                case SendChatMsgReq c when c.target == Consts_Fields.CHAT_TARGET_SHORT_MSG && f != null:
+                    // a phrase said in the match: its text (by the phrase's prop id) to both players of the table
+                    if (!seed.Battle.phrases.TryGetValue(c.propId.ToString(), out var said))
+                    {
+                        n.result = ProtocolConsts_Fields.FAIL;
+                        n.msg = "没有这个快捷语";
+                        return true;
+                    }
+                    n.sendChatMsgResp = new SendChatMsgResp { text = said };
+                    s.Send(n);
+                    n = null;
+                    var phrase = new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_CHAT_MSG_BDC, result = 200, sendChatMsgBDC = new SendChatMsgBDC { msg = new ChatInfo
+                    {
+                        target = c.target,
+                        time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                        text = said,
+                        simpleUser = new SimpleUser { userId = s.Player.userId, headId = s.Player.headId, nickName = s.Player.nickName },
+                    } } };
+                    Session[] all;
+                    lock (sessions) all = sessions.ToArray();
+                    foreach (var one in all)
+                        if (one.Player != null && (one.Player.userId == f.Me || one.Player.userId == f.Opp)) one.Send(phrase);
+                    return true;
                 case PlayerGiveUpReq _ when f != null:
                     f.GiveUp(s.Player.userId);
                     n.playerGiveUpResp = new PlayerGiveUpResp();
@@ -95,6 +119,7 @@ namespace GameServerStandIn
             readonly List<(GroundFruit fruit, long forTeam)> fruits = new List<(GroundFruit, long)>();
             readonly Dictionary<long, long> doubleScoreUntil = new Dictionary<long, long>();
             readonly List<int> fruitTimes;
+            readonly List<(long atMs, int lineId)> answers = new List<(long, int)>();
             int nextSheepId = 1, nextObjectId = 1000, dealt, fruitsDown;
             long frameId = 1, validFrameId = 1, elapsedMs;
             Timer timer;
@@ -174,6 +199,16 @@ namespace GameServerStandIn
                     }
                     pending.Add(new NotifyProtocol { protocolId = 525, result = 200, setDownFruitBDC = down });
                 }
+                // the opponent answers the player's sheep: its head card down the same lane
+                while (answers.Count > 0 && answers[0].atMs <= elapsedMs && cards[Opp].Count > 0)
+                {
+                    var card = cards[Opp][0];
+                    cards[Opp].RemoveAt(0);
+                    onField[card.id] = (Opp, card.type);
+                    pending.Add(new NotifyProtocol { protocolId = 508, result = 200, setDownSheepBDC = new SetDownSheepBDC { userId = Opp, lineId = answers[0].lineId, sheepId = card.id } });
+                    answers.RemoveAt(0);
+                    NewCard(Opp);
+                }
                 bool settle = giveUp != 0 || elapsedMs >= FightMs;
                 if (settle) pending.Add(new NotifyProtocol { protocolId = 517, result = 200, settleRepotBDC = Settle() });
                 var frame = new GameFrameBDC
@@ -250,7 +285,8 @@ namespace GameServerStandIn
                     }
                     onField[card.id] = (Me, card.type);
                     pending.Add(new NotifyProtocol { protocolId = 508, result = 200, setDownSheepBDC = new SetDownSheepBDC { userId = Me, lineId = lineId, sheepId = card.id } });
-                    if (fromQueue) NewCard();
+                    if (fromQueue) NewCard(Me);
+                    if (rules.opponentAnswerLine == lineId) answers.Add((elapsedMs + rules.opponentAnswerMs, lineId));
                     int eaten = fruits.FindIndex(x => x.forTeam == MyTeam && x.fruit.lineId == lineId);
                     if (eaten >= 0)
                     {
@@ -264,10 +300,10 @@ namespace GameServerStandIn
                 }
             }
 
-            void NewCard()
+            void NewCard(long userId)
             {
                 var more = new AddSheepInQueueBDC();
-                more.addSheepInfo.Add(Deal(Me, 1));
+                more.addSheepInfo.Add(Deal(userId, 1));
                 pending.Add(new NotifyProtocol { protocolId = 506, result = 200, addSheepInQueueBDC = more });
             }
 
@@ -282,13 +318,13 @@ namespace GameServerStandIn
                     hand[gridId] = queue[0];
                     queue.RemoveAt(0);
                     pending.Add(new NotifyProtocol { protocolId = 524, result = 200, setHandSheepBDC = new SetHandSheepBDC { userId = Me, gridId = gridId, sheepId = sheepId } });
-                    NewCard();
+                    NewCard(Me);
                     return ProtocolConsts_Fields.SUCCESS;
                 }
             }
 
             /// <summary>A sheep leaves the lane: one that reached the end scores for its owner (its type's score, twice
-            /// under SCORE_DOUBLE) and the other side's grass loses as much (528); echoed as 516.</summary>
+            /// under SCORE_DOUBLE) and the other side's grass loses as much; echoed as 516 (in the grass room: with 528).</summary>
             public void RemoveSheep(RemoveSheepReq r)
             {
                 lock (gate)
@@ -311,11 +347,15 @@ namespace GameServerStandIn
                         gone.score = SheepScore(type) * (doubleScoreUntil.TryGetValue(owner, out var until) && elapsedMs < until ? 2 : 1);
                         scores[owner] += gone.score;
                     }
+                    // the client counts a score once against the other side's grass, from 516 or from 528: the grass room
+                    // (room type 2) tells it as the grass lost (528), the others as the sheep's score (516)
+                    int lost = gone.score;
+                    if (RoomType == 2) gone.score = 0;
                     pending.Add(new NotifyProtocol { protocolId = 516, result = 200, removeSheepBDC = gone });
-                    if (gone.score > 0)
+                    if (lost > 0 && RoomType == 2)
                     {
                         var blood = new GrassLoseBloodBDC();
-                        blood.playerScoreInfo.Add(new PlayerScoreInfo { playerId = owner == Me ? Opp : Me, scoreChange = -gone.score });
+                        blood.playerScoreInfo.Add(new PlayerScoreInfo { playerId = owner == Me ? Opp : Me, scoreChange = -lost });
                         pending.Add(new NotifyProtocol { protocolId = 528, result = 200, grassLoseBloodBDC = blood });
                     }
                 }

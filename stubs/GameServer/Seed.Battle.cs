@@ -22,6 +22,10 @@ namespace GameServerStandIn
             public List<SheepRule> sheep { get; set; } = new List<SheepRule>();
             /// <summary>Cards each player holds in the queue at the start.</summary>
             public int startCards { get; set; } = 5;
+            /// <summary>0: the opponent plays nothing; else the lane where it answers each sheep the player sends there
+            /// with its own head card, opponentAnswerMs later.</summary>
+            public int opponentAnswerLine { get; set; }
+            public int opponentAnswerMs { get; set; } = 1000;
             /// <summary>Props laid on the ground at the start (objectId, lineId, posX, propType).</summary>
             public List<GroundProp> groundProps { get; set; } = new List<GroundProp>();
             /// <summary>The score a grass prop (4001..4005) gives the sheep that picks it up, by prop id.</summary>
@@ -29,6 +33,8 @@ namespace GameServerStandIn
             /// <summary>The fruit's prop id (its prop_attr in tbl_prop_info) and how long its buff lasts (ms).</summary>
             public int fruitPropId { get; set; }
             public int fruitEffectTime { get; set; } = 30000;
+            /// <summary>The in-battle phrases (shop tab 7) by prop id: the text said.</summary>
+            public Dictionary<string, string> phrases { get; set; } = new Dictionary<string, string>();
             /// <summary>What the winner and the loser get (gold, chests), granted at the settle.</summary>
             public List<Prop> winLoots { get; set; } = new List<Prop>();
             public List<Prop> loseLoots { get; set; } = new List<Prop>();

@@ -374,6 +374,7 @@ namespace UnityEngine
             {
                 fixedAccumulator -= Time.fixedDeltaTime;
                 Each("FixedUpdate");
+                Physics2D.Step();
             }
             if (fixedAccumulator > Time.fixedDeltaTime) fixedAccumulator = 0;
 
