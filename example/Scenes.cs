@@ -115,6 +115,8 @@ namespace Example
                 Lane("right_team", 4, false),
                 Lane("right_team", 5, false),
                 new Obj("gameManager/overView", null, false), // the game-over view (its Enter shows it)
+                // Its four result animations: at the end of the one shown, the view goes on to the balance (stats and buttons).
+                OverAnim("anim_Rank_victory"), OverAnim("anim_Rank_defeat"), OverAnim("anim_Other_victory"), OverAnim("anim_Other_defeat"),
                 // The hand ("extra") sheep slots, two a team (HandSheepButton).
                 new Obj("left_team/extraSheep/0", null, true, "Sky.Privirex.HandSheepButton"),
                 new Obj("left_team/extraSheep/1", null, true, "Sky.Privirex.HandSheepButton"),
@@ -198,6 +200,12 @@ namespace Example
             return new Obj(path, null, true, "Sky.Privirex.list", "UIButton").At(0, 400 - 189 * lane).With("bPlayer", () => player)
                 .With("goPoint", () => Point(path + "/goPoint", near)).With("TargetPoint", () => Point(path + "/TargetPoint", far))
                 .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find(path).GetComponent<Sky.Privirex.list>(), "Click") });
+        }
+        /// <summary>A result animation of the game-over view: a UIPlayTween playing its own tween, whose end calls nextOverStates (as wired in the editor).</summary>
+        static Obj OverAnim(string name)
+        {
+            return new Obj("gameManager/overView/" + name, null, true, "UIPlayTween", "TweenScale")
+                .With("onFinished", () => new List<EventDelegate> { new EventDelegate(() => Find("gameManager/overView").GetComponent<Sky.Privirex.GameOverViewHandler>().nextOverStates()) });
         }
         /// <summary>The child at path, put at x along its lane.</summary>
         static UnityEngine.GameObject Point(string path, float x)

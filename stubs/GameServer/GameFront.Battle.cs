@@ -81,7 +81,7 @@ namespace GameServerStandIn
             readonly GameFront front;
             readonly Session s;
             readonly Seed.BattleRules rules;
-            public readonly long Me, Opp;
+            public readonly long Me, Opp, TableId;
             public readonly int MyTeam, RoomType, FrameRate, FightMs;
             readonly object gate = new object();
             readonly List<NotifyProtocol> pending = new List<NotifyProtocol>();
@@ -111,6 +111,7 @@ namespace GameServerStandIn
                 Opp = table.Opponent.playerInfo.userId;
                 MyTeam = 1;
                 RoomType = table.RoomType;
+                TableId = table.Id;
                 FrameRate = table.Settings.frameRate > 0 ? table.Settings.frameRate : 100;
                 fruitTimes = table.Settings.refreshFruitTime;
                 int seconds;
@@ -174,6 +175,9 @@ namespace GameServerStandIn
                     }
                     pending.Add(new NotifyProtocol { protocolId = 525, result = 200, setDownFruitBDC = down });
                 }
+                // the seated opponent gives up when the seed's rules say so
+                if (rules.opponentGivesUpSeconds > 0 && elapsedMs >= rules.opponentGivesUpSeconds * 1000L && giveUp == 0)
+                    GiveUp(Opp);
                 bool settle = giveUp != 0 || elapsedMs >= FightMs;
                 if (settle) pending.Add(new NotifyProtocol { protocolId = 517, result = 200, settleRepotBDC = Settle() });
                 var frame = new GameFrameBDC
@@ -442,17 +446,25 @@ namespace GameServerStandIn
                 foreach (var id in new[] { Me, Opp })
                 {
                     bool won = win == (id == Me ? MyTeam : oppTeam);
-                    var info = new PlayerSettleInfo { playerId = id, fightScore = scores[id] };
+                    var info = new PlayerSettleInfo { playerId = id, fightScore = won ? rules.winRankScore : rules.loseRankScore };
                     info.usualLoots.AddRange((won ? rules.winLoots : rules.loseLoots).Select(p => new Prop { id = p.id, num = p.num }));
                     if (won) info.treasures.AddRange(rules.winTreasures.Select(p => new Prop { id = p.id, num = p.num }));
                     bdc.playerSettleInfo.Add(info);
                     bdc.userAnalyses.Add(new UserAnalysis { playerId = id, totalScore = scores[id] });
                     if (id == Me)
                     {
+                        front.seed.Change(s.Player, p => p.exp += info.fightScore);
                         front.seed.Grant(s.Player, info.usualLoots.Concat(info.treasures).ToList());
                         front.PushPlayer(s.Player);
                     }
                 }
+                // the round goes into the battle reports (its video can be saved from the game-over view)
+                var round = new GameRoundRecord { roomId = TableId, roomTypeId = RoomType, team1Score = scores[Me], team2Score = scores[Opp], winTeam = win };
+                round.team1.Add(Me);
+                round.team2.Add(Opp);
+                foreach (var info in bdc.playerSettleInfo)
+                    round.settleDetail.Add(new SettleDetail { userId = info.playerId, escape = info.playerId == giveUp, fightScoreLoot = info.fightScore, userDetail = bdc.userAnalyses.Find(a => a.playerId == info.playerId) });
+                front.seed.RecordRound(round);
                 return bdc;
             }
         }

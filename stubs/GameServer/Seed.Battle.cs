@@ -33,6 +33,23 @@ namespace GameServerStandIn
             public List<Prop> winLoots { get; set; } = new List<Prop>();
             public List<Prop> loseLoots { get; set; } = new List<Prop>();
             public List<Prop> winTreasures { get; set; } = new List<Prop>();
+            /// <summary>The rank score (exp) the winner and the loser get (PlayerSettleInfo.fightScore), granted at the settle.</summary>
+            public int winRankScore { get; set; }
+            public int loseRankScore { get; set; }
+            /// <summary>Seconds into the match after which the seated opponent gives up (0: he never does).</summary>
+            public int opponentGivesUpSeconds { get; set; }
+        }
+
+        /// <summary>A match played: its round goes into the battle reports (the kept GetGameRoundRecordListResp,
+        /// newest first; a round of the same room id kept before is replaced).</summary>
+        public void RecordRound(GameRoundRecord round)
+        {
+            Change<GetGameRoundRecordListResp, bool>(m =>
+            {
+                m.gameRoundRecord.RemoveAll(r => r.roomId == round.roomId);
+                m.gameRoundRecord.Insert(0, round);
+                return true;
+            });
         }
 
         public sealed class SheepRule

@@ -463,6 +463,11 @@ namespace UnityEngine
                     { f.SetValue(c, Activator.CreateInstance(f.FieldType)); continue; }
                     // Unity serializes a string field as "" (never null)
                     if (f.FieldType == typeof(string) && f.GetValue(c) == null) { f.SetValue(c, ""); continue; }
+                    // and a field of a game's own [Serializable] class is never null: a new instance here
+                    if (f.FieldType.IsClass && !typeof(Object).IsAssignableFrom(f.FieldType) && !typeof(Delegate).IsAssignableFrom(f.FieldType)
+                        && f.FieldType.Assembly != typeof(object).Assembly && f.FieldType.IsSerializable
+                        && f.FieldType.GetConstructor(Type.EmptyTypes) != null && f.GetValue(c) == null)
+                    { f.SetValue(c, Activator.CreateInstance(f.FieldType)); continue; }
                     bool isGo = f.FieldType == typeof(GameObject);
                     bool isComp = typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract;
                     if (!isGo && !isComp) continue;
