@@ -29,6 +29,39 @@ public class GameOverTests
         string output = Battle(server, "100001", "mode1", "wait 12", "show gameManager/overView",
             "call gameManager/overView onClick_Save", "wait 2", "call gameManager/overView onClickShare", "wait 2", "show gameManager/overView",
             "call gameManager/overView onClickExit", "wait 2", "call " + Panel + "/Match onClickExitRoomBtn", "wait 4", "show " + Panel, "call " + Panel + "/Title onClickHeadBtn", "wait 1", "click " + UserInfo + "tabs/video", "wait 3", "show " + UserInfo + "video");
-        File.WriteAllText("/tmp/gow/victory.txt", output);
+        string[] shows = output.Split("> show ").Skip(1).ToArray();
+        // victory: the scores, the rank change, the chest and the four gold lines of the settle
+        Assert.Matches("victory \\{GameOver_VictoryPanel\\}", shows[0]);
+        Assert.Contains("rankLvChange {UILabel} text=\"+20\"", shows[0]);
+        Assert.Contains("rankChestNum {UILabel} text=\"+1\"", shows[0]);
+        Assert.Matches("gameTimeGold \\{UILabel\\} text=\"\\+40\"\\s+scoreGold \\{UILabel\\} text=\"\\+30\"\\s+excessScoreGold \\{UILabel\\} text=\"\\+20\"\\s+koGold \\{UILabel\\} text=\"\\+10\"", shows[0]);
+        // the balance after the animation: both players' stats, the save and follow buttons; the share goes out
+        Assert.Contains("name {UILabel} text=\"白云羊\"", shows[1]);
+        Assert.Matches("Btn \\{TweenAlpha\\}[\\s\\S]*save", shows[1]);
+        Assert.Contains("ScreenshotShare text = ", output);
+        Assert.Equal(340, server.Seed.Players.Single(p => p.userId == 100001).exp);     // 320 + the winner's 20
+        Assert.Single(server.Seed.GameRounds(server.Seed.Players.Single(p => p.userId == 100001), true));
+        // the saved video is listed in the user info's video tab
+        Assert.Contains("battleEndState {UISprite} sprite=battleReport_victory", shows[3]);
+        Assert.Contains("rank {UILabel} text=\"+20\"", shows[3]);
+        Assert.Contains("scene 'start'", output.Substring(output.IndexOf("onClickExit")));
+        Assert.DoesNotContain("网络异常", output);
+    }
+
+    [Fact]
+    public void InTheHonourModeASheepIsKeptInAHandSlotAndARematchGoesBackToMatching()
+    {
+        using var server = Server();
+        string output = Battle(server, "100091", "mode4", "show left_team/extraSheep", "call left_team/extraSheep/0 onClick", "wait 2", "show left_team/extraSheep",
+            "call left_team/extraSheep/0 onClick", "wait 1", "show left_team/extraSheep",
+            "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 8", "call gameManager/overView onClickReMatch", "wait 4", "show " + Panel + "/Match");
+        string[] shows = output.Split("> show ").Skip(1).ToArray();
+        // the honour room shows the two hand slots, empty; a tap keeps the head card (type 1) in slot 0, a second selects it
+        Assert.Contains("0 {HandSheepButton, UISprite, TweenScale} sprite=extraSheepEnemy1", shows[0]);
+        Assert.Matches("0 \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1\\s+sheepIcon \\{UISprite\\} sprite=sheepIcon_white_1", shows[1]);
+        Assert.Contains("1 {HandSheepButton, UISprite, TweenScale} sprite=extraSheepEnemy1", shows[1]);
+        Assert.Contains("sprite=extraSheepMine2", shows[2]);
+        // the rematch goes back to matching in the same room
+        Assert.Contains("EnterRoom RuntimeGameData.Room.roomType = 6", output.Substring(output.IndexOf("onClickReMatch")));
     }
 }

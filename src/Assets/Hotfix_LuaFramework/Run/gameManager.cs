@@ -681,6 +681,8 @@ namespace Sky.Privirex
         {
             ResourceLoadedReq req = new ResourceLoadedReq();
             NetWorkManager.GetInstance().SendMessage<ResourceLoadedReq>(req, null, false);
+            hasSendResReq = true;
+            StartCoroutine(ResCheck());
         }
 
         void Prepare_Exit()
