@@ -64,4 +64,18 @@ public class GameOverTests
         // the rematch goes back to matching in the same room
         Assert.Contains("EnterRoom RuntimeGameData.Room.roomType = 6", output.Substring(output.IndexOf("onClickReMatch")));
     }
+
+    [Fact]
+    public void WhenTheMatchDoesNotStartFiveSecondsAfterTheLevelLoadedTheNetworkPopupOffersToLogInAgainOrWait()
+    {
+        using var server = Server();
+        server.Seed.Battle.opponentLoadSeconds = 12;
+        string output = Battle(server, "100001", "mode1", "wait 4", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickCancelBtn", "wait 8", "show gameManager/TitleObj");
+        string[] shows = output.Split("> show ").Skip(1).ToArray();
+        Assert.Contains("网络异常", shows[0]);
+        Assert.Contains("重新登录", shows[0]);
+        Assert.Contains("继续等待", shows[0]);
+        // waited on: the match starts (the classic room's clock runs)
+        Assert.Matches("time1 \\{UILabel\\} text=\"0\"\\s+time2 \\{UILabel\\} text=\"2\"", shows[1]);
+    }
 }

@@ -28,7 +28,10 @@ namespace GameServerStandIn
                         f = new Fight(this, s, table, seed.Battle);
                         lock (fights) fights[s] = f;
                         s.Send(n);
-                        f.Start();
+                        // the opponent may take a while to load the level: the match starts when he has
+                        var fight = f;
+                        if (seed.Battle.opponentLoadSeconds > 0) System.Threading.Tasks.Task.Delay(seed.Battle.opponentLoadSeconds * 1000).ContinueWith(_ => fight.Start());
+                        else fight.Start();
                         n = null;
                         return true;
                     }

@@ -38,6 +38,8 @@ namespace GameServerStandIn
             public int loseRankScore { get; set; }
             /// <summary>Seconds into the match after which the seated opponent gives up (0: he never does).</summary>
             public int opponentGivesUpSeconds { get; set; }
+            /// <summary>Seconds the seated opponent takes to load the level: the match starts that long after the player's ResourceLoadedReq.</summary>
+            public int opponentLoadSeconds { get; set; }
         }
 
         /// <summary>A match played: its round goes into the battle reports (the kept GetGameRoundRecordListResp,
