@@ -44,7 +44,9 @@ public class GameOverTests
         // the saved video is listed in the user info's video tab
         Assert.Contains("battleEndState {UISprite} sprite=battleReport_victory", shows[3]);
         Assert.Contains("rank {UILabel} text=\"+20\"", shows[3]);
+        // the exit goes back to the start scene (the view before the level: matching, left for the hall)
         Assert.Contains("scene 'start'", output.Substring(output.IndexOf("onClickExit")));
+        Assert.Contains("Title {TitleHandler", shows[2]);
         Assert.DoesNotContain("网络异常", output);
     }
 
