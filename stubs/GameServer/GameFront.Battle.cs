@@ -29,7 +29,10 @@ namespace GameServerStandIn
                         f = new Fight(this, s, table, seed.Battle);
                         lock (fights) fights[s] = f;
                         s.Send(n);
-                        f.Start();
+                        // the opponent may take a while to load the level: the match starts when he has
+                        var fight = f;
+                        if (seed.Battle.opponentLoadSeconds > 0) System.Threading.Tasks.Task.Delay(seed.Battle.opponentLoadSeconds * 1000).ContinueWith(_ => fight.Start());
+                        else fight.Start();
                         n = null;
                         return true;
                     }
@@ -105,7 +108,7 @@ namespace GameServerStandIn
             readonly GameFront front;
             Session s;
             readonly Seed.BattleRules rules;
-            public readonly long Me, Opp;
+            public readonly long Me, Opp, TableId;
             public readonly int MyTeam, RoomType, FrameRate, FightMs;
             readonly object gate = new object();
             readonly List<NotifyProtocol> pending = new List<NotifyProtocol>();
@@ -136,6 +139,7 @@ namespace GameServerStandIn
                 Opp = table.Opponent.playerInfo.userId;
                 MyTeam = 1;
                 RoomType = table.RoomType;
+                TableId = table.Id;
                 FrameRate = table.Settings.frameRate > 0 ? table.Settings.frameRate : 100;
                 fruitTimes = table.Settings.refreshFruitTime;
                 int seconds;
@@ -209,6 +213,9 @@ namespace GameServerStandIn
                     answers.RemoveAt(0);
                     NewCard(Opp);
                 }
+                // the seated opponent gives up when the seed's rules say so
+                if (rules.opponentGivesUpSeconds > 0 && elapsedMs >= rules.opponentGivesUpSeconds * 1000L && giveUp == 0)
+                    GiveUp(Opp);
                 bool settle = giveUp != 0 || elapsedMs >= FightMs;
                 if (settle) pending.Add(new NotifyProtocol { protocolId = 517, result = 200, settleRepotBDC = Settle() });
                 var frame = new GameFrameBDC
@@ -224,7 +231,7 @@ namespace GameServerStandIn
                 if (settle)
                 {
                     Stop();
-                    front.Recorded(s, sent);   // the round and its recording are kept (GameFront.Guide.cs)
+                    front.Recorded(s, sent, Round);   // the round and its recording are kept (GameFront.Guide.cs)
                     // the match is over: the player leaves the table (a next EnterTableReq seats it again)
                     lock (front.tables) if (front.tables.TryGetValue(s, out var table) && table.Ready) front.tables.Remove(s);
                 }
@@ -472,6 +479,9 @@ namespace GameServerStandIn
                 }
             }
 
+            /// <summary>The round the settle made, for the battle reports.</summary>
+            GameRoundRecord Round;
+
             /// <summary>The settle: the winning team (the one that did not give up, else the higher score; 0 on a draw),
             /// each player's score, loot and chests; the player's loot is granted.</summary>
             SettleRepotBDC Settle()
@@ -483,17 +493,25 @@ namespace GameServerStandIn
                 foreach (var id in new[] { Me, Opp })
                 {
                     bool won = win == (id == Me ? MyTeam : oppTeam);
-                    var info = new PlayerSettleInfo { playerId = id, fightScore = scores[id] };
+                    var info = new PlayerSettleInfo { playerId = id, fightScore = won ? rules.winRankScore : rules.loseRankScore };
                     info.usualLoots.AddRange((won ? rules.winLoots : rules.loseLoots).Select(p => new Prop { id = p.id, num = p.num }));
                     if (won) info.treasures.AddRange(rules.winTreasures.Select(p => new Prop { id = p.id, num = p.num }));
                     bdc.playerSettleInfo.Add(info);
                     bdc.userAnalyses.Add(new UserAnalysis { playerId = id, totalScore = scores[id] });
                     if (id == Me)
                     {
+                        front.seed.Change(s.Player, p => p.exp += info.fightScore);
                         front.seed.Grant(s.Player, info.usualLoots.Concat(info.treasures).ToList());
                         front.PushPlayer(s.Player);
                     }
                 }
+                // the round goes into the battle reports (its video can be saved from the game-over view)
+                var round = new GameRoundRecord { roomId = TableId, roomTypeId = RoomType, team1Score = scores[Me], team2Score = scores[Opp], winTeam = win };
+                round.team1.Add(Me);
+                round.team2.Add(Opp);
+                foreach (var info in bdc.playerSettleInfo)
+                    round.settleDetail.Add(new SettleDetail { userId = info.playerId, escape = info.playerId == giveUp, fightScoreLoot = info.fightScore, userDetail = bdc.userAnalyses.Find(a => a.playerId == info.playerId) });
+                Round = round;
                 return bdc;
             }
         }

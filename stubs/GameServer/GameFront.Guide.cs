@@ -52,10 +52,10 @@ namespace GameServerStandIn
             return false;
         }
 
-        /// <summary>A match relayed to its end: its round goes into the battle reports (GetGameRoundRecordListResp: the
-        /// table's id and room type, the player in team1, the opponent in team2, the settle's scores and winner) and its
-        /// frames are kept as the round's recording, ahead of them the resource load (503) the table began with.</summary>
-        internal void Recorded(Session s, List<GameFrameBDC> frames)
+        /// <summary>A match relayed to its end: its round (made by the settle) goes into the battle reports
+        /// (GetGameRoundRecordListResp) and its frames are kept as the round's recording, ahead of them the resource load
+        /// (503) the table began with.</summary>
+        internal void Recorded(Session s, List<GameFrameBDC> frames, GameRoundRecord round)
         {
             var table = TableOf(s);
             var settle = frames.Count > 0 ? frames[frames.Count - 1].notifyProtocol.Find(p => p.protocolId == 517)?.settleRepotBDC : null;
@@ -70,15 +70,6 @@ namespace GameServerStandIn
             var video = new List<NotifyProtocol> { new NotifyProtocol { protocolId = 500, result = 200, gameFrameBDC = first } };
             video.AddRange(frames.Select(f => new NotifyProtocol { protocolId = 500, result = 200, gameFrameBDC = f }));
 
-            var round = new GameRoundRecord { roomId = table.Id, roomTypeId = table.RoomType, winTeam = settle.winTeam };
-            round.team1.Add(table.Me.playerInfo.userId);
-            round.team2.Add(table.Opponent.playerInfo.userId);
-            round.team1Score = settle.playerSettleInfo.Find(p => p.playerId == table.Me.playerInfo.userId)?.fightScore ?? 0;
-            round.team2Score = settle.playerSettleInfo.Find(p => p.playerId == table.Opponent.playerInfo.userId)?.fightScore ?? 0;
-            // the one who gave up (520) escaped
-            long gaveUp = frames.SelectMany(f => f.notifyProtocol).FirstOrDefault(p => p.protocolId == 520)?.playerGiveUpBDC?.userId ?? 0;
-            round.settleDetail.Add(new SettleDetail { userId = table.Me.playerInfo.userId, escape = gaveUp == table.Me.playerInfo.userId });
-            round.settleDetail.Add(new SettleDetail { userId = table.Opponent.playerInfo.userId, escape = gaveUp == table.Opponent.playerInfo.userId });
             seed.KeepRound(round, video);
         }
 

@@ -39,6 +39,13 @@ namespace GameServerStandIn
             public List<Prop> winLoots { get; set; } = new List<Prop>();
             public List<Prop> loseLoots { get; set; } = new List<Prop>();
             public List<Prop> winTreasures { get; set; } = new List<Prop>();
+            /// <summary>The rank score (exp) the winner and the loser get (PlayerSettleInfo.fightScore), granted at the settle.</summary>
+            public int winRankScore { get; set; }
+            public int loseRankScore { get; set; }
+            /// <summary>Seconds into the match after which the seated opponent gives up (0: he never does).</summary>
+            public int opponentGivesUpSeconds { get; set; }
+            /// <summary>Seconds the seated opponent takes to load the level: the match starts that long after the player's ResourceLoadedReq.</summary>
+            public int opponentLoadSeconds { get; set; }
         }
 
         public sealed class SheepRule
