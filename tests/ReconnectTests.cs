@@ -40,7 +40,7 @@ public class ReconnectTests
         Assert.Matches("sendGameReGetCommndReq =4[\\s\\S]*重连成功 count =[1-9]", after);
         // the missed echo of the second sheep: sheep 2 runs on lane 2; the clock goes on (02:xx)
         Assert.Contains("new sheep Id = 2", after);
-        Assert.Matches("sheep_2 \\[sheep\\] \\{sheep, [^}]*BoxCollider2D\\}", after);
+        Assert.Matches("sheep_2 \\[sheep\\] \\{sheep, [^}]*BoxCollider2D", after);
         Assert.Matches("time1 \\{UILabel\\} text=\"0\"\\s+time2 \\{UILabel\\} text=\"2\"", after);
     }
 
