@@ -28,7 +28,7 @@ public class GameOverTests
         const string UserInfo = Panel + "/UserInfo/content/";
         string output = Battle(server, "100001", "mode1", "wait 12", "show gameManager/overView",
             "call gameManager/overView onClick_Save", "wait 2", "call gameManager/overView onClickShare", "wait 2", "show gameManager/overView",
-            "call gameManager/overView onClickExit", "wait 2", "call " + Panel + "/Match onClickExitRoomBtn", "wait 4", "show " + Panel, "call " + Panel + "/Title onClickHeadBtn", "wait 1", "click " + UserInfo + "tabs/video", "wait 3", "show " + UserInfo + "video");
+            "call gameManager/overView onClickExit", "wait 4", "show " + Panel, "call " + Panel + "/Title onClickHeadBtn", "wait 1", "click " + UserInfo + "tabs/video", "wait 3", "show " + UserInfo + "video");
         string[] shows = output.Split("> show ").Skip(1).ToArray();
         // victory: the scores, the rank change, the chest and the four gold lines of the settle
         Assert.Matches("victory \\{GameOver_VictoryPanel\\}", shows[0]);
@@ -44,9 +44,10 @@ public class GameOverTests
         // the saved video is listed in the user info's video tab
         Assert.Contains("battleEndState {UISprite} sprite=battleReport_victory", shows[3]);
         Assert.Contains("rank {UILabel} text=\"+20\"", shows[3]);
-        // the exit goes back to the start scene (the view before the level: matching, left for the hall)
+        // the exit goes back to the start scene's modes, not into matching again
         Assert.Contains("scene 'start'", output.Substring(output.IndexOf("onClickExit")));
-        Assert.Contains("Title {TitleHandler", shows[2]);
+        Assert.Contains("ModelChoose {ModelChooseView", shows[2]);
+        Assert.DoesNotContain("Match {MatchView", shows[2]);
         Assert.DoesNotContain("网络异常", output);
     }
 

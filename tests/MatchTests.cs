@@ -78,7 +78,8 @@ public class MatchTests
 
         Assert.Contains("protocolId = 900305", output); // ExitTableResp
         string after = output.Substring(output.LastIndexOf("> show " + Panel));
-        Assert.Contains("ModelGuide {ModelGudieHandler", after);
+        Assert.Contains("ModelChoose {ModelChooseView", after);
+        Assert.DoesNotContain("ModelGuide {ModelGudieHandler", after);
         Assert.DoesNotContain("Match {MatchView", after);
         Assert.DoesNotContain("protocolId = 304", output);
         Assert.DoesNotContain("scene 'level'", output);

@@ -70,7 +70,7 @@ namespace Sky.Privirex
             setCurrentMode(btn.patternID);
             if (Guide.getGuideUIActive() == 1)
             {
-                ViewManager.JumpTo(ModelGudieHandler.PrefabName, ViewType.levitate);
+                ViewManager.JumpTo(ModelGudieHandler.PrefabName, ViewType.levitate | ViewType.cantBack);
             }
             else
             {

@@ -208,7 +208,7 @@ namespace Sky.Privirex
         backbtn = withBackBtn,
         reset = cantBack,
         capsule = 64,
-        door_fly_out = 128,//进匹配界面的开门动画
+        door_fly_out = 128 | cantBack,//进匹配界面的开门动画
         MATCH_VIEW = normal,
         VIEW_TYPE_CENTER = normal,
         ViewTypeStage = normal,
