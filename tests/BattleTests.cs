@@ -177,4 +177,28 @@ public class BattleTests
         Assert.Matches("prop0 \\{UISprite, UIPlayTween\\} sprite=\\s+atlas {UIAtlas}\\s+tweenTarget\\s+num \\{UILabel\\} text=\"1\"\\s+Img \\{UISprite\\} sprite=equip_icon", after);
         Assert.DoesNotContain("Exception:", output);
     }
+
+    [Fact]
+    public void APhraseCarriedFromTheHallIsSaidInTheMatchAndTheOpponentsCardTogglesTheFollow()
+    {
+        using var server = Server();
+        const string Hav = Panel + "/Phrase/content/container_hav";
+        string profile = Host.NewProfile();
+        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
+        // in the hall the owned phrase (你好, prop 1201 in the seed's bag) is carried, then the classic match
+        string output = Host.Run(server, profile, "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4", "call " + Panel + "/MainMenu onClickPhrase", "wait 2",
+            "call " + Panel + "/Phrase onClickHavTab", "wait 1", "call " + Hav + "/_left/Scroll View/river/item onClickBtn", "wait 1", "call " + Panel + "/Phrase onClickExit", "wait 1",
+            "call " + Panel + "/MainMenu onClickStartContent", "wait 2", "call " + Panel + "/ModelChoose/content/modes/mode1 onClick", "wait 1", "call " + Panel + "/ModelGuide onClickConfirm", "wait 14",
+            "call " + Panel + "/LevelUI/Phrase Enter", "wait 1", "click \"" + Panel + "/LevelUI/Phrase/content/Scroll View/grid/item/bg\"", "wait 1", "show " + Panel + "/LevelUI/Phrase",
+            "call " + Panel + "/LevelUI/InfoCard onClickOpp", "wait 1", "call " + Panel + "/LevelUI/InfoCard onClickfollow", "wait 2", "show " + Panel + "/LevelUI/InfoCard");
+        Assert.Contains("lbl_name {UILabel} text=\"你好\"", output);
+        // SendChatMsgReq (target 2, the battle's phrases) answered, its push (609) says it in my bubble
+        Assert.Contains("ShowChatBubble 你好", output);
+        Assert.Contains("self {TextAdapter, UILabel, TweenAlpha} text=\"你好\"", output);
+        // the opponent's card: its name and rank; 100001 follows 白云羊 in the seed, so the button unfollows
+        string card = output.Substring(output.LastIndexOf("> show "));
+        Assert.Matches("lbl_name \\{UILabel\\} text=\"白云羊\"\\s+lbl_level \\{UILabel\\} text=\"青铜1\"", card);
+        Assert.Contains("取消关注", output.Substring(output.IndexOf("onClickOpp")));
+        Assert.Matches("follow_btn [^\\n]*\\s+Label \\{UILabel\\} text=\"关注\"", card);
+    }
 }
