@@ -73,7 +73,8 @@ namespace Example
                             case "call": Call(rest); break;
                             case "click": Click(rest); break;
                             case "type": TypeText(rest); break;
-                            default: Say("unknown command '" + verb + "' (call, click, type, show, wait, quit)"); break;
+                            case "drop": Drop(rest); break;
+                            default: Say("unknown command '" + verb + "' (call, click, drop, type, show, wait, quit)"); break;
                         }
                     }
                     catch (TargetInvocationException e) { Say(verb + " failed: " + (e.InnerException ?? e)); }
@@ -286,6 +287,22 @@ namespace Example
             go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             Input.mouseButtonsUp[0] = false;
             Say("clicked " + PathOf(go) + (any ? "" : " (no UIButton/UIEventListener; OnClick sent)"));
+        }
+
+        // drop <object path>: a finger pressed on the object's screen point (the middle of its box collider, else its position)
+        // in one frame and lifted there in the next (Input's mouse button 0: down and held, then up).
+        static void Drop(string s)
+        {
+            var (go, _) = Target(s);
+            var box = (BoxCollider)Comp(go, "BoxCollider");
+            Input.mousePosition = Camera.main.WorldToScreenPoint(box != null ? box.transform.TransformPoint(box.center) : go.transform.position);
+            Input.mouseButtons[0] = Input.mouseButtonsDown[0] = true;
+            Frame();
+            Input.mouseButtons[0] = Input.mouseButtonsDown[0] = false;
+            Input.mouseButtonsUp[0] = true;
+            Frame();
+            Input.mouseButtonsUp[0] = false;
+            Say("dropped on " + PathOf(go) + " at " + Input.mousePosition);
         }
 
         // type <object path> <text>: sets the UIInput's value.

@@ -95,6 +95,7 @@ namespace Example
             ["level"] = new[]
             {
                 UiRoot(), UiCamera(),
+                new Obj("UI Root/Camera", "MainCamera", true, "UICamera"), // NGUI's camera: the lanes' drops cast their rays through it
                 new Obj("UI Root/Camera/Panel/LevelUI", null, true),
                 new Obj("UI Root/Camera/Panel/ctrl", null, true), // LoadingHandler's parent (gameManager shows and hides it)
                 new Obj("left_team/cd", null, true),
@@ -251,9 +252,15 @@ namespace Example
             string path = team + "/list" + lane;
             // the sheep start at the near end (goPoint) and score past the far end (TargetPoint): my lanes run rightwards
             float near = player ? -400 : 400, far = player ? 1400 : -1400;
-            return new Obj(path, null, true, "Sky.Privirex.list", "UIButton").With("bPlayer", () => player)
+            var obj = new Obj(path, player ? "road" : null, true, player ? new[] { "Sky.Privirex.list", "UIButton", "TweenColor", "Sky.Privirex.HoverRelease", "BoxCollider" } : new[] { "Sky.Privirex.list", "UIButton" })
+                .With("bPlayer", () => player)
                 .With("goPoint", () => Point(path + "/goPoint", near, LaneY(lane))).With("TargetPoint", () => Point(path + "/TargetPoint", far, LaneY(lane)))
                 .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find(path).GetComponent<Sky.Privirex.list>(), "Click") });
+            // my lanes (a "road") also take a drop (HoverRelease: pressed on a road, released over the lane): the box spans the
+            // lane from end to end, the tween blinks while the finger is over it (no extra lights)
+            return !player ? obj : obj.Disabled("TweenColor").With("list", () => Find(path).GetComponent<Sky.Privirex.list>())
+                .With("tcLight", () => null).With("twLight", () => null).With("tpLight", () => null)
+                .With("m_Center", () => new UnityEngine.Vector3((near + far) / 2, LaneY(lane), 0)).With("m_Size", () => new UnityEngine.Vector3(far - near, 189, 1));
         }
         /// <summary>A result animation of the game-over view: a UIPlayTween playing its own tween, whose end calls nextOverStates (as wired in the editor).</summary>
         static Obj OverAnim(string name)

@@ -103,7 +103,7 @@ public class GuideTests
         string[] shows = output.Split("> show ").Skip(1).ToArray();
         Assert.Contains("[host] scene 'level': building its roots", output);
         // step 2 waits for the tap on the lane it lights up, copied over the mask
-        Assert.Contains("list3(Clone) {list, UIButton, HoverRelease", shows[0]);
+        Assert.Contains("list3(Clone) [road] {list, UIButton, TweenColor, HoverRelease, BoxCollider", shows[0]);
         Assert.Matches("content1 \\{UILabel, TweenScale\\} text=\"欢迎来到羊羊大作战！把羊放上跑道，把对面的羊顶回去\"(\\s+\\S.*)*?\\s+content2 \\{UILabel, TweenScale\\} text=\"点击发光的跑道，放下你的羊\"", shows[1]);
         Assert.DoesNotContain("漂亮！", shows[1]);
         // the tap praises at once ("漂亮", list.Click), the next step's words follow a frame later: the word stack shows them in turn

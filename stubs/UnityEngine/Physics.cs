@@ -20,11 +20,14 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
     }
 
-    /// <summary>A box in the object's local space (center, size), tested as the world-aligned box it spans (rotation ignored).</summary>
+    /// <summary>A box in the object's local space (center, size; serialized as m_Center, m_Size), tested as the world-aligned
+    /// box it spans (rotation ignored).</summary>
     public class BoxCollider : Collider
     {
-        public Vector3 center { get; set; }
-        public Vector3 size { get; set; } = Vector3.one;
+        [SerializeField] Vector3 m_Center;
+        [SerializeField] Vector3 m_Size = Vector3.one;
+        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
+        public Vector3 size { get { return m_Size; } set { m_Size = value; } }
     }
 
     public static class Physics
