@@ -104,6 +104,8 @@ namespace Example
                 // lane's height) in it. It spans the field as the teams do, its middle at 0 (a prop's posX 0).
                 new Obj("Prop", null, true, "Sky.Privirex.PropObjectManager").Scaled(Ui),
                 LanePoint(1), LanePoint(2), LanePoint(3), LanePoint(4), LanePoint(5),
+                // A prop's (or rock's) posX 1 / -1: that far from the middle toward the enemy's end / mine (getPropPos).
+                new Obj("Prop/PosX1", null, true).At(700, 0),
                 // A ground prop: its box meets a sheep's point (tag "sheeppoint") as the sheep walks over it.
                 Obj.Prefab("Prop/prefabObjProp", "prop", "Sky.Privirex.PropObject", "BoxCollider2D").With("m_Size", () => new UnityEngine.Vector2(100, 100)),
                 // The sheep (SheepPool's template, gameManager.sheepObj): its box (tag "sheep", sized by setBoxCollider2D) meets
@@ -112,6 +114,8 @@ namespace Example
                 new Obj("gameManager/sheepObj", "sheep", true, "Sky.Privirex.sheep", "UISprite", "UISpriteAnimation", "BoxCollider2D", "TweenPosition", "TweenScale") { AssetName = "sheep" }
                     .Disabled("TweenPosition", "TweenScale").With("_sheepCtrl", () => null),
                 new Obj("gameManager/sheepObj/sheeppoint", "sheeppoint", true, "BoxCollider2D") { AssetName = "sheeppoint" }.With("m_Size", () => new UnityEngine.Vector2(10, 10)),
+                // The UFO (gameManager.ufo) that a UFO prop sends to each sheep it takes: its tweens fly it in, its light sucks the sheep up.
+                Obj.Prefab("gameManager/ufo", "ufo", "Sky.Privirex.ufo"),
                 // The weights shown where two lanes' sheep push: one label pair a lane (five lanes).
                 new Obj("sheepBase", null, true, "Sky.Privirex.sheepBase")
                     .With("vsLabels", () => Lanes(i => Find("sheepBase/vs" + i)))
@@ -193,6 +197,9 @@ namespace Example
                     .With("Mask", () => Find("UI Root/Camera/Panel/LevelUI/IngameGuide/Mask"))
                     .With("Finger", () => Find("UI Root/Camera/Panel/LevelUI/IngameGuide/Finger"))
                     .With("GuideWords", () => Find("UI Root/Camera/Panel/LevelUI/IngameGuide/GuideWords")),
+                // The card hands' animations when a prop redeals them (mine white, the enemy's black).
+                new Obj("UIAnimationManager", null, true, "Sky.Privirex.UIAnimationManager")
+                    .With("whiteCtrl", () => Find("left_team").GetComponent<Sky.Privirex.sheepCardCtrl>()).With("blackCtrl", () => Find("right_team").GetComponent<Sky.Privirex.sheepCardCtrl>()),
                 // The in-game prop bar: one button a prop hole (PropManager's three).
                 new Obj("UI Root/Camera/Panel/LevelUI/inGameProp", null, true, "Sky.Privirex.inGame_prop")
                     .With("props", () => new[] { Find("UI Root/Camera/Panel/LevelUI/inGameProp/prop0"), Find("UI Root/Camera/Panel/LevelUI/inGameProp/prop1"), Find("UI Root/Camera/Panel/LevelUI/inGameProp/prop2") }),

@@ -117,7 +117,7 @@ namespace GameServerStandIn
             readonly Dictionary<long, Sheepobject[]> hands = new Dictionary<long, Sheepobject[]>();
             readonly Dictionary<long, int> scores = new Dictionary<long, int>();
             readonly Dictionary<long, Prop[]> carried = new Dictionary<long, Prop[]>();
-            readonly Dictionary<int, (long owner, int type)> onField = new Dictionary<int, (long, int)>();
+            readonly Dictionary<int, (long owner, int type, int lineId)> onField = new Dictionary<int, (long, int, int)>();
             readonly List<GroundProp> ground = new List<GroundProp>();
             readonly List<(GroundFruit fruit, long forTeam)> fruits = new List<(GroundFruit, long)>();
             readonly Dictionary<long, long> doubleScoreUntil = new Dictionary<long, long>();
@@ -208,7 +208,7 @@ namespace GameServerStandIn
                 {
                     var card = cards[Opp][0];
                     cards[Opp].RemoveAt(0);
-                    onField[card.id] = (Opp, card.type);
+                    onField[card.id] = (Opp, card.type, answers[0].lineId);
                     pending.Add(new NotifyProtocol { protocolId = 508, result = 200, setDownSheepBDC = new SetDownSheepBDC { userId = Opp, lineId = answers[0].lineId, sheepId = card.id } });
                     answers.RemoveAt(0);
                     NewCard(Opp);
@@ -290,7 +290,7 @@ namespace GameServerStandIn
                         card = hand[slot];
                         hand[slot] = null;
                     }
-                    onField[card.id] = (Me, card.type);
+                    onField[card.id] = (Me, card.type, lineId);
                     pending.Add(new NotifyProtocol { protocolId = 508, result = 200, setDownSheepBDC = new SetDownSheepBDC { userId = Me, lineId = lineId, sheepId = card.id } });
                     if (fromQueue) NewCard(Me);
                     if (rules.opponentAnswerLine == lineId) answers.Add((elapsedMs + rules.opponentAnswerMs, lineId));
@@ -423,8 +423,10 @@ namespace GameServerStandIn
                 return carried[userId].Select(p => p == null ? new Prop() : new Prop { id = p.id, num = 1 }).ToList();
             }
 
-            /// <summary>The player uses the prop carried in a slot: echoed as 513 on the opponent (tagUserId) with what
-            /// the prop brings: new cards (refresh), traps on the opponent's lanes, double score for 30 s.</summary>
+            /// <summary>The player uses the prop carried in a slot: echoed as 513 with what the prop brings: new cards
+            /// (refresh), the player's sheep on the field (speed), a buff for the player (tagUserId) on the lane of its newest
+            /// sheep (wind; double score, which doubles its scores for 30 s), a trap on each lane on the opponent's half (posX 1),
+            /// the opponent's sheep on the field (UFO); the other props name the opponent (tagUserId).</summary>
             public int UseProp(int propType, int slotId)
             {
                 lock (gate)
@@ -433,7 +435,10 @@ namespace GameServerStandIn
                     if (Over || slotId < 0 || slotId >= slots.Length || slots[slotId] == null || slots[slotId].id != propType) return ProtocolConsts_Fields.FAIL;
                     slots[slotId] = null;
                     var bdc = new UsePropBDC { userId = Me, propType = propType, slotId = slotId };
-                    bdc.tagUserId.Add(Opp);
+                    var mine = onField.Where(kv => kv.Value.owner == Me).OrderBy(kv => kv.Key).ToList();
+                    bool buff = propType == (int)yangyang.Type.PropType.ADD_WIND || propType == (int)yangyang.Type.PropType.SCORE_DOUBLE;
+                    bdc.tagUserId.Add(buff ? Me : Opp);
+                    if (buff) bdc.lineId = mine.Count > 0 ? mine.Last().Value.lineId : 1;
                     bdc.leftProps.AddRange(Carried(Me));
                     switch ((yangyang.Type.PropType)propType)
                     {
@@ -444,10 +449,13 @@ namespace GameServerStandIn
                             cards[whose].Clear();
                             bdc.newSheepQueue.Add(Deal(whose, count));
                             break;
+                        case yangyang.Type.PropType.SPEED_DOUBLE:
+                            bdc.sheepId.AddRange(mine.Select(kv => kv.Key));
+                            break;
                         case yangyang.Type.PropType.PROP_TRAP:
                             for (int line = 1; line <= 5; line++)
                             {
-                                var trap = new GroundProp { objectId = nextObjectId++, lineId = line, posX = 50, propType = (int)yangyang.Type.PropType.GAMEOBJECT_TRAP };
+                                var trap = new GroundProp { objectId = nextObjectId++, lineId = line, posX = 1, propType = (int)yangyang.Type.PropType.GAMEOBJECT_TRAP };
                                 ground.Add(trap);
                                 bdc.groundProps.Add(trap);
                             }
