@@ -177,4 +177,39 @@ public class BattleTests
         Assert.Matches("prop0 \\{UISprite, UIPlayTween\\} sprite=\\s+atlas {UIAtlas}\\s+tweenTarget\\s+num \\{UILabel\\} text=\"1\"\\s+Img \\{UISprite\\} sprite=equip_icon", after);
         Assert.DoesNotContain("Exception:", output);
     }
+
+    static string Cards(int a, int b, int c) { return "icon0 [^\n]*left_team_" + a + "\n[\\s\\S]*icon1 [^\n]*left_team_" + b + "\n[\\s\\S]*icon2 [^\n]*left_team_" + c + "\n"; }
+
+    [Fact]
+    public void TheCarriedPropsTrapRedealSpeedBlowAndTheUfoTakesTheEnemysSheep()
+    {
+        using var server = Server();
+        // five props near my end (posX -1) of the five lanes, picked up in turn by my sheep; the opponent answers on lane 5
+        server.Seed.Battle.groundProps = new List<GroundProp> { new GroundProp { objectId = 1, lineId = 4, posX = -1, propType = 2008 }, new GroundProp { objectId = 2, lineId = 1, posX = -1, propType = 2002 },
+            new GroundProp { objectId = 3, lineId = 5, posX = -1, propType = 2005 }, new GroundProp { objectId = 4, lineId = 2, posX = -1, propType = 2003 }, new GroundProp { objectId = 5, lineId = 3, posX = -1, propType = 2004 } };
+        server.Seed.Battle.opponentAnswerLine = 5;
+        const string Use = "call " + Panel + "/LevelUI/inGameProp propClick prop";
+        string output = Battle(server, "click left_team/list4", "wait 6", "click left_team/list1", "wait 3", Use + "0", "wait 3", "click left_team/list5", "wait 3", "show left_team/cards", Use + "0", "wait 3",
+            "show left_team/cards", "click left_team/list2", "wait 6", "click left_team/list3", "wait 3", Use + "1", "wait 3", "click left_team/list5", "wait 3", Use + "1", "wait 4", Use + "0", "wait 5",
+            "show right_team", "show Prop", "show " + Panel + "/LevelUI/inGameProp").Replace("\r", "");
+        string[] shows = output.Split("> show ").Skip(1).ToArray();
+        // the trap (2008): a trap on each lane on the enemy's half; the opponent's answer on lane 5 (sheep 6) runs into its trap
+        Assert.Contains("处理道具PROP_TRAP", output);
+        Assert.Contains("消羊6", output);
+        Assert.Contains("trap(Clone)", shows[3]);
+        Assert.Equal(4, shows[3].Split("prop(Clone) {PropObject, BoxCollider2D}").Length - 1); // the traps left on lanes 1-4
+        // refresh (2002): my cards (types 1, 4, 1 in front) dealt anew (1, 2, 3)
+        Assert.Contains("处理道具REFESH_ENEMY_CARD", output);
+        Assert.Matches(Cards(1, 4, 1), shows[0]);
+        Assert.Matches(Cards(1, 2, 3), shows[1]);
+        // speed (2003): my sheep on the field run twice as fast
+        Assert.Matches("处理道具SPEED_DOUBLE\n(SPEED_DOUBLE sheepId = \\d+\n){4,}", output);
+        // wind (2004): a buff on my newest sheep's lane
+        Assert.Matches("处理道具ADD_WIND\nWarning: addBuff", output);
+        // the UFO (2005): it flies to the opponent's sheep on the field, takes it and leaves; the game goes on
+        Assert.Matches("处理ufo sheepid = \\d+\n[\\s\\S]*FLYTOSHEEP_Enter[\\s\\S]*SUCK_Enter[\\s\\S]*LEAVE_Finsh\nError: Pause_Exit", output);
+        Assert.DoesNotContain("[sheep]", shows[2]);
+        Assert.Equal(3, shows[4].Split("sprite=equip_icon").Length - 1);
+        Assert.DoesNotContain("Exception:", output);
+    }
 }
