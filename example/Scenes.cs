@@ -105,7 +105,7 @@ namespace Example
                 new Obj("Prop", null, true, "Sky.Privirex.PropObjectManager").Scaled(Ui),
                 LanePoint(1), LanePoint(2), LanePoint(3), LanePoint(4), LanePoint(5),
                 // A prop's (or rock's) posX 1 / -1: that far from the middle toward the enemy's end / mine (getPropPos).
-                new Obj("Prop/PosX1", null, true).At(700, 0),
+                new Obj("Prop/PosX1", null, true).At(800, 0),
                 // A ground prop: its box meets a sheep's point (tag "sheeppoint") as the sheep walks over it.
                 Obj.Prefab("Prop/prefabObjProp", "prop", "Sky.Privirex.PropObject", "BoxCollider2D").With("m_Size", () => new UnityEngine.Vector2(100, 100)),
                 // The sheep (SheepPool's template, gameManager.sheepObj): its box (tag "sheep", sized by setBoxCollider2D) meets

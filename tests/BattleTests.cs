@@ -189,8 +189,8 @@ public class BattleTests
             new GroundProp { objectId = 3, lineId = 5, posX = -1, propType = 2005 }, new GroundProp { objectId = 4, lineId = 2, posX = -1, propType = 2003 }, new GroundProp { objectId = 5, lineId = 3, posX = -1, propType = 2004 } };
         server.Seed.Battle.opponentAnswerLine = 5;
         const string Use = "call " + Panel + "/LevelUI/inGameProp propClick prop";
-        string output = Battle(server, "click left_team/list4", "wait 6", "click left_team/list1", "wait 3", Use + "0", "wait 3", "click left_team/list5", "wait 3", "show left_team/cards", Use + "0", "wait 3",
-            "show left_team/cards", "click left_team/list2", "wait 6", "click left_team/list3", "wait 3", Use + "1", "wait 3", "click left_team/list5", "wait 3", Use + "1", "wait 4", Use + "0", "wait 5",
+        string output = Battle(server, "click left_team/list4", "wait 6", "click left_team/list1", "wait 4", Use + "0", "wait 2", "click left_team/list5", "wait 4", "show left_team/cards", Use + "0", "wait 3",
+            "show left_team/cards", "click left_team/list2", "wait 6", "click left_team/list3", "wait 4", Use + "1", "wait 2", "click left_team/list5", "wait 4", Use + "1", "wait 4", Use + "0", "wait 5",
             "show right_team", "show Prop", "show " + Panel + "/LevelUI/inGameProp").Replace("\r", "");
         string[] shows = output.Split("> show ").Skip(1).ToArray();
         // the trap (2008): a trap on each lane on the enemy's half; the opponent's answer on lane 5 (sheep 6) runs into its trap
