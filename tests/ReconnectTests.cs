@@ -35,9 +35,9 @@ public class ReconnectTests
         string after = output.Substring(output.IndexOf("called PopupTip.onClickCancelBtn"));
         // the first re-fetch on the new connection is refused (not logged in): the game logs in with the kept account,
         // is told its table and enters it again
-        Assert.Matches("sendGameReGetCommndReq =3[\\s\\S]*result10005[\\s\\S]*LoginReponse errcode = 200[\\s\\S]*game loginCall", after);
-        // the frame saying it came back shows a gap: the missed frames are fetched from valid frame 4 on
-        Assert.Matches("sendGameReGetCommndReq =4[\\s\\S]*重连成功 count =[1-9]", after);
+        Assert.Matches("sendGameReGetCommndReq =4[\\s\\S]*result10005[\\s\\S]*LoginReponse errcode = 200[\\s\\S]*game loginCall", after);
+        // the frame saying it came back shows a gap: the missed frames are fetched from valid frame 5 on (the fruits set down 3 s in hold one)
+        Assert.Matches("sendGameReGetCommndReq =5[\\s\\S]*重连成功 count =[1-9]", after);
         // the missed echo of the second sheep: sheep 2 runs on lane 2; the clock goes on (02:xx)
         Assert.Contains("new sheep Id = 2", after);
         Assert.Matches("sheep_2 \\[sheep\\] \\{sheep, [^}]*BoxCollider2D", after);

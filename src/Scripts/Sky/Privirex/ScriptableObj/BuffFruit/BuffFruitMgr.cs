@@ -72,7 +72,7 @@ namespace Sky.Privirex
                 obj = GameObject.Instantiate(enemyBuffFruit.gameObject, enemyBuffFruit.transform.parent);
             }
 
-            obj.GetComponentInChildren<UISprite>().spriteName = "fruit";
+            obj.GetComponentInChildren<UISprite>(true).spriteName = "fruit";
 
             obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, obj.transform.localPosition.y - ((listId - 1) * 189), obj.transform.localPosition.z);     
 
