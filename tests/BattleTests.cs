@@ -177,4 +177,26 @@ public class BattleTests
         Assert.Matches("prop0 \\{UISprite, UIPlayTween\\} sprite=\\s+atlas {UIAtlas}\\s+tweenTarget\\s+num \\{UILabel\\} text=\"1\"\\s+Img \\{UISprite\\} sprite=equip_icon", after);
         Assert.DoesNotContain("Exception:", output);
     }
+
+    [Fact]
+    public void AFruitSetDownOnALaneIsEatenByASheepSentDownItAndItsTeamsSheepWeighMoreForItsTime()
+    {
+        using var server = Server();
+        server.Seed.Battle.opponentAnswerLine = 3; // the opponent answers a sheep on lane 3 with its head card (type 2, 20 kg)
+        server.Seed.Battle.fruitEffectTime = 24000;
+        // the classic room sets a fruit down 3 s in for each side (525): mine on lane 3, the enemy's on lane 4
+        string output = Battle(server, "show BuffFruitMgr", "click left_team/list3", "wait 3", "show gameManager", "wait 24", "show gameManager").Replace("\r", "");
+        Assert.Matches("myBuffFruit\\(Clone\\) \\{BuffFruit, TweenPosition, TweenScale, TweenAlpha\\}\\s+fruit \\{UISprite\\} sprite=fruit", output);
+        Assert.Matches("enemyBuffFruit\\(Clone\\) \\{BuffFruit, TweenPosition, TweenScale, TweenAlpha\\}\\s+fruit \\{UISprite\\} sprite=fruit", output);
+        // my type-1 sheep (10 kg) sent down lane 3 eats my fruit (526): my side's buff lights up
+        string eaten = output.Substring(output.IndexOf("> click left_team/list3"));
+        Assert.Contains("addBuff", eaten);
+        Assert.Contains("  leftLight {UIPlayTween}", eaten.Substring(0, eaten.LastIndexOf("> show gameManager")));
+        // the apple's 20 kg: 30 kg against the answering 20 kg sheep on lane 3, mine push; its time over, 10 against 20
+        Assert.Contains("主碰撞羊 Id = 1\n从碰撞羊 Id = 6\nWarning: leftkg = 30\nWarning: rightkg = 20", eaten);
+        string after = eaten.Substring(eaten.IndexOf("rightkg = 20"));
+        Assert.Contains("Warning: leftkg = 10\nWarning: rightkg = 20", after);
+        Assert.DoesNotContain("leftLight", output.Substring(output.LastIndexOf("> show gameManager")));
+        Assert.DoesNotContain("Exception:", output);
+    }
 }

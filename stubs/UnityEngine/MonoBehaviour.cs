@@ -554,7 +554,13 @@ namespace UnityEngine
         {
             for (var t = src.GetType(); t != null && !IsEngineBase(t); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    // Unity does not serialize a field of a game's own class that is not [Serializable] (e.g. a sheep's
+                    // BuffList): the copy keeps what its constructor gave it, it does not share the original's
+                    if (f.FieldType.IsClass && !f.FieldType.IsSerializable && !typeof(Object).IsAssignableFrom(f.FieldType) && !typeof(Delegate).IsAssignableFrom(f.FieldType)
+                        && f.FieldType.Assembly != typeof(object).Assembly) continue;
                     f.SetValue(dst, Remap(f.GetValue(src), map));
+                }
         }
 
         static object Remap(object v, Dictionary<object, object> map)
