@@ -94,18 +94,13 @@ public class BattleTests
     // opponent sits down and the level loads; the match runs on its own server stand-in.
     static string Battle(GameServer server, params string[] commands)
     {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
-        return Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4", "call " + Panel + "/MainMenu onClickStartContent", "wait 2",
-            "call " + Panel + "/ModelChoose/content/modes/mode1 onClick", "wait 1", "call " + Panel + "/ModelGuide onClickConfirm", "wait 14" }.Concat(commands).ToArray());
+        return Host.Match(server, 100001, "mode1", commands);
     }
-
-    static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
 
     [Fact]
     public void TheBattleStartsTheClockRunsAndATappedLaneSendsTheHeadCardsSheepDownIt()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         string output = Battle(server, "show gameManager/TitleObj", "show left_team/cards", "click left_team/list1", "wait 2", "show left_team/sheep_1", "show left_team/cards");
         Assert.Contains("scene 'level': building its roots", output);
         // the classic room's 3 minutes, a few seconds gone: 02:5x
@@ -122,7 +117,7 @@ public class BattleTests
     [Fact]
     public void SurrenderingShowsItLosesTheMatchWithItsLootAndTheExitGoesBackToTheHall()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         long gold = server.Seed.Players.Single(p => p.userId == 100001).gold;
         string output = Battle(server, "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 3", "show " + Panel + "/LevelUI", "wait 5", "show gameManager/overView",
             "call gameManager/overView onClickExit", "wait 4", "show " + Panel);
@@ -140,7 +135,7 @@ public class BattleTests
     [Fact]
     public void SheepRunTheHeavierSidePushesAndOneThatReachesTheEndScoresAgainstTheEnemysGrass()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         server.Seed.Battle.opponentAnswerLine = 2; // the opponent answers a sheep on lane 2 with its head card (type 2, 20 kg)
         string output = Battle(server, "click left_team/list2", "wait 6", "click left_team/list1", "wait 40",
             "show UI Root/Camera/Panel/LevelUI/ScoreEff", "show left_team").Replace("\r", "");
@@ -160,7 +155,7 @@ public class BattleTests
     [Fact]
     public void SheepPickUpTheGroundPropsOnTheirLanesAndACarriedPropIsUsed()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         // the seed lays grass 4001 mid lane 2 and double score 2006 mid lane 4: a sheep's point meets a prop's box
         // (OnTriggerEnter2D), CollisionPropReq, the echo (511): the grass scores, the item goes into my first slot
         string output = Battle(server, "click left_team/list2", "wait 6", "click left_team/list4", "wait 12", "show " + Panel + "/LevelUI/ScoreEff", "wait 9", "show Prop",
@@ -181,10 +176,9 @@ public class BattleTests
     [Fact]
     public void APhraseCarriedFromTheHallIsSaidInTheMatchAndTheOpponentsCardTogglesTheFollow()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         const string Hav = Panel + "/Phrase/content/container_hav";
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
+        string profile = Host.SeededProfile(100001);
         // in the hall the owned phrase (你好, prop 1201 in the seed's bag) is carried, then the classic match
         string output = Host.Run(server, profile, "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4", "call " + Panel + "/MainMenu onClickPhrase", "wait 2",
             "call " + Panel + "/Phrase onClickHavTab", "wait 1", "call " + Hav + "/_left/Scroll View/river/item onClickBtn", "wait 1", "call " + Panel + "/Phrase onClickExit", "wait 1",
@@ -207,7 +201,7 @@ public class BattleTests
     [Fact]
     public void TheCarriedPropsTrapRedealSpeedBlowAndTheUfoTakesTheEnemysSheep()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         // five props near my end (posX -1) of the five lanes, picked up in turn by my sheep; the opponent answers on lane 5
         server.Seed.Battle.groundProps = new List<GroundProp> { new GroundProp { objectId = 1, lineId = 4, posX = -1, propType = 2008 }, new GroundProp { objectId = 2, lineId = 1, posX = -1, propType = 2002 },
             new GroundProp { objectId = 3, lineId = 5, posX = -1, propType = 2005 }, new GroundProp { objectId = 4, lineId = 2, posX = -1, propType = 2003 }, new GroundProp { objectId = 5, lineId = 3, posX = -1, propType = 2004 } };
@@ -240,7 +234,7 @@ public class BattleTests
     [Fact]
     public void AFruitSetDownOnALaneIsEatenByASheepSentDownItAndItsTeamsSheepWeighMoreForItsTime()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         server.Seed.Battle.opponentAnswerLine = 3; // the opponent answers a sheep on lane 3 with its head card (type 2, 20 kg)
         server.Seed.Battle.fruitEffectTime = 24000;
         // the classic room sets a fruit down 3 s in for each side (525): mine on lane 3, the enemy's on lane 4

@@ -25,12 +25,9 @@ public class ChatTests
 
     static string Profile()
     {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
+        string profile = Host.SeededProfile(100001);
         return profile;
     }
-
-    static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
 
     /// <summary>What another player says to a player (100001 unless named; or to all, in the world channel), as the stand-in pushes it after a while.</summary>
     static Task Say(GameServer server, int afterSeconds, int target, long fromUserId, string nickName, string text, long toUserId = 100001)
@@ -52,7 +49,7 @@ public class ChatTests
     [Fact]
     public async Task APrivateMessageShowsWithARedPointAndTheAnswerSentJoinsTheHistory()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         var push = Say(server, 16, 1, 100002, "白云羊", "一起玩吗？");
         string output = Run(server, Profile(), "wait 6", "show " + Panel + "/MainMenu/Right",
             "call " + Panel + "/MainMenu onClickSocial", "wait 1", "show " + Social + "/content/tabs",
@@ -74,7 +71,7 @@ public class ChatTests
     [Fact]
     public async Task AUserIdAbove2Pow31IsKeptWholeTheAnswerGoesToTheSameHistory()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         const long farId = 3000000001;
         // a player of the server with that id: its FriendInfoReq answers him as it answers any player
         var far = server.Seed.Register(new RegisterReq { nickName = "远方羊" });
@@ -93,7 +90,7 @@ public class ChatTests
     [Fact]
     public async Task TheWorldChatShowsTheAnnouncementThePushedWordsAndWhatThePlayerSends()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         var push = Say(server, 16, 4, 100002, "白云羊", "世界你好");
         string output = Run(server, Profile(), "wait 6", "show " + Panel + "/MainMenu",
             "call " + Panel + "/MainMenu onClickWorldChat", "wait 2", "show " + WorldChat,
@@ -133,9 +130,8 @@ public class ChatTests
     [Fact]
     public async Task AnInviteFromTheRecentChatCanBeCancelledRefusedAndAcceptedTheAcceptGivesBothTheRoom()
     {
-        using var server = Server();
-        string guest = Host.NewProfile();
-        File.WriteAllText(Path.Combine(guest, "PlayerPrefs.json"), "{\"UserIDguest\":\"100002\",\"Tokenguest\":\"seedtoken100002\"}");
+        using var server = Host.NewServer();
+        string guest = Host.SeededProfile(100002);
         var push = Say(server, 16, 1, 100001, "咩咩", "来一局？", 100002);
         // 100002 opens the chat with 100001 and invites him from it, cancels, invites again (refused) and again (accepted)
         const string InviteBtn = "call " + RecentChat + " onClickBtn_invite";

@@ -10,23 +10,13 @@ public class GameOverTests
 {
     const string Panel = "UI Root/Camera/Panel";
 
-    static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
-
-    static string Battle(GameServer server, string userId, string mode, params string[] commands)
-    {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"" + userId + "\",\"Tokenguest\":\"seedtoken" + userId + "\"}");
-        return Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4", "call " + Panel + "/MainMenu onClickStartContent", "wait 2",
-            "call " + Panel + "/ModelChoose/content/modes/" + mode + " onClick", "wait 1", "call " + Panel + "/ModelGuide onClickConfirm", "wait 14" }.Concat(commands).ToArray());
-    }
-
     [Fact]
     public void TheOpponentGivingUpWinsTheMatch()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         server.Seed.Battle.opponentGivesUpSeconds = 2;
         const string UserInfo = Panel + "/UserInfo/content/";
-        string output = Battle(server, "100001", "mode1", "wait 12", "show gameManager/overView",
+        string output = Host.Match(server, 100001, "mode1", "wait 12", "show gameManager/overView",
             "call gameManager/overView onClick_Save", "wait 2", "call gameManager/overView onClickShare", "wait 2", "show gameManager/overView",
             "call gameManager/overView onClickExit", "wait 4", "show " + Panel, "call " + Panel + "/Title onClickHeadBtn", "wait 1", "click " + UserInfo + "tabs/video", "wait 3", "show " + UserInfo + "video");
         string[] shows = output.Split("> show ").Skip(1).ToArray();
@@ -54,8 +44,8 @@ public class GameOverTests
     [Fact]
     public void InTheHonourModeASheepIsKeptInAHandSlotAndARematchGoesBackToMatching()
     {
-        using var server = Server();
-        string output = Battle(server, "100091", "mode4", "show left_team/extraSheep", "call left_team/extraSheep/0 onClick", "wait 2", "show left_team/extraSheep",
+        using var server = Host.NewServer();
+        string output = Host.Match(server, 100091, "mode4", "show left_team/extraSheep", "call left_team/extraSheep/0 onClick", "wait 2", "show left_team/extraSheep",
             "call left_team/extraSheep/0 onClick", "wait 1", "show left_team/extraSheep",
             "drop left_team/list2", "wait 2", "show left_team/extraSheep", "show left_team/list2",
             "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 8", "call gameManager/overView onClickReMatch", "wait 4", "show " + Panel + "/Match");
@@ -77,9 +67,9 @@ public class GameOverTests
     [Fact]
     public void WhenTheMatchDoesNotStartFiveSecondsAfterTheLevelLoadedTheNetworkPopupOffersToLogInAgainOrWait()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         server.Seed.Battle.opponentLoadSeconds = 12;
-        string output = Battle(server, "100001", "mode1", "wait 4", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickCancelBtn", "wait 8", "show gameManager/TitleObj");
+        string output = Host.Match(server, 100001, "mode1", "wait 4", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickCancelBtn", "wait 8", "show gameManager/TitleObj");
         string[] shows = output.Split("> show ").Skip(1).ToArray();
         Assert.Contains("网络异常", shows[0]);
         Assert.Contains("重新登录", shows[0]);

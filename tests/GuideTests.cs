@@ -18,19 +18,10 @@ public class GuideTests
     const string Guide = Panel + "/LevelUI/IngameGuide";
     const string Words = "UI Root/Camera/FlyLblNew(Clone)";
 
-    static string Profile(long userId)
-    {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"" + userId + "\",\"Tokenguest\":\"seedtoken" + userId + "\"}");
-        return profile;
-    }
-
     static string Run(GameServer server, string profile, params string[] commands)
     {
         return Host.Run(server, profile, new[] { "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4" }.Concat(commands).ToArray());
     }
-
-    static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
 
     static string Prefs(string profile, string key)
     {
@@ -40,7 +31,7 @@ public class GuideTests
     [Fact]
     public void TheRuleViewOpensFromTheTitleShowsEachSheepFromSheepInfoAndCloses()
     {
-        string output = Run(Host.Server, Profile(100001), "call " + Panel + "/Title onClickRule", "wait 2", "show " + Rule,
+        string output = Run(Host.Server, Host.SeededProfile(100001), "call " + Panel + "/Title onClickRule", "wait 2", "show " + Rule,
             "call " + Rule + " OnClickExit", "wait 2", "show " + Panel);
         string shown = output.Substring(output.IndexOf("> show " + Rule));
         Assert.Matches("sheep1\\s+stars \\{UIGrid\\}\\s+star \\{UISprite\\}[^\\n]*\\s+atlas \\{UIAtlas\\}\\s+sheep_icon \\{UISprite, TweenScale\\} sprite=sheep_1", shown);
@@ -55,10 +46,10 @@ public class GuideTests
     [Fact]
     public void PushesMissedWhileOfflineAreFetchedAfterTheNextLoginAndReplayed()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         // a new chest while the player is not connected: the stand-in keeps it
         server.Push(new NotifyProtocol { protocolId = 232, result = 200, getNewTreasureBDC = new GetNewTreasureBDC { treasureTypeId = { 8001 } } }, 100001);
-        string profile = Profile(100001);
+        string profile = Host.SeededProfile(100001);
         Run(server, profile, "call " + Panel + "/MainMenu onClickSetting", "wait 1", "call " + Setting + " onClickBtn_changeAccount", "wait 8",
             "call " + Login + " onClickLoginLocalBtn", "wait 4");
         Assert.Equal("8001", Prefs(profile, "100001#CHEST_NEWCHEST"));
@@ -68,7 +59,7 @@ public class GuideTests
     [Fact]
     public void APlayerWhoFinishedTheTutorialElsewhereStaysInTheHall()
     {
-        string output = Run(Host.Server, Profile(100081), "wait 4", "show " + Panel);
+        string output = Run(Host.Server, Host.SeededProfile(100081), "wait 4", "show " + Panel);
         Assert.Contains("MainMenu {MainMenuView", output);
         Assert.DoesNotContain("scene 'level'", output);
     }
@@ -120,7 +111,7 @@ public class GuideTests
     [Fact]
     public void TheRuleViewsTeachButtonEntersTheGuidedLevelWithItsExit()
     {
-        string output = Run(Host.Server, Profile(100001), "call " + Panel + "/Title onClickRule", "wait 1", "call " + Rule + " OnClickTeachLevel", "wait 6",
+        string output = Run(Host.Server, Host.SeededProfile(100001), "call " + Panel + "/Title onClickRule", "wait 1", "call " + Rule + " OnClickTeachLevel", "wait 6",
             "show " + Guide, "show " + Words);
         string shown = output.Substring(output.IndexOf("> show " + Guide));
         Assert.Matches("Mask\\s+guideExit\\s+list3\\(Clone\\)", shown);

@@ -14,8 +14,7 @@ public class HallAccountTests
     // A seeded player who has fights (a new one is sent into the tutorial battle).
     static string SeededGuest()
     {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
+        string profile = Host.SeededProfile(100001);
         return profile;
     }
 
@@ -101,8 +100,7 @@ public class HallAccountTests
         Assert.Equal("", prefs.GetProperty("UserIDguest").GetString()); // no guest any more: the third-party login keeps the player
         Assert.Equal("100001", prefs.GetProperty("UserIDThird").GetString());
 
-        string second = Host.NewProfile();
-        File.WriteAllText(Path.Combine(second, "PlayerPrefs.json"), "{\"UserIDguest\":\"100032\",\"Tokenguest\":\"seedtoken100032\"}");
+        string second = Host.SeededProfile(100032);
         output = Host.Run(server, second, bind.Concat(new[] { "call " + Setting + " onClickBtn_changeAccount", "wait 8",
             "call " + Login + " onClickLoginThirdBtn", "wait 4", "show UI Root/Camera/Panel/Title" }).ToArray());
         Assert.Contains("content1 {UILabel, TweenScale} text=\"绑定失败", output);

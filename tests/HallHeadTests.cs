@@ -13,13 +13,6 @@ public class HallHeadTests
     const string Setting = "UI Root/Camera/Panel/Setting";
     const string Invite = Setting + "/content/socialSetting/inviteSwitch";
 
-    static string Profile(long userId)
-    {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"" + userId + "\",\"Tokenguest\":\"seedtoken" + userId + "\"}");
-        return profile;
-    }
-
     static JsonElement Prefs(string profile) { return JsonDocument.Parse(File.ReadAllText(Path.Combine(profile, "PlayerPrefs.json"))).RootElement; }
 
     static PlayerInfo Player(long userId) { return Host.Server.Seed.Players.Single(p => p.userId == userId); }
@@ -27,7 +20,7 @@ public class HallHeadTests
     [Fact]
     public void TheHeadShopListsTheConfigHeadsRefusesWhatThePlayerCannotPayBuysOneAndPutsItOn()
     {
-        string output = Host.Run(Profile(100031), "wait 8", Login, "wait 4", "call UI Root/Camera/Panel/MainMenu onClickHead", "wait 2",
+        string output = Host.Run(Host.SeededProfile(100031), "wait 8", Login, "wait 4", "call UI Root/Camera/Panel/MainMenu onClickHead", "wait 2",
             "show " + Shop + "/wrap",
             "call " + Shop + "/wrap/row0/head2 onClickBtn", "wait 2", "show UI Root/Camera/Panel/PopupTip",
             "call " + Shop + "/wrap/row0/head0 onClickBtn", "wait 2", "show " + Shop + "/wrap/row0/head0");
@@ -49,7 +42,7 @@ public class HallHeadTests
     [Fact]
     public void MusicAndSoundSwitchesOutliveARestartAndTheInvitePolicyIsKeptByTheServer()
     {
-        string profile = Profile(100032);
+        string profile = Host.SeededProfile(100032);
         string first = Host.Run(profile, "wait 8", Login, "wait 4", "call UI Root/Camera/Panel/MainMenu onClickSetting", "wait 2",
             "call " + Setting + " onClickBtn_musicSwitch", "call " + Setting + " onClickBtn_soundSwitch",
             "call " + Invite + " onClickBtn_Switch", "click " + Invite + "/list/grid/item(Clone)/btn_bg", "wait 2");

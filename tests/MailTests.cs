@@ -30,8 +30,6 @@ public class MailTests
         return profile;
     }
 
-    static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
-
     static Email[] Mails(GameServer server) { return ((GetUserEmailResp)server.Seed.Reply(typeof(GetUserEmailResp))).email.ToArray(); }
 
     static PlayerInfo Player(GameServer server) { return server.Seed.Players.Single(p => p.userId == 100001); }
@@ -41,7 +39,7 @@ public class MailTests
     [Fact]
     public void TheRedPointShowsTheUnreadCountAndTheListShowsEachMail()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         string profile = Profile();
         string output = Run(server, profile, "show " + RedPoint, "call " + Panel + "/MainMenu onClickEmail", "wait 2", "show " + Grid);
         Assert.Contains("redpoint {UISprite}", output);
@@ -56,7 +54,7 @@ public class MailTests
     [Fact]
     public void ReadingAMailShowsItsTextAndMarksItReadAnExpiredMailShowsAsExpired()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         string output = Run(server, Profile(",\"100001#isAutoDeleteEmail\":0"), "call " + Panel + "/MainMenu onClickEmail", "wait 2",
             "call " + Grid + "/email_item (1) onClickOpen", "wait 2", "show " + Detail, "call " + Detail + " onClickExit", "wait 1",
             "show " + Grid + "/email_item (3)",
@@ -73,7 +71,7 @@ public class MailTests
     [Fact]
     public void TakingAnAttachmentListsTheRewardsAndTheTitleFollows()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         string output = Run(server, Profile(), "call " + Panel + "/MainMenu onClickEmail", "wait 2",
             "call " + Grid + "/email_item (0) onClickOpen", "wait 2", "call " + Detail + " GetAward", "wait 2",
             "show " + Panel + "/getAwardsTip/grid", "show " + Panel + "/Title/Content/fortune");
@@ -89,7 +87,7 @@ public class MailTests
     [Fact]
     public void OneKeyGetTakesEveryAttachmentInTurnButTheExpiredOne()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         string output = Run(server, Profile(), "call " + Panel + "/MainMenu onClickEmail", "wait 2", "call " + Email + " OneKeyGetAward", "wait 2",
             "show " + Panel + "/getAwardsTip/grid", "call " + Panel + "/getAwardsTip onClickExit", "wait 2",
             "show " + Panel + "/getAwardsTip/grid", "call " + Panel + "/getAwardsTip onClickExit", "wait 2", "show " + Panel + "/Title/Content/fortune");
@@ -106,7 +104,7 @@ public class MailTests
     [Fact]
     public void AutoDeleteRemovesAReadMailTheSwitchTurnsItOffAndDeleteRemovesAMail()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         string profile = Profile();
         string output = Run(server, profile, "call " + Panel + "/MainMenu onClickEmail", "wait 2",
             // auto-delete on (the default): the read notice goes away
@@ -126,7 +124,7 @@ public class MailTests
     [Fact]
     public async Task AnEmptyMailboxShowsNoMailThenANewMailPushLightsTheRedPointAndRefreshesTheList()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         server.Seed.Change<GetUserEmailResp, bool>(m => { m.email.Clear(); return true; });
         var push = Task.Run(async () =>
         {

@@ -16,8 +16,7 @@ public class MatchTests
 
     static string Run(GameServer server, params string[] commands)
     {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100071\",\"Tokenguest\":\"seedtoken100071\"}");
+        string profile = Host.SeededProfile(100071);
         return Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4", "call " + Panel + "/MainMenu onClickStartContent", "wait 2" }.Concat(commands).ToArray());
     }
 
@@ -34,8 +33,6 @@ public class MatchTests
         var block = lines.Skip(at).TakeWhile((l, i) => i == 0 || l.Length - l.TrimStart().Length > indent);
         return string.Join("\n", block);
     }
-
-    static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
 
     [Fact]
     public void TheModesAreTheServersAndAModeAboveThePlayersRankStaysLocked()
@@ -96,7 +93,7 @@ public class MatchTests
     [Fact]
     public void TheLoadoutCarriesBuysAndPutsBackPropsIsSavedAndTheBattleCarriesIt()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         string output = Run(server, Choose("mode3").Concat(new[]
         {
             "wait 2", "show " + Ready + "/content",
@@ -132,7 +129,7 @@ public class MatchTests
     [Fact]
     public void ALoadoutTakesNoPropWithoutAFreeSlotAndNoPropThePlayerCannotPayFor()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         string output = Run(server, Choose("mode3").Concat(new[]
         {
             "wait 2",

@@ -11,24 +11,18 @@ public class ReconnectTests
 {
     const string Panel = "UI Root/Camera/Panel";
 
-    static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
-
     // Seeded player 100001 enters a classic match (as in BattleTests), sends a sheep down lane 1 and, once the card's
     // cool-down is over, one down lane 2: the connection drops as that request comes in; the "reconnect?" popup's
     // 重连 button (onClickCancelBtn) connects again.
     static string DropAndReconnect(GameServer server, params string[] commands)
     {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
-        return Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4", "call " + Panel + "/MainMenu onClickStartContent", "wait 2",
-            "call " + Panel + "/ModelChoose/content/modes/mode1 onClick", "wait 1", "call " + Panel + "/ModelGuide onClickConfirm", "wait 14",
-            "click left_team/list1", "wait 8", "click left_team/list2", "wait 2", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickCancelBtn", "wait 3" }.Concat(commands).ToArray());
+        return Host.Match(server, 100001, "mode1", new[] { "click left_team/list1", "wait 8", "click left_team/list2", "wait 2", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickCancelBtn", "wait 3" }.Concat(commands).ToArray());
     }
 
     [Fact]
     public void AfterADropTheGameLogsInAgainSitsDownAtItsTableAndFetchesTheFramesItMissed()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         server.Drop(100001, "SetDownSheepReq", 2);
         string output = DropAndReconnect(server, "wait 2", "show left_team", "show gameManager/TitleObj");
         Assert.Contains("lbl_content {UILabel} text=\"网络连接已断开，是否重连？\"", output);
@@ -47,7 +41,7 @@ public class ReconnectTests
     [Fact]
     public void WhenTheTableIsGoneTheGameSaysSoAndGoesBackToTheHall()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         server.Drop(100001, "SetDownSheepReq", 2, keepTable: false);
         string output = DropAndReconnect(server, "show " + Panel + "/LevelUI/PopupTip", "call " + Panel + "/LevelUI/PopupTip onClickConfirmBtn", "wait 3");
         // logged in again, entering the table it had is refused (12006): the tip, and its button leaves the level

@@ -12,8 +12,7 @@ public class ReplayTests
     [Fact]
     public void ASavedMatchPlaysFromTheBattleReportsPausesGoesFasterPlaysAgainAndExitsToTheReports()
     {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100065\",\"Tokenguest\":\"seedtoken100065\"}");
+        string profile = Host.SeededProfile(100065);
         string output = Host.Run(profile, "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4",
             "call " + Panel + "/Title onClickHeadBtn", "wait 1", "click " + Panel + "/UserInfo/content/tabs/video", "wait 3",
             "click " + Videos + "/Scroll View/Grid/item(Clone)/watch", "wait 3", "show gameManager/TitleObj",

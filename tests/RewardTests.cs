@@ -12,19 +12,12 @@ public class RewardTests
     const string Chests = "UI Root/Camera/Panel/Chest/content/ScrollView/Grid";
     const string Title = "UI Root/Camera/Panel/Title";
 
-    static string Profile(long userId)
-    {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"" + userId + "\",\"Tokenguest\":\"seedtoken" + userId + "\"}");
-        return profile;
-    }
-
     static PlayerInfo Player(long userId) { return Host.Server.Seed.Players.Single(p => p.userId == userId); }
 
     [Fact]
     public void WeeklySignInShowsTheOpenDayTakesItOnceAndMarksItTaken()
     {
-        string output = Host.Run(Profile(100051), "wait 8", Login, "wait 4", "call UI Root/Camera/Panel/Title onClickWeekly", "wait 2",
+        string output = Host.Run(Host.SeededProfile(100051), "wait 8", Login, "wait 4", "call UI Root/Camera/Panel/Title onClickWeekly", "wait 2",
             "show " + Weekly + "/content/day1",
             "call " + Weekly + "/content/day1 OnClickBtn", "wait 2", "call " + Weekly + "/content/day1 OnClickBtn", "wait 2",
             "show " + Weekly + "/content/day1", "show UI Root/Camera/Panel/getAwardsTip");
@@ -41,7 +34,7 @@ public class RewardTests
     [Fact]
     public void ChestsAreListedOpenedBoughtAndDetailedAndTheDailyChestOpensOnceADay()
     {
-        string profile = Profile(100052);
+        string profile = Host.SeededProfile(100052);
         string output = Host.Run(profile, "wait 8", Login, "wait 4", "call UI Root/Camera/Panel/MainMenu onClickChest", "wait 2",
             "show " + Chests,
             "call " + Chests + "/item onClickBtn", "wait 3", "show UI Root/Camera/Panel/getAwardsTip", "show " + Chests + "/item/info",
@@ -93,7 +86,7 @@ public class RewardTests
         const string Five = "UI Root/Camera/Panel/FiveDayReward";
         using (var server = GameServerStandIn.GameServer.Start(data, keepAliveSeconds: 0))
         {
-            string output = Host.Run(server, Profile(100053), "wait 8", Login, "wait 4", "show " + Title,
+            string output = Host.Run(server, Host.SeededProfile(100053), "wait 8", Login, "wait 4", "show " + Title,
                 "call " + Title + " onClickFiveDay", "wait 2", "show " + Five,
                 "call " + Five + " ClickGet", "wait 2", "show " + Five + "/content/day1", "show UI Root/Camera/Panel/getAwardsTip",
                 "call " + Five + " ClickGet", "wait 2");
@@ -107,7 +100,7 @@ public class RewardTests
         }
 
         // registered long ago (the seed's 100053): not offered
-        string old = Host.Run(Profile(100053), "wait 8", Login, "wait 4", "show " + Title);
+        string old = Host.Run(Host.SeededProfile(100053), "wait 8", Login, "wait 4", "show " + Title);
         Assert.DoesNotContain("fiveDayEnter", old);
     }
 
@@ -115,7 +108,7 @@ public class RewardTests
     public void MissionsAreListedByTabWithTheServersProgressAndAFinishedOnesRewardIsTakenOnce()
     {
         const string Grid = "UI Root/Camera/Panel/Mission/content/ScrollView/Grid";
-        string output = Host.Run(Profile(100054), "wait 8", Login, "wait 4", "call " + Title + " onClickMission", "wait 2",
+        string output = Host.Run(Host.SeededProfile(100054), "wait 8", Login, "wait 4", "call " + Title + " onClickMission", "wait 2",
             "show " + Grid,
             "call " + Grid + "/missionItem(Clone) onClickGet", "wait 2", "show UI Root/Camera/Panel/getAwardsTip", "show " + Grid,
             "call " + Grid + "/missionItem(Clone) onClickGet", "wait 2",
@@ -139,7 +132,7 @@ public class RewardTests
     {
         // its own server stand-in: the rewards left and the gold stay in this world
         using var server = GameServerStandIn.GameServer.Start(Host.Server.DataDir, keepAliveSeconds: 0);
-        string output = Host.Run(server, Profile(100054), "wait 8", Login, "wait 4", "show " + Title + "/adsButton",
+        string output = Host.Run(server, Host.SeededProfile(100054), "wait 8", Login, "wait 4", "show " + Title + "/adsButton",
             "call " + Title + " OnClickAds", "wait 2", "show UI Root/Camera/Panel/Ads",
             "call UI Root/Camera/Panel/Ads OnClickWatchVideo", "wait 2", "show " + Title + "/Content/fortune/gold", "show UI Root/Camera/Panel/getAwardsTip");
 
@@ -160,7 +153,7 @@ public class RewardTests
     {
         const string Share = "UI Root/Camera/Panel/Share";
         long grass = Player(100051).diamond;
-        string output = Host.Run(Profile(100051), "wait 8", Login, "wait 4", "call " + Title + " onClickShare", "wait 2", "show " + Share,
+        string output = Host.Run(Host.SeededProfile(100051), "wait 8", Login, "wait 4", "call " + Title + " onClickShare", "wait 2", "show " + Share,
             "call " + Share + " clickShareButton", "wait 2", "call " + Share + " ClickTake", "wait 2",
             "show " + Share, "show UI Root/Camera/Panel/getAwardsTip");
 

@@ -10,17 +10,10 @@ public class SeasonTests
     const string Login = "UI Root/Camera/Panel/Login";
     const string GrassUp = "UI Root/Camera/Panel/GrassUp";
 
-    static string LoggedIn(string userId)
-    {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"" + userId + "\",\"Tokenguest\":\"seedtoken" + userId + "\"}");
-        return profile;
-    }
-
     [Fact]
     public void GrassWarehouseShowsItsLevelUpgradesForGoldWithATimerAndAQuickUpgradeForDiamondsFinishesIt()
     {
-        string output = Host.Run(LoggedIn("100061"), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
+        string output = Host.Run(Host.SeededProfile(100061), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
             "show UI Root/Camera/Panel/MainMenu/content/Grid/menu_home",
             "call UI Root/Camera/Panel/MainMenu OnClickGrassUp", "wait 2", "show " + GrassUp,
             "call " + GrassUp + " OnClickGrassUpBtn", "wait 2", "show " + GrassUp,
@@ -41,7 +34,7 @@ public class SeasonTests
     [Fact]
     public void ChallengeCardShowsTheRulesTheFewestAndMostRewardsAndTheSignInFee()
     {
-        string output = Host.Run(LoggedIn("100062"), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
+        string output = Host.Run(Host.SeededProfile(100062), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
             "call UI Root/Camera/Panel/MainMenu onClickChallenge", "wait 2", "show UI Root/Camera/Panel/Challenge/content/free");
 
         Assert.Contains("rule2 {UILabel} text=\"失败3场或胜利12场后结束，可领取奖励\"", output);
@@ -54,7 +47,7 @@ public class SeasonTests
     public void RankCardShowsTheLevelAndScoreFromTheSeasonInfoAndTheRewardAndRulePagesFromTheConfig()
     {
         const string Rank = "UI Root/Camera/Panel/RankInfo";
-        string output = Host.Run(LoggedIn("100001"), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
+        string output = Host.Run(Host.SeededProfile(100001), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
             "call UI Root/Camera/Panel/MainMenu onClickStartContent", "wait 2", "call UI Root/Camera/Panel/ModelChoose onClickRankInfo", "wait 2", "show " + Rank,
             "call " + Rank + " onClickSeasonReward", "wait 2", "show UI Root/Camera/Panel/SeasonReward", "call UI Root/Camera/Panel/SeasonReward onClickBtn_Exit", "wait 1",
             "call " + Rank + " onClickSeasonRule", "wait 2", "show UI Root/Camera/Panel/SeasonRule", "call UI Root/Camera/Panel/SeasonRule onClickBtn_Exit", "wait 1",
@@ -89,7 +82,7 @@ public class SeasonTests
     [Fact]
     public void TheNewSeasonAndRankLevelChangePushesShowTheirPopupsOnce()
     {
-        string profile = LoggedIn("100063");   // the stand-in holds a new season (last season 1200) and a rank change 480 -> 520 for him
+        string profile = Host.SeededProfile(100063);   // the stand-in holds a new season (last season 1200) and a rank change 480 -> 520 for him
         string output = Host.Run(profile, "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 6",
             "show UI Root/Camera/Panel/SeasonChange", "show UI Root/Camera/Panel/RankLevelChange");
         string prefs = File.ReadAllText(Path.Combine(profile, "PlayerPrefs.json"));
@@ -122,7 +115,7 @@ public class SeasonTests
     public void ChallengeRewardsAreTakenThenSigningUpTakesTheFeeAndJoiningGoesToMatching()
     {
         const string Challenge = "UI Root/Camera/Panel/Challenge/content/";
-        string output = Host.Run(LoggedIn("100067"), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",   // a finished run: 3 wins, 3 losses
+        string output = Host.Run(Host.SeededProfile(100067), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",   // a finished run: 3 wins, 3 losses
             "call UI Root/Camera/Panel/MainMenu onClickChallenge", "wait 2", "show " + Challenge + "take",
             "click " + Challenge + "take/btn_take", "wait 2", "show UI Root/Camera/Panel/getAwardsTip/grid", "show " + Challenge + "free/btn_join",
             "click " + Challenge + "free/btn_join", "wait 2", "show " + Challenge + "join/btn_join", "show UI Root/Camera/Panel/Title/Content/fortune/gold",
@@ -142,7 +135,7 @@ public class SeasonTests
     public void UserInfoTabsListTheLastMatchesAndTheSavedVideosWithTeamsScoresAndResults()
     {
         const string UserInfo = "UI Root/Camera/Panel/UserInfo/content/";
-        string output = Host.Run(LoggedIn("100065"), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
+        string output = Host.Run(Host.SeededProfile(100065), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
             "call UI Root/Camera/Panel/Title onClickHeadBtn", "wait 1",
             "click " + UserInfo + "tabs/report", "wait 3", "show " + UserInfo + "report",
             "click " + UserInfo + "tabs/video", "wait 3", "show " + UserInfo + "video");

@@ -22,12 +22,9 @@ public class ShopTests
 
     static string Run(GameServer server, params string[] commands)
     {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
+        string profile = Host.SeededProfile(100001);
         return Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4" }.Concat(commands).ToArray());
     }
-
-    static GameServer Server() { return GameServer.Start(Path.Combine(AppContext.BaseDirectory, "data"), keepAliveSeconds: 0); }
 
     static PlayerInfo Player(GameServer server) { return server.Seed.Players.Single(p => p.userId == 100001); }
 
@@ -42,7 +39,7 @@ public class ShopTests
     [Fact]
     public async Task TheIapShopListsGrassAndGoldAGrassPackOnlyMakesAnOrderAndAPaymentResultGrantsGrass()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         // only the test's own call hands the game a payment result: 60 grass paid for
         var paid = PushLater(server, 24, () =>
         {
@@ -82,7 +79,7 @@ public class ShopTests
     [Fact]
     public async Task TheBagHoldsTheServersPropsAndFollowsThePropChangePushes()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         var pushes = PushLater(server, 22, () =>
         {
             // a change elsewhere (bdcType 1): the server's bag gains 6902, the game asks for the bag again
@@ -105,7 +102,7 @@ public class ShopTests
     [Fact]
     public void ThePropShopListsPricesAndLocksBuyingAndUnlockingChangeTheCounts()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         server.Seed.Change(Player(server), p => p.diamond = 20);
         const string Grid = PropBuy + "/content/Scroll View/grid";
         string output = Run(server, "call " + Panel + "/MainMenu onClickPropBuy", "wait 2", "show " + PropBuy + "/content",
@@ -131,7 +128,7 @@ public class ShopTests
     [Fact]
     public void TheFashionShopListsTheSkinsRefusesWhatThePlayerCannotPayBuysOnePutsItOnAndTakesItOff()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         const string Row = Fashion + "/wrap/row0";
         string output = Run(server, "call " + Panel + "/MainMenu onClickShop", "wait 2", "show " + Fashion,
             "call " + Fashion + " onClickTab_Hav", "wait 1", "show " + Fashion + "/content",
@@ -165,11 +162,10 @@ public class ShopTests
     [Fact]
     public void APhraseIsBoughtEquippedAndUnequippedAndTheLoadoutIsKeptInPlayerPrefs()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         const string Buy = Phrase + "/content/container_buy/Scroll View/Grid";
         const string Hav = Phrase + "/content/container_hav";
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
+        string profile = Host.SeededProfile(100001);
         string output = Host.Run(server, profile, "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4",
             "call " + Panel + "/MainMenu onClickPhrase", "wait 2", "show " + Buy,
             "call " + Buy + "/item1 onClickBtnBuy", "wait 2", "show " + Panel + "/PopupTip", "call " + Panel + "/PopupTip onClickCloseBtn", "wait 1",
@@ -204,7 +200,7 @@ public class ShopTests
     [Fact]
     public async Task AnExpiredPropLandsInTheRenewListRenewingBuysItAgainAndRemovingDropsIt()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         const string Grid = Panel + "/Renew/content/Scroll View/grid/row0";
         long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
         // kept renews: 5101 expired a day ago, 1202 four days ago (past the three days a renew is offered)

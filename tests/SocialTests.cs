@@ -26,8 +26,7 @@ public class SocialTests
 
     static string Run(GameServer server, params string[] commands)
     {
-        string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\"}");
+        string profile = Host.SeededProfile(100001);
         return Host.Run(server, profile, new[] { "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4" }.Concat(commands).ToArray());
     }
 
@@ -38,7 +37,7 @@ public class SocialTests
     [Fact]
     public void TheSocialViewListsFollowsAndFansAndAPlayerIsFollowedAndUnfollowedFromHisInfo()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         string output = Run(server, "call " + Panel + "/MainMenu onClickSocial", "wait 2", "show " + Friends,
             "call " + Friends + " onClickBtn_fans", "wait 1", "show " + Items,
             "call " + Items + "/item1 onClickBtn", "wait 1", "show " + Right,
@@ -69,7 +68,7 @@ public class SocialTests
     [Fact]
     public async Task FollowPushesLightTheRedPointAndUpdateTheFansAndTheFriendsInfo()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         var push = Task.Run(async () =>
         {
             await Task.Delay(TimeSpan.FromSeconds(20));
@@ -103,7 +102,7 @@ public class SocialTests
     [Fact]
     public void FindShowsRecommendedPlayersASearchByNameOrIdListsMatchesAndAnEmptySearchShowsTheHint()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         string output = Run(server, "call " + Panel + "/MainMenu onClickSocial", "wait 2", "call " + Social + " onClickBtn_FindFriend", "wait 2",
             "show " + Find,
             "type " + Find + "/seach_/input 山", "call " + Find + " onClickBtn_seach", "wait 1", "show " + Find,
@@ -155,7 +154,7 @@ public class SocialTests
     [Fact]
     public void TheRankListShowsSeasonAndTodayRanksOfFollowsAndFansAndAPlayerIsFollowedFromHisDetail()
     {
-        using var server = Server();
+        using var server = Host.NewServer();
         string output = Run(server, "call " + Panel + "/MainMenu onClickRank", "wait 2", "show " + Rank,
             "call " + Rank + " OnClickBtnToday", "wait 1", "show " + RankItems,
             "call " + Rank + " OnClickSwitch 0,0,0 1,0,0 0,0,0", "wait 1", "show " + RankItems,
