@@ -245,7 +245,6 @@ namespace Example
             return new Obj(VideoButtons + name, null, true, "UIButton")
                 .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find("UI Root/Camera/Panel/LevelUI/BattlefieldMenu").GetComponent<Sky.Privirex.BattlefieldMenuHandler>(), method) });
         }
-        /// <summary>A lane: `list` + lane id under its team; tapping it (its button's onClick, as wired in the editor) runs list.Click.</summary>
         /// <summary>The world scale of the battle field: NGUI's UIRoot scales its UI units by 2 / the screen's height
         /// (1080), and the sheep walk in world units (sheep.SheepFixedUpdate: speed * 0.3 / 140 a second).</summary>
         const float Ui = 2f / 1080;
