@@ -36,7 +36,7 @@ public class HallHeadTests
         Assert.Equal(700, Player(100031).gold);
         Assert.Equal(10, Player(100031).diamond);
         Assert.Equal(6902, Player(100031).headId);
-        Assert.Contains(((GetAllUserPropInfosResp)Host.Server.Seed.Reply(typeof(GetAllUserPropInfosResp))).userProps, p => p.id == 6902 && p.num > 0);
+        Assert.Contains(((GetAllUserPropInfosResp)Host.Server.Seed.Reply(typeof(GetAllUserPropInfosResp), 100031)).userProps, p => p.id == 6902 && p.num > 0);
     }
 
     [Fact]
@@ -49,7 +49,7 @@ public class HallHeadTests
         Assert.Equal(-1, Prefs(profile).GetProperty("SETTING_MUSIC_SWITCH").GetInt32());
         Assert.Equal(-1, Prefs(profile).GetProperty("SETTING_SOUND_SWITCH").GetInt32());
         Assert.Contains("设置成功", first);
-        Assert.Equal(3, ((GetMyGameSettingResp)Host.Server.Seed.Reply(typeof(GetMyGameSettingResp))).inviteSet);
+        Assert.Equal(3, ((GetMyGameSettingResp)Host.Server.Seed.Reply(typeof(GetMyGameSettingResp), 100032)).inviteSet);
 
         // restart: the policy comes back from the server, and the music switch turns on from the kept "off"
         string second = Host.Run(profile, "wait 8", Login, "wait 4", "call UI Root/Camera/Panel/MainMenu onClickSetting", "wait 2",

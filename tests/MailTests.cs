@@ -2,14 +2,13 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
-using System.Threading.Tasks;
 using com.melretra.yangyang.protobuf;
 using GameServerStandIn;
 using Xunit;
 
 // The mail jobs, run as a player runs them: seeded player 100001 logs in through the start command's host and types at
-// the mail view. Mails are one list on the server stand-in, so each test has its own stand-in (a fresh list from the
-// seed: 1 welcome gold, 2 a notice without attachment, 3 grass and gold, 4 expired).
+// the mail view. Each player has his own mails on the server stand-in (from the seed: 1 welcome gold, 2 a notice without
+// attachment, 3 grass and gold, 4 expired); a test that changes them has its own stand-in.
 public class MailTests
 {
     const string Panel = "UI Root/Camera/Panel";
@@ -30,7 +29,7 @@ public class MailTests
         return profile;
     }
 
-    static Email[] Mails(GameServer server) { return ((GetUserEmailResp)server.Seed.Reply(typeof(GetUserEmailResp))).email.ToArray(); }
+    static Email[] Mails(GameServer server, long userId = 100001) { return ((GetUserEmailResp)server.Seed.Reply(typeof(GetUserEmailResp), userId)).email.ToArray(); }
 
     static PlayerInfo Player(GameServer server) { return server.Seed.Players.Single(p => p.userId == 100001); }
 
@@ -82,6 +81,11 @@ public class MailTests
         Assert.Equal(108, Player(server).diamond);
         // auto-delete is on by default: the taken mail is gone from the server's list
         Assert.DoesNotContain(Mails(server), m => m.id == 3);
+        // another player of this world has his own mails: his is still there, its attachment to take
+        output = Host.Run(server, Host.SeededProfile(100002), "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4",
+            "call " + Panel + "/MainMenu onClickEmail", "wait 2", "show " + Grid + "/email_item (0)");
+        Assert.Matches("email_item \\(0\\) \\{EmailItem\\}\\s+state \\{UISprite\\} sprite=email_unread_bg\\s+(atlas \\{UIAtlas\\}\\s+)?isread\\s+isreceive\\s+content \\{UILabel\\} text=\"恭喜你获得赛季奖励。\"", output);
+        Assert.False(Mails(server, 100002).Single(m => m.id == 3).isReceive);
     }
 
     [Fact]
@@ -122,29 +126,20 @@ public class MailTests
     }
 
     [Fact]
-    public async Task AnEmptyMailboxShowsNoMailThenANewMailPushLightsTheRedPointAndRefreshesTheList()
+    public void ANewMailWaitingForAPlayerLightsTheRedPointAndIsInHisList()
     {
         using var server = Host.NewServer();
-        server.Seed.Change<GetUserEmailResp, bool>(m => { m.email.Clear(); return true; });
-        var push = Task.Run(async () =>
-        {
-            await Task.Delay(TimeSpan.FromSeconds(20));
-            server.Seed.Change<GetUserEmailResp, bool>(m =>
-            {
-                m.email.Add(new Email { id = 9, title = "新邮件", content = "你好", isRead = false, effectDate = 1767225600000, expireDate = 4102444800000 });
-                return true;
-            });
-            server.Push(new NotifyProtocol { protocolId = 221, result = 200, newEmailBDC = new NewEmailBDC { NewEmail = true } }, 100001);
-        });
-        string output = Run(server, Profile(), "call " + Panel + "/MainMenu onClickEmail", "wait 2", "show " + Email, "show " + RedPoint,
-            "wait 12", "show " + Email, "show " + RedPoint);
-        await push;
-        var before = output.Split("> wait 12\n")[0];
-        var after = output.Split("> wait 12\n")[1];
-        Assert.Contains("noemail", before);
-        Assert.DoesNotContain("email_item", before);
-        Assert.DoesNotContain("redpoint {UISprite}", before);
-        Assert.Contains("title {UILabel} text=\"新邮件\"", after);
-        Assert.Contains("redpoint {UISprite}", after);
+        // seeded player 100011: a new mail (the server's waiting push, 221) comes as he logs in; taken, his box is empty
+        string output = Run(server, Host.SeededProfile(100011), "show " + RedPoint, "call " + Panel + "/MainMenu onClickEmail", "wait 2", "show " + Email,
+            "call " + Grid + "/email_item (0) onClickOpen", "wait 2", "call " + Detail + " GetAward", "wait 2", "call " + Panel + "/getAwardsTip onClickExit", "wait 1",
+            "show " + Email);
+        var shows = output.Split("> show " + Email + "\n");
+        Assert.Contains("redpoint {UISprite}", shows[0]);
+        Assert.Matches("email_item \\(0\\) \\{EmailItem\\}\\s+state \\{UISprite\\} sprite=email_unread_bg\\s+(atlas \\{UIAtlas\\}\\s+)?isread\\s+isreceive\\s+content \\{UILabel\\} text=\"白云羊送你一些金币。\"", shows[1]);
+        Assert.DoesNotContain("email_item (1)", shows[1]);
+        Assert.DoesNotContain("noemail", shows[1]);
+        Assert.Contains("noemail", shows[2]);
+        Assert.DoesNotContain("email_item", shows[2]);
+        Assert.Equal(3200, server.Seed.Players.Single(p => p.userId == 100011).gold);
     }
 }

@@ -118,7 +118,7 @@ public class MatchTests
         Assert.Contains("lbl_num {UILabel} text=\"3\"", full);
         Assert.Equal(800, server.Seed.Players.Single(p => p.userId == 100071).gold); // one 换牌 for 200 gold
         // the saved loadout: two 换牌 and one 加速, and the battle's prop bar shows them
-        Assert.Equal(new[] { (2001, 2), (2003, 1) }, server.Seed.Loadout().Select(p => (p.id, p.num)).ToArray());
+        Assert.Equal(new[] { (2001, 2), (2003, 1) }, server.Seed.Loadout(100071).Select(p => (p.id, p.num)).ToArray());
         Assert.Contains("EnterRoom RuntimeGameData.Room.roomType = 3", output); // prop mode's room 3
         Assert.Contains("num {UILabel} text=\"2\"", Block(output, "prop0 {UISprite, UIPlayTween}"));
         Assert.Contains("Img {UISprite} sprite=prop_2001", Block(output, "prop0 {UISprite, UIPlayTween}"));

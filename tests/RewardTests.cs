@@ -145,7 +145,7 @@ public class RewardTests
         Assert.Contains("lbl_num {UILabel} text=\"1100\"", output);
         Assert.Contains("get video rewards => 4", output);
         Assert.Equal(1100, server.Seed.Players.Single(p => p.userId == 100054).gold);
-        Assert.Equal(4, ((GetPlayerUntakeAdvertisementRewardCountResp)server.Seed.Reply(typeof(GetPlayerUntakeAdvertisementRewardCountResp))).advertisementCount);
+        Assert.Equal(4, ((GetPlayerUntakeAdvertisementRewardCountResp)server.Seed.Reply(typeof(GetPlayerUntakeAdvertisementRewardCountResp), 100054)).advertisementCount);
     }
 
     [Fact]

@@ -8,7 +8,7 @@ using GameServerStandIn;
 using Xunit;
 
 // The shop jobs (issue 7), run as a player runs them: seeded player 100001 logs in through the start command's host
-// and types at the shops. The bag is one copy on the server stand-in, so each test has its own stand-in.
+// and types at the shops. A test that changes a player's bag has its own stand-in.
 public class ShopTests
 {
     const string Panel = "UI Root/Camera/Panel";
@@ -198,7 +198,7 @@ public class ShopTests
     }
 
     [Fact]
-    public async Task AnExpiredPropLandsInTheRenewListRenewingBuysItAgainAndRemovingDropsIt()
+    public void AnExpiredPropLandsInTheRenewListRenewingBuysItAgainAndRemovingDropsItTheBagIsThePlayersOwn()
     {
         using var server = Host.NewServer();
         const string Grid = Panel + "/Renew/content/Scroll View/grid/row0";
@@ -207,15 +207,12 @@ public class ShopTests
         string renews = "{\\\"isNew\\\":false,\\\"renews\\\":{\\\"5101\\\":{\\\"propId\\\":5101,\\\"time\\\":" + (now - 86400000L)
             + "},\\\"1202\\\":{\\\"propId\\\":1202,\\\"time\\\":" + (now - 4 * 86400000L) + "}}}";
         string profile = Host.NewProfile();
-        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100001\",\"Tokenguest\":\"seedtoken100001\",\"100001#Renews\":\"" + renews + "\"}");
-        // the black sheep's scarf expires now (the server's expiry push)
-        var expired = PushLater(server, 18, () =>
-            server.Push(new NotifyProtocol { protocolId = 414, result = 200, propExpiredBDC = new PropExpiredBDC { propId = 5201 } }, 100001));
-        string output = Host.Run(server, profile, "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 10",
+        File.WriteAllText(Path.Combine(profile, "PlayerPrefs.json"), "{\"UserIDguest\":\"100011\",\"Tokenguest\":\"seedtoken100011\",\"100011#Renews\":\"" + renews + "\"}");
+        // seeded player 100011's black sheep's scarf runs out as he logs in (the server's waiting expiry push, 414)
+        string output = Host.Run(server, profile, "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4",
             "call " + Panel + "/Title onClickRenew", "wait 2", "show " + Grid,
             "call " + Grid + "/item0 onClickBtn", "wait 2", "show " + Grid,
             "call " + Grid + "/item0 onClickRemove", "wait 1", "show " + Grid);
-        await expired;
         var shows = output.Split("> show " + Grid + "\n");
         // listed: the new expiry first, then the one of yesterday; not the one past three days
         Assert.Matches("item0 \\{RenewItemMsg\\}(.|\\n)*text=\"蓝围巾\"(.|\\n)*item1 \\{RenewItemMsg\\}(.|\\n)*text=\"小红帽\"", shows[1]);
@@ -223,10 +220,14 @@ public class ShopTests
         // renewed: bought again (800 gold), off the list
         Assert.DoesNotContain("蓝围巾", shows[2]);
         Assert.Contains("text=\"小红帽\"", shows[2]);
-        Assert.Equal(5200 - 800, Player(server).gold);
-        Assert.Contains(((GetAllUserPropInfosResp)server.Seed.Reply(typeof(GetAllUserPropInfosResp))).userProps, p => p.id == 5201 && p.num > 0);
+        Assert.Equal(3000 - 800, server.Seed.Players.Single(p => p.userId == 100011).gold);
+        Assert.Contains(((GetAllUserPropInfosResp)server.Seed.Reply(typeof(GetAllUserPropInfosResp), 100011)).userProps, p => p.id == 5201 && p.num == 1); // gone as it ran out, then bought again
         // removed: the list is empty, and so is the kept one
         Assert.DoesNotContain("小红帽", shows[3]);
-        Assert.DoesNotContain("5101", JsonDocument.Parse(File.ReadAllText(Path.Combine(profile, "PlayerPrefs.json"))).RootElement.GetProperty("100001#Renews").GetString());
+        Assert.DoesNotContain("5101", JsonDocument.Parse(File.ReadAllText(Path.Combine(profile, "PlayerPrefs.json"))).RootElement.GetProperty("100011#Renews").GetString());
+        // another player of this world has his own bag: the scarf is not his, it is for sale
+        output = Run(server, "call " + Panel + "/MainMenu onClickShop", "wait 2", "show " + Fashion + "/wrap/row0/head2");
+        Assert.Contains("text=\"蓝围巾\"", output);
+        Assert.Contains("btn_buy", output);
     }
 }

@@ -36,13 +36,13 @@ namespace GameServerStandIn
                     // the rooms of the chosen mode
                     n.roomResp = seed.RoomsOf(r.modeId);
                     return true;
-                case PropBagReq _:
+                case PropBagReq _ when s.Player != null:
                     // the battle props of the kept bag, the unlocked ones (skillid) from the seed
-                    n.propBagResp = seed.PropBag();
+                    n.propBagResp = seed.PropBag(s.Player.userId);
                     return true;
-                case SavePropHoleReq sh:
+                case SavePropHoleReq sh when s.Player != null:
                     // the loadout: only open holes, no more of a prop than the bag holds
-                    if (!seed.SaveHoles(sh))
+                    if (!seed.SaveHoles(s.Player.userId, sh))
                     {
                         n.result = ErrorCodes_Fields.FAIL_PROP_COUNT_NOT_ENOUGH;
                         n.msg = "道具数量不足或战斗栏未开启";
@@ -86,7 +86,7 @@ namespace GameServerStandIn
                 Id = Interlocked.Increment(ref lastTableId),
                 RoomType = e.roomType,
                 Settings = settings,
-                Me = InGame(s.Player, seed.Loadout()),
+                Me = InGame(s.Player, seed.Loadout(s.Player.userId)),
             };
             lock (tables)
             {

@@ -16,7 +16,7 @@ namespace GameServerStandIn
                     if (n.createOrderResp == null) { n.result = ProtocolConsts_Fields.FAIL; n.msg = "没有这个商品"; }
                     return true;
                 case ChangeClothesReq c when s.Player != null:
-                    n.result = seed.ChangeClothes(c.clothesId, c.clothesState);
+                    n.result = seed.ChangeClothes(s.Player.userId, c.clothesId, c.clothesState);
                     if (n.result != ProtocolConsts_Fields.SUCCESS) { n.msg = c.clothesState == 1 ? "没有这件服饰" : "没有穿着这件服饰"; return true; }
                     n.changeClothesResp = new ChangeClothesResp { clothesState = c.clothesState };
                     return true;

@@ -111,7 +111,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>The reply to one request (null when it was sent already, ahead of the pushes it leads to).
-        /// Mails are one list for all players (taking an attachment adds its props to the player, refused when taken
+        /// Each player has his own mails (taking an attachment adds its props to the player, refused when taken
         /// already or expired); a changed name goes to the player and a PlayerInfoChangeBDC, a refused one
         /// gets its error code only; a bound third-party id is kept on the player (a third-party register finds it).</summary>
         internal NotifyProtocol Answer(Session s, ReqProtocol req)
@@ -179,7 +179,7 @@ namespace GameServerStandIn
                     return n;
                 case ChangeHeadReq h when s.Player != null:
                     // 1 puts the head on (it must be in the bag), 2 takes it off (back to the default head)
-                    if (h.headState == 1 && h.headId != seed.DefaultHeadId && !seed.Owns(h.headId))
+                    if (h.headState == 1 && h.headId != seed.DefaultHeadId && !seed.Owns(s.Player.userId, h.headId))
                     {
                         n.result = ProtocolConsts_Fields.FAIL;
                         n.msg = "没有这个头像";
@@ -189,8 +189,8 @@ namespace GameServerStandIn
                     PushPlayer(s.Player);
                     n.changeHeadResp = new ChangeHeadResp { headState = h.headState };
                     return n;
-                case ChangeMyGameSettingReq c:
-                    seed.Change<GetMyGameSettingResp, bool>(m => { if (c.chatSet != 0) m.chatSet = c.chatSet; if (c.inviteSet != 0) m.inviteSet = c.inviteSet; return true; });
+                case ChangeMyGameSettingReq c when s.Player != null:
+                    seed.Change<GetMyGameSettingResp, bool>(m => { if (c.chatSet != 0) m.chatSet = c.chatSet; if (c.inviteSet != 0) m.inviteSet = c.inviteSet; return true; }, s.Player.userId);
                     break;
                 case CheckBindPlayerReq cb:
                     n.checkBindPlayerResp = new CheckBindPlayerResp { binded = seed.IsBound(cb.thirdId) };
@@ -204,27 +204,27 @@ namespace GameServerStandIn
                     }
                     n.bindThirdIdResp = new BindThirdIdResp();
                     return n;
-                case ReadEmailReq r:
+                case ReadEmailReq r when s.Player != null:
                     // auto-delete removes a read mail only when it holds no attachment left to take
-                    seed.Change<GetUserEmailResp, bool>(m => Mail(m, r.emailId, r.isDelete && m.email.Exists(e => e.id == r.emailId && (e.prop.Count == 0 || e.isReceive)), e => e.isRead = true));
+                    seed.Change<GetUserEmailResp, bool>(m => Mail(m, r.emailId, r.isDelete && m.email.Exists(e => e.id == r.emailId && (e.prop.Count == 0 || e.isReceive)), e => e.isRead = true), s.Player.userId);
                     break;
                 case TakeEmailAttachmentReq t when s.Player != null:
-                    var taken = seed.Change<GetUserEmailResp, Email>(m => m.email.Find(e => e.id == t.emailId));
+                    var taken = seed.Change<GetUserEmailResp, Email>(m => m.email.Find(e => e.id == t.emailId), s.Player.userId);
                     if (taken == null || taken.isReceive || taken.expireDate < DateTimeOffset.UtcNow.ToUnixTimeMilliseconds())
                     {
                         n.result = ProtocolConsts_Fields.FAIL;
                         n.msg = taken == null ? "没有这封邮件" : taken.isReceive ? "附件已领取" : "邮件已过期";
                         return n;
                     }
-                    seed.Change<GetUserEmailResp, bool>(m => Mail(m, t.emailId, t.isDelete, e => { e.isRead = true; e.isReceive = true; }));
+                    seed.Change<GetUserEmailResp, bool>(m => Mail(m, t.emailId, t.isDelete, e => { e.isRead = true; e.isReceive = true; }), s.Player.userId);
                     seed.Take(s.Player, taken.prop);
                     PushPlayer(s.Player);
                     n.takeEmailAttachmentResp = new TakeEmailAttachmentResp { rewards = new ExchangedProps() };
                     n.takeEmailAttachmentResp.rewards.oriProps.AddRange(taken.prop);
                     n.takeEmailAttachmentResp.rewards.finalProps.AddRange(taken.prop);
                     return n;
-                case RemoveEmailReq d:
-                    seed.Change<GetUserEmailResp, bool>(m => Mail(m, d.emailId, true, e => { }));
+                case RemoveEmailReq d when s.Player != null:
+                    seed.Change<GetUserEmailResp, bool>(m => Mail(m, d.emailId, true, e => { }), s.Player.userId);
                     break;
                 case OpenTreasureBoxReq o when s.Player != null:
                     var loot = seed.OpenChest(s.Player, o.treasureTypeId);
@@ -262,7 +262,7 @@ namespace GameServerStandIn
                         if (info == null || m.tookDays.Contains(freshDay)) return null;
                         m.tookDays.Add(freshDay);
                         return info;
-                    });
+                    }, s.Player.userId);
                     if (fresh == null)
                     {
                         n.result = ProtocolConsts_Fields.FAIL;
@@ -290,7 +290,7 @@ namespace GameServerStandIn
                     return n;
                 case AskAdvertisementCodeReq _ when s.Player != null:
                     // a code for one rewarded ad while rewards are left (22002 when none is)
-                    if (((GetPlayerUntakeAdvertisementRewardCountResp)seed.Reply(typeof(GetPlayerUntakeAdvertisementRewardCountResp))).advertisementCount <= 0)
+                    if (((GetPlayerUntakeAdvertisementRewardCountResp)seed.Reply(typeof(GetPlayerUntakeAdvertisementRewardCountResp), s.Player.userId)).advertisementCount <= 0)
                     {
                         n.result = 22002;
                         n.msg = "今日观看次数已用完";
@@ -308,7 +308,7 @@ namespace GameServerStandIn
                         return n;
                     }
                     s.AdCode = null;
-                    seed.Change<GetPlayerUntakeAdvertisementRewardCountResp, bool>(m => { m.advertisementCount--; return true; });
+                    seed.Change<GetPlayerUntakeAdvertisementRewardCountResp, bool>(m => { m.advertisementCount--; return true; }, s.Player.userId);
                     var adRewards = (CheckAdvertisementCodeResp)seed.Reply(typeof(CheckAdvertisementCodeResp));
                     seed.Grant(s.Player, adRewards.rewards);
                     PushPlayer(s.Player);
@@ -316,7 +316,7 @@ namespace GameServerStandIn
                     return n;
                 case RecordShareReq _ when s.Player != null:
                     // a share today: one more share reward to take
-                    seed.Change<GetShareRewardInfoResp, bool>(m => { m.todayTotal++; m.todayRemain++; return true; });
+                    seed.Change<GetShareRewardInfoResp, bool>(m => { m.todayTotal++; m.todayRemain++; return true; }, s.Player.userId);
                     break;
                 case TakeShareRewardReq _ when s.Player != null:
                     // yesterday's rewards left first, else today's: one grass a share
@@ -327,7 +327,7 @@ namespace GameServerStandIn
                         else { take = m.todayRemain; m.todayRemain = 0; }
                         m.totalTaken += take;
                         return take;
-                    });
+                    }, s.Player.userId);
                     if (shareTaken == 0)
                     {
                         n.result = ProtocolConsts_Fields.FAIL;
@@ -347,7 +347,7 @@ namespace GameServerStandIn
                         m.tookDays.Add(w.takeDay);
                         if (w.takeDay < 100) m.isTook = true;
                         return info;
-                    });
+                    }, s.Player.userId);
                     if (weekly == null)
                     {
                         n.result = ProtocolConsts_Fields.FAIL;
@@ -392,15 +392,15 @@ namespace GameServerStandIn
                     PushPlayer(s.Player);
                     n.takeChallengeRewardsResp = new TakeChallengeRewardsResp { rewards = rewards };
                     return n;
-                case GetUserUnreadEmailCountReq _:
+                case GetUserUnreadEmailCountReq _ when s.Player != null:
                     n.getUserUnreadEmailCountResp = new GetUserUnreadEmailCountResp
                     {
-                        emailCount = seed.Change<GetUserEmailResp, int>(m => m.email.Count(e => !e.isRead)),
+                        emailCount = seed.Change<GetUserEmailResp, int>(m => m.email.Count(e => !e.isRead), s.Player.userId),
                     };
                     return n;
             }
             if (replyProp != null)
-                replyProp.SetValue(n, seed.Reply(replyProp.PropertyType));
+                replyProp.SetValue(n, seed.Reply(replyProp.PropertyType, s.Player?.userId ?? 0));
             return n;
         }
 

@@ -221,26 +221,35 @@ namespace GameServerStandIn
 
         public List<PlayerInfo> Players { get { lock (gate) return new List<PlayerInfo>(players); } }
 
-        /// <summary>The reply of this type: the one a request left (if any), else a fresh copy from the seed,
-        /// else an empty message.</summary>
-        public object Reply(Type type)
+        /// <summary>The replies each player keeps his own copy of (the bag, the prop slots, the mails, the rewards, the
+        /// chat/invite settings): kept as "&lt;userId&gt;/&lt;type&gt;", from the seed's reply of that key or else its reply of the type.</summary>
+        static readonly HashSet<string> PlayerReplies = new HashSet<string> { nameof(GetAllUserPropInfosResp), nameof(PropHoleResp),
+            nameof(GetUserEmailResp), nameof(GetUserTreasureInfoResp), nameof(GetWeeklySignInfoResp), nameof(GetFreshManSignInfoResp),
+            nameof(GetPlayerUntakeAdvertisementRewardCountResp), nameof(GetShareRewardInfoResp), nameof(GetMyGameSettingResp) };
+
+        static string Key(Type type, long userId) { return userId != 0 && PlayerReplies.Contains(type.Name) ? userId + "/" + type.Name : type.Name; }
+
+        /// <summary>The reply of this type (the player's own for a reply kept per player): the one a request left (if any),
+        /// else a fresh copy from the seed, else an empty message.</summary>
+        public object Reply(Type type, long userId = 0)
         {
             lock (gate)
             {
-                if (changed.TryGetValue(type.Name, out var kept)) return kept;
-                if (replies.TryGetValue(type.Name, out var el)) return el.Deserialize(type, Json);
+                string key = Key(type, userId);
+                if (changed.TryGetValue(key, out var kept)) return kept;
+                if (replies.TryGetValue(key, out var el) || replies.TryGetValue(type.Name, out el)) return el.Deserialize(type, Json);
                 return Activator.CreateInstance(type);
             }
         }
 
-        /// <summary>Changes the kept reply of type T (taken from the seed the first time) so that the next
-        /// request of its kind shows the change; returns what <paramref name="change"/> returns.</summary>
-        public R Change<T, R>(Func<T, R> change) where T : class
+        /// <summary>Changes the kept reply of type T (taken from the seed the first time; the player's own for a reply kept
+        /// per player) so that the next request of its kind shows the change; returns what <paramref name="change"/> returns.</summary>
+        public R Change<T, R>(Func<T, R> change, long userId = 0) where T : class
         {
             lock (gate)
             {
-                var current = (T)Reply(typeof(T));
-                changed[typeof(T).Name] = current;
+                var current = (T)Reply(typeof(T), userId);
+                changed[Key(typeof(T), userId)] = current;
                 var r = change(current);
                 Save();
                 return r;
@@ -250,10 +259,17 @@ namespace GameServerStandIn
         /// <summary>The head a player wears when none is put on (the template's).</summary>
         public int DefaultHeadId { get { return playerTemplate.GetProperty("headId").GetInt32(); } }
 
+        /// <summary>The player's kept bag (GetAllUserPropInfosResp), to be changed (under the lock).</summary>
+        GetAllUserPropInfosResp Bag(long userId)
+        {
+            var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp), userId);
+            changed[Key(typeof(GetAllUserPropInfosResp), userId)] = bag;
+            return bag;
+        }
+
         /// <summary>Buys mall items for a player: the prices are taken from the player's gold (1001) or
-        /// diamond (1002), the props are added to the kept bag (GetAllUserPropInfosResp, one bag for all
-        /// players, as the mails). Returns the result code (200, 11014 not enough gold, 11015 not enough
-        /// grass, 500 no such item) and the props bought.</summary>
+        /// diamond (1002), the props are added to the player's kept bag (GetAllUserPropInfosResp). Returns the result
+        /// code (200, 11014 not enough gold, 11015 not enough grass, 500 no such item) and the props bought.</summary>
         public int Buy(PlayerInfo player, List<int> mallIds, List<Prop> bought)
         {
             lock (gate)
@@ -276,8 +292,7 @@ namespace GameServerStandIn
                 if (grass > player.diamond) return 11015;
                 player.gold -= gold;
                 player.diamond -= grass;
-                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
-                changed[typeof(GetAllUserPropInfosResp).Name] = bag;
+                var bag = Bag(player.userId);
                 foreach (var item in items)
                 {
                     // gold (1001) and grass (1002) bought go to the player
@@ -299,8 +314,7 @@ namespace GameServerStandIn
         {
             lock (gate)
             {
-                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
-                changed[typeof(GetAllUserPropInfosResp).Name] = bag;
+                var bag = Bag(player.userId);
                 foreach (var r in rewards)
                 {
                     if (r.id == 1 || r.id == 1001) player.gold += r.num;
@@ -329,10 +343,8 @@ namespace GameServerStandIn
         {
             lock (gate)
             {
-                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
-                var chest = bag.userProps.Find(p => p.id == chestId && p.num > 0);
+                var chest = Bag(player.userId).userProps.Find(p => p.id == chestId && p.num > 0);
                 if (chest == null) return null;
-                changed[typeof(GetAllUserPropInfosResp).Name] = bag;
                 chest.num--;
                 var loot = (OpenTreasureBoxResp)Reply(typeof(OpenTreasureBoxResp));
                 loot.treasureTypeId = chestId;
@@ -343,7 +355,7 @@ namespace GameServerStandIn
                     t.treasureExp += loot.addExp;
                     if (t.nextLevelExp > 0 && t.treasureExp >= t.nextLevelExp) { t.treasureExp -= t.nextLevelExp; t.treasureLevel++; }
                     return true;
-                });
+                }, player.userId);
                 Grant(player, loot.lootRewards.finalProps);
                 return loot;
             }
@@ -475,8 +487,7 @@ namespace GameServerStandIn
                     else if (r.id == 1002) player.diamond += r.num;
                     else
                     {
-                        var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
-                        changed[typeof(GetAllUserPropInfosResp).Name] = bag;
+                        var bag = Bag(player.userId);
                         var prop = bag.userProps.Find(p => p.id == r.id);
                         if (prop == null) bag.userProps.Add(prop = new Prop { id = r.id });
                         prop.num += r.num;
@@ -495,8 +506,7 @@ namespace GameServerStandIn
         {
             lock (gate)
             {
-                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
-                changed[typeof(GetAllUserPropInfosResp).Name] = bag;
+                var bag = Bag(player.userId);
                 foreach (var p in props)
                 {
                     if (p.id == 1 || p.id == 1001) { player.gold += p.num; continue; }
@@ -509,10 +519,10 @@ namespace GameServerStandIn
             }
         }
 
-        /// <summary>Whether the kept bag holds this prop.</summary>
-        public bool Owns(int propId)
+        /// <summary>Whether the player's kept bag holds this prop.</summary>
+        public bool Owns(long userId, int propId)
         {
-            lock (gate) return ((GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp))).userProps.Exists(p => p.id == propId && p.num > 0);
+            lock (gate) return ((GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp), userId)).userProps.Exists(p => p.id == propId && p.num > 0);
         }
 
         /// <summary>Changes a player under the seed's lock.</summary>

@@ -53,14 +53,14 @@ namespace GameServerStandIn
         /// <summary>Seconds from sitting down to the opponent joining the table (match.seatSeconds).</summary>
         public double SeatSeconds { get { return match.GetProperty("seatSeconds").GetDouble(); } }
 
-        /// <summary>The props of the kept bag that go into the prop loadout (the battle props, match.battleProps),
+        /// <summary>The props of the player's kept bag that go into the prop loadout (the battle props, match.battleProps),
         /// with the unlocked skills of the PropBagResp reply.</summary>
-        public PropBagResp PropBag()
+        public PropBagResp PropBag(long userId)
         {
             lock (gate)
             {
                 var ids = match.GetProperty("battleProps").Deserialize<List<int>>(Json);
-                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
+                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp), userId);
                 var resp = (PropBagResp)Reply(typeof(PropBagResp));
                 var answer = new PropBagResp();
                 answer.skillid.AddRange(resp.skillid);
@@ -70,13 +70,13 @@ namespace GameServerStandIn
         }
 
         /// <summary>Saves the loadout (SavePropHoleReq): the open holes' props, each no more than the bag holds
-        /// (the kept PropHoleResp); false when a hole is not open or a prop is not in the bag.</summary>
-        public bool SaveHoles(SavePropHoleReq req)
+        /// (the player's kept PropHoleResp); false when a hole is not open or a prop is not in the bag.</summary>
+        public bool SaveHoles(long userId, SavePropHoleReq req)
         {
             lock (gate)
             {
-                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp));
-                var holes = (PropHoleResp)Reply(typeof(PropHoleResp));
+                var bag = (GetAllUserPropInfosResp)Reply(typeof(GetAllUserPropInfosResp), userId);
+                var holes = (PropHoleResp)Reply(typeof(PropHoleResp), userId);
                 if (req.prop.Count > holes.num) return false;
                 foreach (var p in req.prop)
                     if (p.num > 0 && (bag.userProps.Find(b => b.id == p.id)?.num ?? 0) < p.num) return false;
@@ -85,14 +85,14 @@ namespace GameServerStandIn
                     h.prop.Clear();
                     h.prop.AddRange(req.prop.Select(p => new Prop { id = p.num > 0 ? p.id : -1, num = p.num > 0 ? p.num : 0 }));
                     return true;
-                });
+                }, userId);
             }
         }
 
         /// <summary>The props a player carries into a match: the saved loadout's filled holes.</summary>
-        public List<Prop> Loadout()
+        public List<Prop> Loadout(long userId)
         {
-            var holes = (PropHoleResp)Reply(typeof(PropHoleResp));
+            var holes = (PropHoleResp)Reply(typeof(PropHoleResp), userId);
             return holes.prop.Where(p => p.num > 0).Select(p => new Prop { id = p.id, num = p.num }).ToList();
         }
     }

@@ -32,14 +32,21 @@ namespace GameServerStandIn
                 challenges[r.GetProperty("userId").GetInt64()] = r.Deserialize<MyChallengeInfoResp>(Json);
         }
 
-        /// <summary>The pushes waiting for this player, each handed out once (kept in the state file).</summary>
+        /// <summary>The pushes waiting for this player, each handed out once (kept in the state file); a prop that ran
+        /// out (414) leaves his bag as its push goes.</summary>
         public List<NotifyProtocol> TakePushes(long userId)
         {
             lock (gate)
             {
                 var list = new List<NotifyProtocol>();
                 for (int i = 0; i < waitingPushes.Count; i++)
-                    if (waitingPushes[i].userId == userId && !pushesSent.Contains(i)) { list.Add(waitingPushes[i].push); pushesSent.Add(i); }
+                    if (waitingPushes[i].userId == userId && !pushesSent.Contains(i))
+                    {
+                        var push = waitingPushes[i].push;
+                        list.Add(push);
+                        pushesSent.Add(i);
+                        if (push.propExpiredBDC != null) Bag(userId).userProps.RemoveAll(p => p.id == push.propExpiredBDC.propId);
+                    }
                 if (list.Count > 0) Save();
                 return list;
             }

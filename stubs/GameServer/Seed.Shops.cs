@@ -73,13 +73,13 @@ namespace GameServerStandIn
         }
 
         /// <summary>Puts clothes on (state 1) or takes them off (2) in the kept GetMyUseingClothesResp: the seed's "clothes"
-        /// says which sheep (1..5) wears each; putting on needs them in the bag and replaces what that sheep wore.
+        /// says which sheep (1..5) wears each; putting on needs them in the player's bag and replaces what that sheep wore.
         /// Returns 200 or 500 (not clothes, not in the bag, or not worn).</summary>
-        public int ChangeClothes(int clothesId, int state)
+        public int ChangeClothes(long userId, int clothesId, int state)
         {
             lock (gate)
             {
-                if (!clothes.TryGetValue(clothesId, out int sheep) || (state == 1 && !Owns(clothesId)))
+                if (!clothes.TryGetValue(clothesId, out int sheep) || (state == 1 && !Owns(userId, clothesId)))
                     return com.melretra.server.yangyang.client.ProtocolConsts_Fields.FAIL;
                 return Change<GetMyUseingClothesResp, int>(m =>
                 {
