@@ -94,6 +94,7 @@ namespace GameServerStandIn
         private JsonElement playerTemplate;
         private readonly Dictionary<string, JsonElement> replies = new Dictionary<string, JsonElement>();
         private readonly Dictionary<string, object> changed = new Dictionary<string, object>();
+        private readonly Dictionary<string, JsonElement> keptReplies = new Dictionary<string, JsonElement>();
         private readonly List<PlayerInfo> players = new List<PlayerInfo>();
         private readonly Dictionary<string, long> thirdIds = new Dictionary<string, long>();
         private readonly List<MallItem> mall = new List<MallItem>();
@@ -201,7 +202,7 @@ namespace GameServerStandIn
                 if (state.guides != null) seed.guides = state.guides;
                 if (state.videos != null) foreach (var kv in state.videos) seed.videos[kv.Key] = kv.Value;
                 if (state.thirdIds != null) foreach (var kv in state.thirdIds) seed.thirdIds[kv.Key] = kv.Value;
-                if (state.replies != null) foreach (var kv in state.replies) seed.replies[kv.Key] = kv.Value.Clone();
+                if (state.replies != null) foreach (var kv in state.replies) seed.replies[kv.Key] = seed.keptReplies[kv.Key] = kv.Value.Clone();
             }
             return seed;
         }
@@ -210,7 +211,7 @@ namespace GameServerStandIn
         private void Save()
         {
             if (statePath == null) return;
-            var state = new State { players = players, thirdIds = thirdIds, wareHouses = wareHouses, challenges = challenges, replies = new Dictionary<string, JsonElement>() };
+            var state = new State { players = players, thirdIds = thirdIds, wareHouses = wareHouses, challenges = challenges, replies = new Dictionary<string, JsonElement>(keptReplies) };
             state.pushesSent = pushesSent;
             state.follows = follows;
             state.guides = guides;
