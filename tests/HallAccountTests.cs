@@ -24,19 +24,21 @@ public class HallAccountTests
     }
 
     [Fact]
-    public void TheServedNoticesShowByType_NormalAtLoginActivityInTheHall()
+    public void TheServedNoticesShowByType_NormalAtLoginActivityInTheHallClosedByItsExit()
     {
         var list = Announcements(Host.Server.DataDir);
         string normal = list.EnumerateArray().First(a => a.GetProperty("extInfo").GetString().Contains("\"noticeType\":0")).GetProperty("content").GetString();
         string output = Host.Run(SeededGuest(), "wait 8", "show " + Notice, "click " + Notice + "/btn", "wait 1",
-            "call " + Login + " onClickLoginLocalBtn", "wait 4", "show " + Notice);
+            "call " + Login + " onClickLoginLocalBtn", "wait 4", "show " + Notice, "click " + Notice + "/btn_exit", "wait 1", "show " + Notice);
 
         string atLogin = output.Substring(0, output.IndexOf("> click"));
         Assert.Contains("text {UILabel} text=\"" + normal + "\"", atLogin);
         Assert.Contains("noticeLbl {UILabel} text=\"公告\"", atLogin);
-        string inHall = output.Substring(output.LastIndexOf("> show"));
+        string inHall = output.Substring(output.LastIndexOf("> call"));
         Assert.Contains("noticeLbl {UILabel} text=\"活动\"", inHall);
         Assert.Contains("pic {UIButton, UISprite} sprite=notice_season", inHall);
+        // its exit button closes it
+        Assert.DoesNotContain("noticeTip {NoticeView", output.Substring(output.LastIndexOf("> show")));
     }
 
     [Fact]
