@@ -148,6 +148,8 @@ public class SeasonTests
         Assert.Contains("gamemode {UILabel} text=\"经典模式\"", reports[0]);
         Assert.Contains("rank {UILabel} text=\"+20\"", reports[0]);
         Assert.Contains("score {UILabel} text=\"300:120\"", reports[0]);             // he was team1
+        Assert.DoesNotContain("isko", reports[0]);                                    // no KO: no KO mark
+        Assert.DoesNotContain("isbko", reports[0]);
         Assert.Matches("my\\s+icon {UISprite} sprite=head_6901\\s+atlas {UIAtlas}\\s+name {UILabel} text=\"战报羊\"", reports[0]);
         // 100002, whom another test may have renamed on the shared server
         Assert.Matches("enemy\\s+icon {UISprite} sprite=head_6902\\s+atlas {UIAtlas}\\s+name {UILabel} text=\"" + Host.Server.Seed.Players.First(p => p.userId == 100002).nickName + "\"", reports[0]);
