@@ -54,6 +54,7 @@ public class ChatTests
         string output = Run(server, Profile(), "wait 6", "show " + Panel + "/MainMenu/Right",
             "call " + Panel + "/MainMenu onClickSocial", "wait 1", "show " + Social + "/content/tabs",
             "call " + Social + " onClickBtn_RecentChat", "wait 2", "show " + Social,
+            "call " + RecentChat + "/scroll/grid/item0 onClickBtn", "wait 1",
             "call " + Chat + " talkClick 好啊", "wait 2", "show " + Chat);
         await push;
         var steps = output.Split("\n> call ");
@@ -64,8 +65,8 @@ public class ChatTests
         Assert.Matches("name {UILabel} text=\"白云羊\"\\s+lbl_chatcontent {UILabel} text=\"一起玩吗？\"", steps[3]);
         Assert.Matches("oppchat\\s+lbl_text {UILabel, TextAdapter} text=\"一起玩吗？\"", steps[3]);
         Assert.Equal("none", Unread(steps[3]));
-        // the answer comes back from the server and joins the history, on the player's own side
-        Assert.Matches("oppchat\\s+lbl_text {UILabel, TextAdapter} text=\"一起玩吗？\"[\\s\\S]*Selfchat\\s+lbl_text {UILabel, TextAdapter} text=\"好啊\"", steps[4]);
+        // his conversation tapped again shows it anew; the answer comes back from the server and joins the history, on the player's own side
+        Assert.Matches("oppchat\\s+lbl_text {UILabel, TextAdapter} text=\"一起玩吗？\"[\\s\\S]*Selfchat\\s+lbl_text {UILabel, TextAdapter} text=\"好啊\"", steps[5]);
     }
 
     [Fact]
