@@ -89,13 +89,14 @@ public class ChatTests
     }
 
     [Fact]
-    public async Task TheWorldChatShowsTheAnnouncementThePushedWordsAndWhatThePlayerSends()
+    public async Task TheWorldChatShowsTheAnnouncementThePushedWordsAndWhatThePlayerSendsASecondLineWaitsForTheCoolDown()
     {
         using var server = Host.NewServer();
         var push = Say(server, 16, 4, 100002, "白云羊", "世界你好");
         string output = Run(server, Profile(), "wait 6", "show " + Panel + "/MainMenu",
             "call " + Panel + "/MainMenu onClickWorldChat", "wait 2", "show " + WorldChat,
-            "call " + WorldChat + " SendChat 大家好", "wait 2", "show " + WorldChat);
+            "call " + WorldChat + " SendChat 大家好", "wait 2", "show " + WorldChat,
+            "call " + WorldChat + " SendChat 再说一句", "show " + Panel + "/FlyLblNew(Clone)");
         await push;
         var steps = output.Split("\n> call ");
         // the remote config's switch is on: the main menu has the world chat button, with the last words said
@@ -105,6 +106,8 @@ public class ChatTests
         Assert.Matches("oppchat\\s+lbl_text {UILabel, TextAdapter} text=\"世界你好\"\\s+oppchatHead {UISprite} sprite=head_6902", steps[2]);
         // what the player sends comes back to all through the world channel, on the player's own side
         Assert.Matches("Selfchat\\s+lbl_text {UILabel, TextAdapter} text=\"大家好\"\\s+SelfchatHead {UISprite} sprite=head_6901", steps[3]);
+        // a second line inside the 10 s cool-down is not sent: the seconds left show
+        Assert.Matches("content1 {UILabel, TweenScale} text=\"\\d+秒后才能再次发言\"", steps[4]);
     }
 
     [Fact]
