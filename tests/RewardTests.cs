@@ -15,16 +15,24 @@ public class RewardTests
     static PlayerInfo Player(long userId) { return Host.Server.Seed.Players.Single(p => p.userId == userId); }
 
     [Fact]
-    public void WeeklySignInShowsTheOpenDayTakesItOnceAndMarksItTaken()
+    public void WeeklySignInShowsTheOpenDayRefusesAnotherTakesItOnceAndMarksItTaken()
     {
+        long grass = Player(100051).diamond;
         string output = Host.Run(Host.SeededProfile(100051), "wait 8", Login, "wait 4", "call UI Root/Camera/Panel/Title onClickWeekly", "wait 2",
             "show " + Weekly + "/content/day1",
+            "call " + Weekly + "/content/day3 OnClickBtn", "wait 2", "show " + Weekly + "/content/day3",
             "call " + Weekly + "/content/day1 OnClickBtn", "wait 2", "call " + Weekly + "/content/day1 OnClickBtn", "wait 2",
             "show " + Weekly + "/content/day1", "show UI Root/Camera/Panel/getAwardsTip");
 
         // day 1 is open (its particle box), its reward from the server's week
         Assert.Contains("particleBox", output);
         Assert.Contains("lbl_desc {UILabel} text=\"金币x100\"", output);
+        // day 3 is not today's: refused (on Sunday every day is open again, as 101..)
+        if (System.DateTime.Now.DayOfWeek != System.DayOfWeek.Sunday)
+        {
+            Assert.DoesNotMatch("day3 \\{WeeklySignedItem\\}\\s+lbl_desc \\{UILabel\\} text=\"嫩草x5\"\\s+isGet", output);
+            Assert.Equal(grass, Player(100051).diamond);
+        }
         // taken: the reward shown, the day marked, the gold added once (a taken day can't be taken again)
         Assert.Contains("num {UILabel} text=\"x100\"", output);
         Assert.Matches("day1 \\{WeeklySignedItem\\}\\s+lbl_desc \\{UILabel\\} text=\"金币x100\"\\s+isGet", output);
@@ -128,23 +136,27 @@ public class RewardTests
     }
 
     [Fact]
-    public void ARewardedAdIsOfferedWhileRewardsAreLeftAsksACodeIsWatchedAndTheCodeIsRewarded()
+    public void ARewardedAdIsOfferedWhileRewardsAreLeftAsksACodeIsWatchedAndTheCodeIsRewardedByItsType()
     {
-        // its own server stand-in: the rewards left and the gold stay in this world
+        // its own server stand-in: the rewards left and the grass stay in this world
         using var server = GameServerStandIn.GameServer.Start(Host.Server.DataDir, keepAliveSeconds: 0);
+        const string Gold = "UI Root/Camera/Panel/Iap/content/Container/buyIap/ScrollView/wrap/item1";
         string output = Host.Run(server, Host.SeededProfile(100054), "wait 8", Login, "wait 4", "show " + Title + "/adsButton",
-            "call " + Title + " OnClickAds", "wait 2", "show UI Root/Camera/Panel/Ads",
-            "call UI Root/Camera/Panel/Ads OnClickWatchVideo", "wait 2", "show " + Title + "/Content/fortune/gold", "show UI Root/Camera/Panel/getAwardsTip");
+            "call " + Title + " OnClickAds", "wait 2", "show UI Root/Camera/Panel/Ads", "call UI Root/Camera/Panel/Ads onClickExit", "wait 1",
+            "call " + Title + " onClickGoldBtn", "wait 2", "call " + Gold + " onClickBtn", "wait 2", "show UI Root/Camera/Panel/PopupTip",
+            "call UI Root/Camera/Panel/PopupTip onClickCancelBtn", "wait 3", "show " + Title + "/Content/fortune/diamond", "show UI Root/Camera/Panel/getAwardsTip");
 
         // rewards left (GetPlayerUntakeAdvertisementRewardCountResp): the ad button is on
         Assert.Contains("adsButton {BoxCollider, UISprite} sprite=ads_able", output);
         Assert.Contains("Ads {AdsView, UIPanel}", output);
-        // a code asked (AskAdvertisementCodeReq), the video watched (the platform's stand-in), the code checked
-        // (CheckAdvertisementCodeReq): its reward shown and in the title, one reward fewer left
-        Assert.Contains("num {UILabel} text=\"x100\"", output);
-        Assert.Contains("lbl_num {UILabel} text=\"1100\"", output);
+        // 5500 gold for 50 grass with 10: short of grass, a video offered; a code asked for the grass type (1002), the video
+        // watched (the platform's stand-in), the code checked (CheckAdvertisementCodeReq): grass, shown and in the title
+        Assert.Contains("lbl_content {UILabel} text=\"嫩草不足，商城购买\n也可观看视频免费获取\"", output);
+        Assert.Matches("icon {UISprite} sprite=icon_grass[\\s\\S]*num {UILabel} text=\"x10\"", output);
+        Assert.Contains("lbl_num {UILabel} text=\"20\"", output);
         Assert.Contains("get video rewards => 4", output);
-        Assert.Equal(1100, server.Seed.Players.Single(p => p.userId == 100054).gold);
+        var player = server.Seed.Players.Single(p => p.userId == 100054);
+        Assert.Equal((20, 1000), (player.diamond, player.gold));
         Assert.Equal(4, ((GetPlayerUntakeAdvertisementRewardCountResp)server.Seed.Reply(typeof(GetPlayerUntakeAdvertisementRewardCountResp))).advertisementCount);
     }
 

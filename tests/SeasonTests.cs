@@ -44,7 +44,7 @@ public class SeasonTests
     }
 
     [Fact]
-    public void RankCardShowsTheLevelAndScoreFromTheSeasonInfoAndTheRewardAndRulePagesFromTheConfig()
+    public void RankCardShowsTheLevelAndScoreFromThePlayersOwnSeasonInfoAndTheRewardAndRulePagesFromTheConfig()
     {
         const string Rank = "UI Root/Camera/Panel/RankInfo";
         string output = Host.Run(Host.SeededProfile(100001), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
@@ -54,7 +54,7 @@ public class SeasonTests
             "call " + Rank + " onClickSeasonData", "wait 2", "show UI Root/Camera/Panel/SeasonData");
         string[] shows = output.Split("> show ").Skip(1).ToArray();
 
-        Assert.Matches("wins\\s+lbl_val {UILabel} text=\"9\"", shows[0]);       // GetMyMatchSeasonInfoResp: 9 of 14 won
+        Assert.Matches("wins\\s+lbl_val {UILabel} text=\"9\"", shows[0]);       // GetMyMatchSeasonInfoResp, his record: 9 of 14 won
         Assert.Contains("lbl_val {UILabel} text=\"64.29%\"", shows[0]);
         Assert.Contains("lbl_level {UILabel} text=\"等级:1\"", shows[0]);                   // exp 320: bronze 1, up to 500
         Assert.Contains("lbl_score {UILabel} text=\"320/500\"", shows[0]);
@@ -64,7 +64,13 @@ public class SeasonTests
         Assert.Contains("Label {UILabel} text=\"x300\"", shows[1]);
         Assert.Contains("rule0 {UILabel} text=\"每个自然月为一个赛季，月末赛季结束\"", shows[2]);
         Assert.Matches("rank\\s+lbl_val {UILabel} text=\"青铜\"\\s+level\\s+lbl_val {UILabel} text=\"1\"", shows[3]);
-        Assert.Contains("lbl_val {UILabel} text=\"1280\"", shows[3]);
+        Assert.Contains("lbl_val {UILabel} text=\"320\"", shows[3]);                     // his score: exp 320
+
+        // another player's season page: his own record, 12 of 20 won
+        string other = Host.Run(Host.SeededProfile(100091), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
+            "call UI Root/Camera/Panel/MainMenu onClickStartContent", "wait 2", "call UI Root/Camera/Panel/ModelChoose onClickRankInfo", "wait 2", "show " + Rank);
+        Assert.Matches("wins\\s+lbl_val {UILabel} text=\"12\"", other.Substring(other.LastIndexOf("> show")));
+        Assert.Contains("lbl_val {UILabel} text=\"60.00%\"", other.Substring(other.LastIndexOf("> show")));
     }
 
     [Fact]

@@ -22,6 +22,11 @@ namespace GameServerStandIn
                     n.getGameRoundRecordVideoListResp = new GetGameRoundRecordVideoListResp();
                     n.getGameRoundRecordVideoListResp.gameRoundRecord.AddRange(seed.GameRounds(s.Player, true));
                     return true;
+                case GetMyMatchSeasonInfoReq _ when s.Player != null:
+                    // the player's own season: his fights, wins and score (exp) from his record
+                    n.getMyMatchSeasonInfoResp = new GetMyMatchSeasonInfoResp { myMatchInfo = new PlayerMatchInfo
+                        { playerId = s.Player.userId, matchFightCount = s.Player.fightCount, matchWinFightCount = s.Player.winCount, matchFightScoreCount = s.Player.exp } };
+                    return true;
                 case SetSaveGameRecordVideoReq v when s.Player != null:
                     if (!seed.SaveVideo(s.Player, v.roomId, v.saveRecordVideo))
                     {

@@ -300,7 +300,7 @@ namespace GameServerStandIn
                     n.askAdvertisementCodeResp = new AskAdvertisementCodeResp { advertisementCode = s.AdCode };
                     return n;
                 case CheckAdvertisementCodeReq ck when s.Player != null:
-                    // the code asked for: the seed's rewards, one reward fewer left; any other code gets nothing
+                    // the code asked for: the seed's rewards of the type asked (1001 gold, 1002 grass), one reward fewer left; any other code gets nothing
                     if (string.IsNullOrEmpty(ck.advertisementCode) || ck.advertisementCode != s.AdCode)
                     {
                         n.result = ProtocolConsts_Fields.FAIL;
@@ -309,7 +309,8 @@ namespace GameServerStandIn
                     }
                     s.AdCode = null;
                     seed.Change<GetPlayerUntakeAdvertisementRewardCountResp, bool>(m => { m.advertisementCount--; return true; });
-                    var adRewards = (CheckAdvertisementCodeResp)seed.Reply(typeof(CheckAdvertisementCodeResp));
+                    var adRewards = new CheckAdvertisementCodeResp();
+                    adRewards.rewards.AddRange(((CheckAdvertisementCodeResp)seed.Reply(typeof(CheckAdvertisementCodeResp))).rewards.FindAll(p => p.id == ck.advertisementType));
                     seed.Grant(s.Player, adRewards.rewards);
                     PushPlayer(s.Player);
                     n.checkAdvertisementCodeResp = adRewards;
@@ -339,11 +340,14 @@ namespace GameServerStandIn
                     n.takeShareRewardResp = new TakeShareRewardResp { takeCount = shareTaken };
                     return n;
                 case TakeWeeklySignRewardsReq w when s.Player != null:
-                    // a day of the week (1..7, or 101.. on Sunday) is taken once; one weekday a day
+                    // a day of the week (1..7, or 101.. on Sunday) is taken once; one weekday a day, only today's: the week's
+                    // next day (the days taken + 1, as the client opens it), on Sunday any day again (101..)
+                    bool sunday = DateTime.Now.DayOfWeek == DayOfWeek.Sunday;
                     var weekly = seed.Change<GetWeeklySignInfoResp, FreshManSignInfo>(m =>
                     {
                         var info = m.weeklySignInfos.Find(i => i.day == w.takeDay % 100);
                         if (info == null || m.tookDays.Contains(w.takeDay) || (w.takeDay < 100 && m.isTook)) return null;
+                        if (sunday ? w.takeDay < 100 : w.takeDay != m.tookDays.Count + 1) return null;
                         m.tookDays.Add(w.takeDay);
                         if (w.takeDay < 100) m.isTook = true;
                         return info;
