@@ -118,23 +118,30 @@ public class SeasonTests
     }
 
     [Fact]
-    public void ChallengeRewardsAreTakenThenSigningUpTakesTheFeeAndJoiningGoesToMatching()
+    public void AChallengeMatchWonIsCountedTheFinishedRunsRewardsAreTakenThenSigningUpTakesTheFeeAndJoiningGoesToMatching()
     {
+        // its own server stand-in: the opponent gives up (a win), and 100067's run is one win from its end (11 wins)
+        using var server = Host.NewServer();
+        server.Seed.Battle.opponentGivesUpSeconds = 2;
+        var run = server.Seed.Challenge(server.Seed.Players.Single(p => p.userId == 100067)).userChallengeInfo;
+        (run.winCount, run.failCount, run.completed) = (11, 0, false);
         const string Challenge = "UI Root/Camera/Panel/Challenge/content/";
-        string output = Host.Run(Host.SeededProfile(100067), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",   // a finished run: 3 wins, 3 losses
-            "call UI Root/Camera/Panel/MainMenu onClickChallenge", "wait 2", "show " + Challenge + "take",
+        string output = Host.Run(server, Host.SeededProfile(100067), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
+            "call UI Root/Camera/Panel/MainMenu onClickChallenge", "wait 2", "click " + Challenge + "join/btn_join", "wait 20", "show gameManager/overView",
+            "call gameManager/overView onClickExit", "wait 1", "call UI Root/Camera/Panel/Match onClickExitRoomBtn", "wait 2", "show " + Challenge + "take",
             "click " + Challenge + "take/btn_take", "wait 2", "show UI Root/Camera/Panel/getAwardsTip/grid", "show " + Challenge + "free/btn_join",
             "click " + Challenge + "free/btn_join", "wait 2", "show " + Challenge + "join/btn_join", "show UI Root/Camera/Panel/Title/Content/fortune/gold",
             "click " + Challenge + "join/btn_join", "wait 2", "show UI Root/Camera/Panel");
         string[] shows = output.Split("> show ").Skip(1).ToArray();
 
-        Assert.Matches("Label \\(1\\)\\s+Label \\(2\\) {UILabel} text=\"3\"", shows[0]);
-        Assert.Contains("num {UILabel} text=\"+400\"", shows[0]);                                   // the rewards of 3 wins
-        Assert.Matches("sprite=icon_gold[^>]*num {UILabel} text=\"x400\"[^>]*name {UILabel} text=\"挑战赛宝箱\"", shows[1]);
-        Assert.Contains("Label (4) {UILabel} text=\"金币500\"", shows[2]);                         // free again: the fee
-        Assert.Contains("Label (5) {UILabel} text=\"开始挑战\"", shows[3]);                         // signed up, no game yet
-        Assert.Contains("lbl_num {UILabel} text=\"2900\"", shows[4]);                              // 3000 + 400 - 500
-        Assert.Contains("Match {MatchView", shows[5]);
+        Assert.Matches("victory \\{GameOver_VictoryPanel\\}", shows[0]);                              // the challenge match won
+        Assert.Matches("Label \\(2\\) {UILabel} text=\"0\"\\s+Label \\(1\\)\\s+Label \\(2\\) {UILabel} text=\"12\"", shows[1]);   // counted: 12 wins, the run finished
+        Assert.Contains("num {UILabel} text=\"+1300\"", shows[1]);                                  // the rewards of 12 wins
+        Assert.Matches("sprite=icon_gold[^>]*num {UILabel} text=\"x1300\"[^>]*name {UILabel} text=\"挑战赛宝箱\"", shows[2]);
+        Assert.Contains("Label (4) {UILabel} text=\"金币500\"", shows[3]);                         // free again: the fee
+        Assert.Contains("Label (5) {UILabel} text=\"开始挑战\"", shows[4]);                         // signed up, no game yet
+        Assert.Contains("lbl_num {UILabel} text=\"3900\"", shows[5]);                              // 3000 + 100 won + 1300 - 500
+        Assert.Contains("Match {MatchView", shows[6]);
     }
 
     [Fact]

@@ -510,6 +510,7 @@ namespace GameServerStandIn
                     {
                         front.seed.Change(s.Player, p => p.exp += info.fightScore);
                         front.seed.Grant(s.Player, info.usualLoots.Concat(info.treasures).ToList());
+                        if (RoomType == 5) front.seed.CountChallenge(s.Player, won);
                         front.PushPlayer(s.Player);
                     }
                 }

@@ -32,6 +32,20 @@ namespace GameServerStandIn
                 challenges[r.GetProperty("userId").GetInt64()] = r.Deserialize<MyChallengeInfoResp>(Json);
         }
 
+        /// <summary>A match of the challenge room (5) settled: its win or loss counts in the player's run while he is signed in;
+        /// the run is completed at 3 losses or at the most wins the rewards go to (12), its rewards then to be taken.</summary>
+        public void CountChallenge(PlayerInfo player, bool won)
+        {
+            lock (gate)
+            {
+                var c = Challenge(player);
+                if (!c.signIn || c.userChallengeInfo.completed) return;
+                if (won) c.userChallengeInfo.winCount++; else c.userChallengeInfo.failCount++;
+                c.userChallengeInfo.completed = c.userChallengeInfo.failCount >= 3 || c.userChallengeInfo.winCount >= challengeRewards.Count - 1;
+                Save();
+            }
+        }
+
         /// <summary>The pushes waiting for this player, each handed out once (kept in the state file).</summary>
         public List<NotifyProtocol> TakePushes(long userId)
         {
