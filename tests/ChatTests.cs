@@ -54,6 +54,7 @@ public class ChatTests
         string output = Run(server, Profile(), "wait 6", "show " + Panel + "/MainMenu/Right",
             "call " + Panel + "/MainMenu onClickSocial", "wait 1", "show " + Social + "/content/tabs",
             "call " + Social + " onClickBtn_RecentChat", "wait 2", "show " + Social,
+            "call " + RecentChat + "/scroll/grid/item0 onClickBtn", "wait 1",
             "call " + Chat + " talkClick 好啊", "wait 2", "show " + Chat);
         await push;
         var steps = output.Split("\n> call ");
@@ -64,8 +65,8 @@ public class ChatTests
         Assert.Matches("name {UILabel} text=\"白云羊\"\\s+lbl_chatcontent {UILabel} text=\"一起玩吗？\"", steps[3]);
         Assert.Matches("oppchat\\s+lbl_text {UILabel, TextAdapter} text=\"一起玩吗？\"", steps[3]);
         Assert.Equal("none", Unread(steps[3]));
-        // the answer comes back from the server and joins the history, on the player's own side
-        Assert.Matches("oppchat\\s+lbl_text {UILabel, TextAdapter} text=\"一起玩吗？\"[\\s\\S]*Selfchat\\s+lbl_text {UILabel, TextAdapter} text=\"好啊\"", steps[4]);
+        // his conversation tapped again shows it anew; the answer comes back from the server and joins the history, on the player's own side
+        Assert.Matches("oppchat\\s+lbl_text {UILabel, TextAdapter} text=\"一起玩吗？\"[\\s\\S]*Selfchat\\s+lbl_text {UILabel, TextAdapter} text=\"好啊\"", steps[5]);
     }
 
     [Fact]
@@ -88,13 +89,14 @@ public class ChatTests
     }
 
     [Fact]
-    public async Task TheWorldChatShowsTheAnnouncementThePushedWordsAndWhatThePlayerSends()
+    public async Task TheWorldChatShowsTheAnnouncementThePushedWordsAndWhatThePlayerSendsASecondLineWaitsForTheCoolDown()
     {
         using var server = Host.NewServer();
         var push = Say(server, 16, 4, 100002, "白云羊", "世界你好");
         string output = Run(server, Profile(), "wait 6", "show " + Panel + "/MainMenu",
             "call " + Panel + "/MainMenu onClickWorldChat", "wait 2", "show " + WorldChat,
-            "call " + WorldChat + " SendChat 大家好", "wait 2", "show " + WorldChat);
+            "call " + WorldChat + " SendChat 大家好", "wait 2", "show " + WorldChat,
+            "call " + WorldChat + " SendChat 再说一句", "show " + Panel + "/FlyLblNew(Clone)");
         await push;
         var steps = output.Split("\n> call ");
         // the remote config's switch is on: the main menu has the world chat button, with the last words said
@@ -104,6 +106,8 @@ public class ChatTests
         Assert.Matches("oppchat\\s+lbl_text {UILabel, TextAdapter} text=\"世界你好\"\\s+oppchatHead {UISprite} sprite=head_6902", steps[2]);
         // what the player sends comes back to all through the world channel, on the player's own side
         Assert.Matches("Selfchat\\s+lbl_text {UILabel, TextAdapter} text=\"大家好\"\\s+SelfchatHead {UISprite} sprite=head_6901", steps[3]);
+        // a second line inside the 10 s cool-down is not sent: the seconds left show
+        Assert.Matches("content1 {UILabel, TweenScale} text=\"\\d+秒后才能再次发言\"", steps[4]);
     }
 
     [Fact]

@@ -44,7 +44,7 @@ public class SeasonTests
     }
 
     [Fact]
-    public void RankCardShowsTheLevelAndScoreFromTheSeasonInfoAndTheRewardAndRulePagesFromTheConfig()
+    public void RankCardShowsTheLevelAndScoreFromThePlayersOwnSeasonInfoAndTheRewardAndRulePagesFromTheConfig()
     {
         const string Rank = "UI Root/Camera/Panel/RankInfo";
         string output = Host.Run(Host.SeededProfile(100001), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
@@ -54,7 +54,7 @@ public class SeasonTests
             "call " + Rank + " onClickSeasonData", "wait 2", "show UI Root/Camera/Panel/SeasonData");
         string[] shows = output.Split("> show ").Skip(1).ToArray();
 
-        Assert.Matches("wins\\s+lbl_val {UILabel} text=\"9\"", shows[0]);       // GetMyMatchSeasonInfoResp: 9 of 14 won
+        Assert.Matches("wins\\s+lbl_val {UILabel} text=\"9\"", shows[0]);       // GetMyMatchSeasonInfoResp, his record: 9 of 14 won
         Assert.Contains("lbl_val {UILabel} text=\"64.29%\"", shows[0]);
         Assert.Contains("lbl_level {UILabel} text=\"等级:1\"", shows[0]);                   // exp 320: bronze 1, up to 500
         Assert.Contains("lbl_score {UILabel} text=\"320/500\"", shows[0]);
@@ -64,7 +64,13 @@ public class SeasonTests
         Assert.Contains("Label {UILabel} text=\"x300\"", shows[1]);
         Assert.Contains("rule0 {UILabel} text=\"每个自然月为一个赛季，月末赛季结束\"", shows[2]);
         Assert.Matches("rank\\s+lbl_val {UILabel} text=\"青铜\"\\s+level\\s+lbl_val {UILabel} text=\"1\"", shows[3]);
-        Assert.Contains("lbl_val {UILabel} text=\"1280\"", shows[3]);
+        Assert.Contains("lbl_val {UILabel} text=\"320\"", shows[3]);                     // his score: exp 320
+
+        // another player's season page: his own record, 12 of 20 won
+        string other = Host.Run(Host.SeededProfile(100091), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
+            "call UI Root/Camera/Panel/MainMenu onClickStartContent", "wait 2", "call UI Root/Camera/Panel/ModelChoose onClickRankInfo", "wait 2", "show " + Rank);
+        Assert.Matches("wins\\s+lbl_val {UILabel} text=\"12\"", other.Substring(other.LastIndexOf("> show")));
+        Assert.Contains("lbl_val {UILabel} text=\"60.00%\"", other.Substring(other.LastIndexOf("> show")));
     }
 
     [Fact]
@@ -112,23 +118,30 @@ public class SeasonTests
     }
 
     [Fact]
-    public void ChallengeRewardsAreTakenThenSigningUpTakesTheFeeAndJoiningGoesToMatching()
+    public void AChallengeMatchWonIsCountedTheFinishedRunsRewardsAreTakenThenSigningUpTakesTheFeeAndJoiningGoesToMatching()
     {
+        // its own server stand-in: the opponent gives up (a win), and 100067's run is one win from its end (11 wins)
+        using var server = Host.NewServer();
+        server.Seed.Battle.opponentGivesUpSeconds = 2;
+        var run = server.Seed.Challenge(server.Seed.Players.Single(p => p.userId == 100067)).userChallengeInfo;
+        (run.winCount, run.failCount, run.completed) = (11, 0, false);
         const string Challenge = "UI Root/Camera/Panel/Challenge/content/";
-        string output = Host.Run(Host.SeededProfile(100067), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",   // a finished run: 3 wins, 3 losses
-            "call UI Root/Camera/Panel/MainMenu onClickChallenge", "wait 2", "show " + Challenge + "take",
+        string output = Host.Run(server, Host.SeededProfile(100067), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
+            "call UI Root/Camera/Panel/MainMenu onClickChallenge", "wait 2", "click " + Challenge + "join/btn_join", "wait 26", "show gameManager/overView",
+            "call gameManager/overView onClickExit", "wait 1", "call UI Root/Camera/Panel/Match onClickExitRoomBtn", "wait 2", "show " + Challenge + "take",
             "click " + Challenge + "take/btn_take", "wait 2", "show UI Root/Camera/Panel/getAwardsTip/grid", "show " + Challenge + "free/btn_join",
             "click " + Challenge + "free/btn_join", "wait 2", "show " + Challenge + "join/btn_join", "show UI Root/Camera/Panel/Title/Content/fortune/gold",
             "click " + Challenge + "join/btn_join", "wait 2", "show UI Root/Camera/Panel");
         string[] shows = output.Split("> show ").Skip(1).ToArray();
 
-        Assert.Matches("Label \\(1\\)\\s+Label \\(2\\) {UILabel} text=\"3\"", shows[0]);
-        Assert.Contains("num {UILabel} text=\"+400\"", shows[0]);                                   // the rewards of 3 wins
-        Assert.Matches("sprite=icon_gold[^>]*num {UILabel} text=\"x400\"[^>]*name {UILabel} text=\"挑战赛宝箱\"", shows[1]);
-        Assert.Contains("Label (4) {UILabel} text=\"金币500\"", shows[2]);                         // free again: the fee
-        Assert.Contains("Label (5) {UILabel} text=\"开始挑战\"", shows[3]);                         // signed up, no game yet
-        Assert.Contains("lbl_num {UILabel} text=\"2900\"", shows[4]);                              // 3000 + 400 - 500
-        Assert.Contains("Match {MatchView", shows[5]);
+        Assert.Matches("victory \\{GameOver_VictoryPanel\\}", shows[0]);                              // the challenge match won
+        Assert.Matches("Label \\(2\\) {UILabel} text=\"0\"\\s+Label \\(1\\)\\s+Label \\(2\\) {UILabel} text=\"12\"", shows[1]);   // counted: 12 wins, the run finished
+        Assert.Contains("num {UILabel} text=\"+1300\"", shows[1]);                                  // the rewards of 12 wins
+        Assert.Matches("sprite=icon_gold[^>]*num {UILabel} text=\"x1300\"[^>]*name {UILabel} text=\"挑战赛宝箱\"", shows[2]);
+        Assert.Contains("Label (4) {UILabel} text=\"金币500\"", shows[3]);                         // free again: the fee
+        Assert.Contains("Label (5) {UILabel} text=\"开始挑战\"", shows[4]);                         // signed up, no game yet
+        Assert.Contains("lbl_num {UILabel} text=\"3900\"", shows[5]);                              // 3000 + 100 won + 1300 - 500
+        Assert.Contains("Match {MatchView", shows[6]);
     }
 
     [Fact]
@@ -148,6 +161,8 @@ public class SeasonTests
         Assert.Contains("gamemode {UILabel} text=\"经典模式\"", reports[0]);
         Assert.Contains("rank {UILabel} text=\"+20\"", reports[0]);
         Assert.Contains("score {UILabel} text=\"300:120\"", reports[0]);             // he was team1
+        Assert.DoesNotContain("isko", reports[0]);                                    // no KO: no KO mark
+        Assert.DoesNotContain("isbko", reports[0]);
         Assert.Matches("my\\s+icon {UISprite} sprite=head_6901\\s+atlas {UIAtlas}\\s+name {UILabel} text=\"战报羊\"", reports[0]);
         // 100002, whom another test may have renamed on the shared server
         Assert.Matches("enemy\\s+icon {UISprite} sprite=head_6902\\s+atlas {UIAtlas}\\s+name {UILabel} text=\"" + Host.Server.Seed.Players.First(p => p.userId == 100002).nickName + "\"", reports[0]);
