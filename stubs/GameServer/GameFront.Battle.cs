@@ -99,7 +99,7 @@ namespace GameServerStandIn
             return false;
         }
 
-        /// <summary>One match of a session against the seated opponent (who plays nothing). Frames go out every
+        /// <summary>One match of a session against the seated opponent (who answers the player's sheep as the seed says). Frames go out every
         /// frameRate ms: frame 2 starts the game (505 and the first cards), each later frame carries the broadcast echo
         /// of the in-game requests got since the last one (a valid frame, numbered on from 2) or nothing (validFrameId -1).
         /// The end of time or a give-up settles (517) from the scores echoed.</summary>
@@ -152,10 +152,10 @@ namespace GameServerStandIn
                     scores[id] = 0;
                     carried[id] = new Prop[3];
                 }
-                // the props each player brought into the match (PlayerInGame.props) fill the slots
+                // the props each player brought into the match (PlayerInGame.props, with their counts) fill the slots
                 foreach (var p in new[] { table.Me, table.Opponent })
                     for (int i = 0; i < p.props.Count && i < 3; i++)
-                        if (p.props[i].id != 0) carried[p.playerInfo.userId][i] = new Prop { id = p.props[i].id, num = 1 };
+                        if (p.props[i].id != 0) carried[p.playerInfo.userId][i] = new Prop { id = p.props[i].id, num = p.props[i].num };
             }
 
             public void Start()
@@ -293,7 +293,7 @@ namespace GameServerStandIn
                     onField[card.id] = (Me, card.type, lineId);
                     pending.Add(new NotifyProtocol { protocolId = 508, result = 200, setDownSheepBDC = new SetDownSheepBDC { userId = Me, lineId = lineId, sheepId = card.id } });
                     if (fromQueue) NewCard(Me);
-                    if (rules.opponentAnswerLine == lineId) answers.Add((elapsedMs + rules.opponentAnswerMs, lineId));
+                    if (rules.opponentAnswerLines.Contains(lineId)) answers.Add((elapsedMs + rules.opponentAnswerMs, lineId));
                     int eaten = fruits.FindIndex(x => x.forTeam == MyTeam && x.fruit.lineId == lineId);
                     if (eaten >= 0)
                     {
@@ -420,10 +420,10 @@ namespace GameServerStandIn
 
             List<Prop> Carried(long userId)
             {
-                return carried[userId].Select(p => p == null ? new Prop() : new Prop { id = p.id, num = 1 }).ToList();
+                return carried[userId].Select(p => p == null ? new Prop() : new Prop { id = p.id, num = p.num }).ToList();
             }
 
-            /// <summary>The player uses the prop carried in a slot: echoed as 513 with what the prop brings: new cards
+            /// <summary>The player uses one of the props carried in a slot (the slot empties with the last): echoed as 513 with what the prop brings: new cards
             /// (refresh), the player's sheep on the field (speed), a buff for the player (tagUserId) on the lane of its newest
             /// sheep (wind; double score, which doubles its scores for 30 s), a trap on each lane on the opponent's half (posX 1),
             /// the opponent's sheep on the field (UFO); the other props name the opponent (tagUserId).</summary>
@@ -433,7 +433,7 @@ namespace GameServerStandIn
                 {
                     var slots = carried[Me];
                     if (Over || slotId < 0 || slotId >= slots.Length || slots[slotId] == null || slots[slotId].id != propType) return ProtocolConsts_Fields.FAIL;
-                    slots[slotId] = null;
+                    if (--slots[slotId].num == 0) slots[slotId] = null;
                     var bdc = new UsePropBDC { userId = Me, propType = propType, slotId = slotId };
                     var mine = onField.Where(kv => kv.Value.owner == Me).OrderBy(kv => kv.Key).ToList();
                     bool buff = propType == (int)yangyang.Type.PropType.ADD_WIND || propType == (int)yangyang.Type.PropType.SCORE_DOUBLE;

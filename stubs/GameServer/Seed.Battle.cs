@@ -22,9 +22,9 @@ namespace GameServerStandIn
             public List<SheepRule> sheep { get; set; } = new List<SheepRule>();
             /// <summary>Cards each player holds in the queue at the start.</summary>
             public int startCards { get; set; } = 5;
-            /// <summary>0: the opponent plays nothing; else the lane where it answers each sheep the player sends there
-            /// with its own head card, opponentAnswerMs later.</summary>
-            public int opponentAnswerLine { get; set; }
+            /// <summary>The lanes where the opponent answers each sheep the player sends there with its own head card,
+            /// opponentAnswerMs later (empty: the opponent plays nothing).</summary>
+            public List<int> opponentAnswerLines { get; set; } = new List<int>();
             public int opponentAnswerMs { get; set; } = 1000;
             /// <summary>Props laid on the ground at the start (objectId, lineId, posX, propType).</summary>
             public List<GroundProp> groundProps { get; set; } = new List<GroundProp>();
