@@ -399,6 +399,13 @@ namespace GameServerStandIn
                     };
                     return n;
             }
+            // a connection that has not logged in (a new one after a drop) gets only the version and the keep-alive: the client logs in again on 10005
+            if (s.Player == null && !(payload is VersionReq || payload is KeepAliveReq))
+            {
+                n.result = ErrorCodes_Fields.FAIL_USER_NOT_LOGIN;
+                n.msg = "玩家未登录";
+                return n;
+            }
             if (replyProp != null)
                 replyProp.SetValue(n, seed.Reply(replyProp.PropertyType));
             return n;
