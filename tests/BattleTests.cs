@@ -37,6 +37,15 @@ public class BattleTests
         Assert.False(queue.Enqueue(Frame(4, 3), true));
         Assert.False(queue.Enqueue(Frame(3, -1), true));
         Assert.Equal(0, queue.Count);
+
+        // a level loaded anew after a drop: the live frame that comes first waits for the frames since the start (fetched from 1)
+        queue = new GameCacheCommndList();
+        Assert.True(queue.Enqueue(Frame(40, 6), false));
+        Assert.Equal(0, queue.Count);
+        Assert.True(queue.HaveUnGetFrame);
+        Assert.Equal(1, queue.ValidFrameIdIndex);
+        foreach (var frame in new[] { Frame(2, 2), Frame(3, -1), Frame(12, 3), Frame(20, 4), Frame(39, 5), Frame(40, 6) }) queue.Enqueue(frame, true);
+        Assert.Equal(new long[] { 2, 3, 12, 20, 39, 40 }, Enumerable.Range(0, 6).Select(_ => queue.Dequeue().frameId));
     }
 
     static sheep Sheep(sheepOwner owner, int kg, int velocity, params Buff[] buffs)
@@ -136,7 +145,7 @@ public class BattleTests
     public void SheepRunTheHeavierSidePushesAndOneThatReachesTheEndScoresAgainstTheEnemysGrass()
     {
         using var server = Host.NewServer();
-        server.Seed.Battle.opponentAnswerLine = 2; // the opponent answers a sheep on lane 2 with its head card (type 2, 20 kg)
+        server.Seed.Battle.opponentAnswerLines = new List<int> { 2 }; // the opponent answers a sheep on lane 2 (only) with its head card (type 2, 20 kg)
         string output = Battle(server, "click left_team/list2", "wait 6", "click left_team/list1", "wait 40",
             "show UI Root/Camera/Panel/LevelUI/ScoreEff", "show left_team").Replace("\r", "");
         // my 10 kg sheep (id 1) meets their 20 kg one (id 6) on lane 2: theirs push it back
@@ -174,6 +183,24 @@ public class BattleTests
     }
 
     [Fact]
+    public void ASlotLoadedWithTwoPropsIsUsedTwice()
+    {
+        using var server = Host.NewServer();
+        var loadout = new SavePropHoleReq();
+        loadout.prop.Add(new Prop { id = 2001, num = 2 }); // the bag's two 换牌 in the first slot
+        Assert.True(server.Seed.SaveHoles(loadout));
+        const string Bar = Panel + "/LevelUI/inGameProp";
+        string output = Battle(server, "show " + Bar, "call " + Bar + " propClick prop0", "wait 3", "show " + Bar, "call " + Bar + " propClick prop0", "wait 3", "show " + Bar);
+        string[] shows = output.Split("> show ").Skip(1).ToArray();
+        const string Prop0 = "prop0 \\{UISprite, UIPlayTween\\} sprite=\\s+atlas {UIAtlas}\\s+tweenTarget\\s+num \\{UILabel\\} text=";
+        Assert.Matches(Prop0 + "\"2\"\\s+Img \\{UISprite\\} sprite=prop_2001", shows[0]);
+        // each use (UsePropReq, its echo 513) takes one: one left in the slot, then the slot is empty
+        Assert.Matches(Prop0 + "\"1\"\\s+Img \\{UISprite\\} sprite=prop_2001", shows[1]);
+        Assert.Matches(Prop0 + "\"1\"\\s+Img \\{UISprite\\} sprite=equip_icon", shows[2]);
+        Assert.Equal(2, output.Split("处理道具REFESH_MY_CARD").Length - 1);
+    }
+
+    [Fact]
     public void APhraseCarriedFromTheHallIsSaidInTheMatchAndTheOpponentsCardTogglesTheFollow()
     {
         using var server = Host.NewServer();
@@ -205,7 +232,7 @@ public class BattleTests
         // five props near my end (posX -1) of the five lanes, picked up in turn by my sheep; the opponent answers on lane 5
         server.Seed.Battle.groundProps = new List<GroundProp> { new GroundProp { objectId = 1, lineId = 4, posX = -1, propType = 2008 }, new GroundProp { objectId = 2, lineId = 1, posX = -1, propType = 2002 },
             new GroundProp { objectId = 3, lineId = 5, posX = -1, propType = 2005 }, new GroundProp { objectId = 4, lineId = 2, posX = -1, propType = 2003 }, new GroundProp { objectId = 5, lineId = 3, posX = -1, propType = 2004 } };
-        server.Seed.Battle.opponentAnswerLine = 5;
+        server.Seed.Battle.opponentAnswerLines = new List<int> { 5 };
         const string Use = "call " + Panel + "/LevelUI/inGameProp propClick prop";
         string output = Battle(server, "click left_team/list4", "wait 6", "click left_team/list1", "wait 4", Use + "0", "wait 2", "click left_team/list5", "wait 4", "show left_team/cards", Use + "0", "wait 3",
             "show left_team/cards", "click left_team/list2", "wait 6", "click left_team/list3", "wait 4", Use + "1", "wait 2", "click left_team/list5", "wait 4", Use + "1", "wait 4", Use + "0", "wait 5",
@@ -235,7 +262,6 @@ public class BattleTests
     public void AFruitSetDownOnALaneIsEatenByASheepSentDownItAndItsTeamsSheepWeighMoreForItsTime()
     {
         using var server = Host.NewServer();
-        server.Seed.Battle.opponentAnswerLine = 3; // the opponent answers a sheep on lane 3 with its head card (type 2, 20 kg)
         server.Seed.Battle.fruitEffectTime = 24000;
         // the classic room sets a fruit down 3 s in for each side (525): mine on lane 3, the enemy's on lane 4
         string output = Battle(server, "show BuffFruitMgr", "click left_team/list3", "wait 3", "show gameManager", "wait 24", "show gameManager").Replace("\r", "");
@@ -245,8 +271,8 @@ public class BattleTests
         string eaten = output.Substring(output.IndexOf("> click left_team/list3"));
         Assert.Contains("addBuff", eaten);
         Assert.Contains("  leftLight {UIPlayTween}", eaten.Substring(0, eaten.LastIndexOf("> show gameManager")));
-        // the apple's 20 kg: 30 kg against the answering 20 kg sheep on lane 3, mine push; its time over, 10 against 20
-        Assert.Contains("主碰撞羊 Id = 1\n从碰撞羊 Id = 6\nWarning: leftkg = 30\nWarning: rightkg = 20", eaten);
+        // the apple's 20 kg: 30 kg against the 20 kg sheep the seed's opponent answers with (type 2), mine push it back; its time over, 10 against 20
+        Assert.Contains("主碰撞羊 Id = 1\n从碰撞羊 Id = 6\nWarning: leftkg = 30\nWarning: rightkg = 20\nWarning: leftspeed = 60\nWarning: rightspeed = 50", eaten);
         string after = eaten.Substring(eaten.IndexOf("rightkg = 20"));
         Assert.Contains("Warning: leftkg = 10\nWarning: rightkg = 20", after);
         Assert.DoesNotContain("leftLight", output.Substring(output.LastIndexOf("> show gameManager")));
