@@ -139,6 +139,9 @@ namespace Example
                 new Obj("gameManager/overView", null, false), // the game-over view (its Enter shows it)
                 // Its four result animations: at the end of the one shown, the view goes on to the balance (stats and buttons).
                 OverAnim("anim_Rank_victory"), OverAnim("anim_Rank_defeat"), OverAnim("anim_Other_victory"), OverAnim("anim_Other_defeat"),
+                // its two buttons' labels (a guided level's game over names them)
+                new Obj("gameManager/overView/reMatch/Label", null, true, "UILabel"),
+                new Obj("gameManager/overView/goBack/Label", null, true, "UILabel"),
                 // The hand ("extra") sheep slots, two a team (HandSheepButton).
                 new Obj("left_team/extraSheep/0", null, true, "Sky.Privirex.HandSheepButton"),
                 new Obj("left_team/extraSheep/1", null, true, "Sky.Privirex.HandSheepButton"),

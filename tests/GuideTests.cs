@@ -86,11 +86,19 @@ public class GuideTests
     }
 
     [Fact]
-    public void AFirstStartEntersTheGuidedLevelItsStepsShowAndReactToTheTapAndItsEndIsMarked()
+    public void AFirstStartPlaysTheGuidedLevelsAndTheirMatchesThroughToTheHallWhereTheFiveDaySignInIsOpen()
     {
+        const string Title = Panel + "/Title", Five = Panel + "/FiveDayReward";
+        using var server = Host.NewServer();
         string profile = Host.NewProfile();
-        string output = Run(Host.Server, profile, "wait 6", "show " + Guide, "show " + Words,
-            "click " + Guide + "/Mask/list3(Clone)", "wait 1", "show " + Words, "wait 6", "show " + Guide);
+        string output = Run(server, profile, "wait 6", "show " + Guide, "show " + Words,
+            "click " + Guide + "/Mask/list3(Clone)", "wait 1", "show " + Words, "wait 6", "show " + Guide,
+            // the room-900 match: given up, its game over names the guide's buttons; "再来一局" goes on to guide 2
+            "wait 3", "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 8", "show gameManager/overView", "call gameManager/overView onClickReMatch", "wait 4",
+            "show " + Guide, "call " + Guide + "/Mask/1(Clone) onClick", "wait 8",
+            "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 8", "call gameManager/overView onClickReMatch", "wait 6", "show " + Title,
+            "call " + Title + " onClickFiveDay", "wait 2", "show " + Five, "call " + Five + " ClickGet", "wait 2", "show " + Five + "/content/day1",
+            "call " + Five + " ClickGet", "wait 2", "show " + Title);
         string[] shows = output.Split("> show ").Skip(1).ToArray();
         Assert.Contains("[host] scene 'level': building its roots", output);
         // step 2 waits for the tap on the lane it lights up, copied over the mask
@@ -104,8 +112,21 @@ public class GuideTests
         Assert.DoesNotContain("IngameGuide {IngameGuide}", shows[3]);
         long userId = long.Parse(Prefs(profile, "UserIDguest"));
         Assert.Equal("1", Prefs(profile, userId + "#FirstGuide0"));
-        Assert.Contains("FirstGuide0", Host.Server.Seed.FinishedGuides(Host.Server.Seed.Players.Single(p => p.userId == userId)));
         Assert.Contains("EnterTable 900", output);
+        Assert.Matches("reMatch \\{UIButton\\}\\s+Label \\{UILabel\\} text=\"再来一局\"", shows[4]);
+        Assert.Contains("gameTime {UILabel} text=", shows[4]);
+        // guide 2: the hand slot the head card was kept in is lit over the mask; its tap ends the guide and enters room 901
+        Assert.Matches("Mask\\s+1\\(Clone\\) \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1", shows[5]);
+        Assert.Contains("EnterTable 901", output);
+        Assert.Equal(new[] { "FirstGuide0", "FirstGuide1" }, server.Seed.FinishedGuides(server.Seed.Players.Single(p => p.userId == userId)));
+        // the 901 match's "再来一局" leads to the hall: the main menu, the new player's name on the title bar and the five-day sign-in
+        Assert.Contains("[host] scene 'start': building its roots", output);
+        Assert.DoesNotContain("NullReferenceException", output);
+        Assert.Contains("fiveDayEnter", shows[6]);
+        Assert.Contains("lblDes {UILabel} text=\"金币x200\"", shows[7]);
+        Assert.Matches("day1\\s+(lblDes.*\\s+)?(icon.*\\s+(atlas.*\\s+)?)?isGet", shows[8]);
+        // day 1 is taken once (the second ask is refused)
+        Assert.Equal(1000 + 20 + 10 + 20 + 10 + 200, server.Seed.Players.Single(p => p.userId == userId).gold);
     }
 
     [Fact]

@@ -71,7 +71,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>Seats the player in team 1 of a new table of the room; the opponent joins team 2 after the seed's
-        /// seat time (EnterTableBDC 304).</summary>
+        /// seat time (EnterTableBDC 304), or at once in the reply when the room's seatSeconds is 0.</summary>
         bool EnterTable(Session s, EnterTableReq e, ref NotifyProtocol n)
         {
             var settings = seed.Room(e.roomType);
@@ -87,6 +87,8 @@ namespace GameServerStandIn
                 RoomType = e.roomType,
                 Settings = settings,
                 Me = InGame(s.Player, seed.Loadout()),
+                // a room whose opponent sits down with the player (the guided levels') seats him at once
+                Opponent = settings.seatSeconds == 0 ? InGame(seed.Opponent, new List<Prop>()) : null,
             };
             lock (tables)
             {
@@ -100,6 +102,7 @@ namespace GameServerStandIn
             }
             n.enterTableResp = new EnterTableResp { roomType = e.roomType, roomId = table.Id };
             n.enterTableResp.team1.Add(table.Me);
+            if (table.Opponent != null) { n.enterTableResp.team2.Add(table.Opponent); return true; }
             s.Send(n);
             n = null;
             table.Seat = new Timer(_ =>
@@ -111,7 +114,7 @@ namespace GameServerStandIn
                     result = ProtocolConsts_Fields.SUCCESS,
                     enterTableBDC = new EnterTableBDC { newPlayer = table.Opponent, teamId = 2 },
                 });
-            }, null, (int)(seed.SeatSeconds * 1000), Timeout.Infinite);
+            }, null, (int)((settings.seatSeconds ?? seed.SeatSeconds) * 1000), Timeout.Infinite);
             return true;
         }
 

@@ -18,6 +18,8 @@ namespace GameServerStandIn
             public List<int> refreshFruitTime { get; set; } = new List<int>();
             public int team1Score { get; set; }
             public int team2Score { get; set; }
+            /// <summary>Seconds from sitting down to the opponent joining (null: match.seatSeconds; 0: he sits down with the player).</summary>
+            public double? seatSeconds { get; set; }
         }
 
         /// <summary>The rooms of a mode: the RoomResp reply's rooms whose ids the seed's match.modeRooms lists for it.</summary>

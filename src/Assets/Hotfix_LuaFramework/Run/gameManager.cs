@@ -480,7 +480,7 @@ namespace Sky.Privirex
                 hotShader.SetActive(true);
                 OpenOrCloseHandButton(false);
             }
-            else if (RuntimeGameData.Room.roomType == 6 || RuntimeGameData.Room.roomType == 902)
+            else if (RuntimeGameData.Room.roomType == 6 || RuntimeGameData.Room.roomType == 901 || RuntimeGameData.Room.roomType == 902)
             {
                 levelBG.spriteName = "battle_bg1";
                 OpenOrCloseHandButton(true);

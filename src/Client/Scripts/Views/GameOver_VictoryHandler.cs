@@ -554,12 +554,12 @@ namespace Sky.Privirex
                             goBack.isEnabled = false;
                             goBack.gameObject.SetActive(false);
                             reMatch.transform.localPosition = new UnityEngine.Vector3(0f, -450f, 0f);
-                            reMatch.GetComponentInChildren<UILabel>().text = localization.getValue(50);
+                            reMatch.GetComponentInChildren<UILabel>(true).text = localization.getValue(50);
                         }
                         else
                         {
-                            reMatch.GetComponentInChildren<UILabel>().text = localization.getValue(50);
-                            goBack.GetComponentInChildren<UILabel>().text = localization.getValue(49);
+                            reMatch.GetComponentInChildren<UILabel>(true).text = localization.getValue(50);
+                            goBack.GetComponentInChildren<UILabel>(true).text = localization.getValue(49);
                         }
                         if(guideExit.gameObject.activeSelf==true)
                         {
