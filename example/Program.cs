@@ -160,6 +160,7 @@ namespace Example
                 if (o.Scale.HasValue) go.transform.localScale = o.Scale.Value * Vector3.one;
                 made.Add((o, go));
             }
+            foreach (var (o, go) in made) if (o.Parent != null) go.transform.SetParent(EngineLoop.FindByPath(o.Parent).transform, false);
             foreach (var (o, go) in made) if (!o.Active) go.SetActive(false);
             foreach (var (o, go) in made)
             {

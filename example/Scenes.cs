@@ -28,6 +28,9 @@ namespace Example
         /// <summary>Scripts the object carries switched off (a prefab's tween that plays only when the code starts it).</summary>
         public readonly HashSet<string> Off = new HashSet<string>();
         public Obj Disabled(params string[] scripts) { Off.UnionWith(scripts); return this; }
+        /// <summary>The object (the table names it as a root) sits under the object at this path in the scene (null: it is a root).</summary>
+        public string Parent;
+        public Obj Under(string path) { Parent = path; return this; }
     }
 
     static class Scenes
@@ -124,7 +127,9 @@ namespace Example
                     .With("vsLabelsRight", () => Lanes(i => Find("sheepBase/vs" + i + "/right").GetComponent<UILabel>())),
                 // The two teams' hands (sheepCardCtrl: three card icons) and their five lanes each ("list" + lane id: list
                 // registers itself by team and the name's last digit; my team's lanes bPlayer).
-                new Obj("left_team", null, true, "Sky.Privirex.sheepCardCtrl").At(-500 * Ui, 0).Scaled(Ui).With("_goSheepIcon", () => Cards("left_team")).With("sheep_virtual_ins", () => null), // no dragged sheep yet
+                // My team sits in the NGUI panel (the guide's tap on its lane or hand slot puts its praise three parents up).
+                new Obj("left_team", null, true, "Sky.Privirex.sheepCardCtrl").At(-500 * Ui, 0).Scaled(Ui).With("_goSheepIcon", () => Cards("left_team")).With("sheep_virtual_ins", () => null) // no dragged sheep yet
+                    .Under("UI Root/Camera/Panel"),
                 new Obj("right_team", null, true, "Sky.Privirex.sheepCardCtrl").At(500 * Ui, 0).Scaled(Ui).With("_goSheepIcon", () => Cards("right_team")).With("sheep_virtual_ins", () => null),
                 Lane("left_team", 1, true),
                 Lane("left_team", 2, true),

@@ -115,18 +115,39 @@ public class GuideTests
         Assert.Contains("EnterTable 900", output);
         Assert.Matches("reMatch \\{UIButton\\}\\s+Label \\{UILabel\\} text=\"再来一局\"", shows[4]);
         Assert.Contains("gameTime {UILabel} text=", shows[4]);
-        // guide 2: the hand slot the head card was kept in is lit over the mask; its tap ends the guide and enters room 901
-        Assert.Matches("Mask\\s+1\\(Clone\\) \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1", shows[5]);
+        // guide 2 (its hand step: the next test): the tap on its lit hand slot ends it and enters room 901
         Assert.Contains("EnterTable 901", output);
         Assert.Equal(new[] { "FirstGuide0", "FirstGuide1" }, server.Seed.FinishedGuides(server.Seed.Players.Single(p => p.userId == userId)));
         // the 901 match's "再来一局" leads to the hall: the main menu, the new player's name on the title bar and the five-day sign-in
         Assert.Contains("[host] scene 'start': building its roots", output);
         Assert.DoesNotContain("NullReferenceException", output);
+        Assert.Matches("gold\\s+lbl_num \\{UILabel\\} text=\"1060\"(\\s+\\S.*)*?\\s+userName \\{UILabel\\} text=\"" + server.Seed.Players.Single(p => p.userId == userId).nickName + "\"", shows[6]);
         Assert.Contains("fiveDayEnter", shows[6]);
         Assert.Contains("lblDes {UILabel} text=\"金币x200\"", shows[7]);
         Assert.Matches("day1\\s+(lblDes.*\\s+)?(icon.*\\s+(atlas.*\\s+)?)?isGet", shows[8]);
-        // day 1 is taken once (the second ask is refused)
-        Assert.Equal(1000 + 20 + 10 + 20 + 10 + 200, server.Seed.Players.Single(p => p.userId == userId).gold);
+        // day 1 is taken once (the second ask is refused): its 200 gold on the title bar
+        Assert.Contains("lbl_num {UILabel} text=\"1260\"", shows[9]);
+        Assert.Equal(1260, server.Seed.Players.Single(p => p.userId == userId).gold);
+    }
+
+    [Fact]
+    public void APlayerBackAfterGuide1GetsGuide2WhoseHandSlotIsLitOverTheMaskAndWhoseTapEndsIt()
+    {
+        // 100082 finished guide 1 and has not fought: the hall sends him into guide 2 (room 901)
+        using var server = Host.NewServer();
+        string output = Run(server, Host.SeededProfile(100082), "wait 4", "show " + Guide, "show " + Words, "show left_team/extraSheep",
+            "call " + Guide + "/Mask/1(Clone) onClick", "wait 1", "show " + Words, "wait 3", "show " + Guide);
+        string[] shows = output.Split("> show ").Skip(1).ToArray();
+        // the step keeps the head card (type 3) in hand slot 1 and lights that slot over the mask, the finger on it
+        Assert.Matches("Mask\\s+1\\(Clone\\) \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1(\\s+\\S.*)*?\\s+Finger", shows[0]);
+        Assert.Contains("text=\"点击手牌里的羊，需要时再把它放下\"", shows[1]);
+        Assert.Matches("1 \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1\\s+sheepIcon \\{UISprite\\} sprite=sheepIcon_white_3", shows[2]);
+        // the tap praises and ends the guide: marked FirstGuide1, the real match of room 901 entered
+        Assert.Contains("{UILabel, TweenScale} text=\"漂亮\"", shows[3]);
+        Assert.DoesNotContain("IngameGuide {IngameGuide}", shows[4]);
+        Assert.Contains("EnterTable 901", output);
+        Assert.Contains("FirstGuide1", server.Seed.FinishedGuides(server.Seed.Players.Single(p => p.userId == 100082)));
+        Assert.DoesNotContain("NullReferenceException", output);
     }
 
     [Fact]

@@ -70,37 +70,11 @@ public class RewardTests
     }
 
     [Fact]
-    public void FiveDaySignInIsOfferedWithinFiveDaysOfRegisteringTakesTodayOnceAndNotAfter()
+    public void FiveDaySignInIsNotOfferedToAPlayerWhoRegisteredLongAgo()
     {
-        // a copy of the server's data where player 100053 registered today
-        string data = Directory.CreateTempSubdirectory("sheep-data").FullName;
-        foreach (var f in Directory.GetFiles(Path.Combine(System.AppContext.BaseDirectory, "data"), "*", SearchOption.AllDirectories))
-        {
-            string to = Path.Combine(data, Path.GetRelativePath(Path.Combine(System.AppContext.BaseDirectory, "data"), f));
-            Directory.CreateDirectory(Path.GetDirectoryName(to));
-            File.Copy(f, to);
-        }
-        string seed = Path.Combine(data, "seed.json");
-        File.WriteAllText(seed, File.ReadAllText(seed).Replace("\"seedtoken100053\", \"isBindThirdId\": 1, \"changeNameCard\": 0, \"createTime\": 1767225600000",
-            "\"seedtoken100053\", \"isBindThirdId\": 1, \"changeNameCard\": 0, \"createTime\": " + System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()));
-        const string Five = "UI Root/Camera/Panel/FiveDayReward";
-        using (var server = GameServerStandIn.GameServer.Start(data, keepAliveSeconds: 0))
-        {
-            string output = Host.Run(server, Host.SeededProfile(100053), "wait 8", Login, "wait 4", "show " + Title,
-                "call " + Title + " onClickFiveDay", "wait 2", "show " + Five,
-                "call " + Five + " ClickGet", "wait 2", "show " + Five + "/content/day1", "show UI Root/Camera/Panel/getAwardsTip",
-                "call " + Five + " ClickGet", "wait 2");
-            Assert.Contains("fiveDayEnter", output);
-            Assert.Contains("lblDes {UILabel} text=\"金币x200\"", output);
-            Assert.Matches("day1\\s+box", output);
-            Assert.Contains("num {UILabel} text=\"x200\"", output);
-            Assert.Matches("day1\\s+(lblDes.*\\s+)?(icon.*\\s+(atlas.*\\s+)?)?isGet", output);
-            // taken once: the second ask is refused
-            Assert.Equal(1200, server.Seed.Players.Single(p => p.userId == 100053).gold);
-        }
-
-        // registered long ago (the seed's 100053): not offered
+        // a new player takes it (GuideTests' first start plays on to the hall); the seed's 100053 registered long ago
         string old = Host.Run(Host.SeededProfile(100053), "wait 8", Login, "wait 4", "show " + Title);
+        Assert.Contains("userName {UILabel} text=", old);
         Assert.DoesNotContain("fiveDayEnter", old);
     }
 

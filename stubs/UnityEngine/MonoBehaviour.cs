@@ -240,11 +240,11 @@ namespace UnityEngine
             return c;
         }
 
-        /// <summary>Finds a scene object by path from a root ("UI Root/Camera/Panel"), active or not.</summary>
+        /// <summary>Finds a scene object by path from a root ("UI Root/Camera/Panel"), else from any object named as its first part, active or not.</summary>
         public static GameObject FindByPath(string path)
         {
             var parts = path.Trim('/').Split(new[] { '/' }, 2);
-            foreach (var r in Roots)
+            foreach (var r in Roots.Concat(SceneObjects()))
             {
                 if (r.name != parts[0]) continue;
                 if (parts.Length == 1) return r;
