@@ -108,7 +108,7 @@ public class BattleTests
         // the first cards dealt in frame 2 (types 1, 2, 3 in front)
         Assert.Contains("icon0 {goSheepIcon, UISprite} sprite=sheepIcon_left_team_1", output);
         // the echo of SetDownSheepReq put sheep 1 (the head card, type 1) on lane 1, and a new card came in
-        Assert.Contains("[host] clicked left_team/list1", output);
+        Assert.Contains("[host] clicked UI Root/Camera/Panel/left_team/list1", output);
         Assert.Matches("sheep_1 \\[sheep\\] \\{sheep, [^}]*BoxCollider2D", output);
         Assert.Contains("curCard.Type = 1", output);
         Assert.Contains("type is AddSheepInQueueBDC", output.Substring(output.IndexOf("> click left_team/list1")));
