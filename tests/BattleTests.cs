@@ -188,7 +188,7 @@ public class BattleTests
         using var server = Host.NewServer();
         var loadout = new SavePropHoleReq();
         loadout.prop.Add(new Prop { id = 2001, num = 2 }); // the bag's two 换牌 in the first slot
-        Assert.True(server.Seed.SaveHoles(loadout));
+        Assert.True(server.Seed.SaveHoles(100001, loadout));
         const string Bar = Panel + "/LevelUI/inGameProp";
         string output = Battle(server, "show " + Bar, "call " + Bar + " propClick prop0", "wait 3", "show " + Bar, "call " + Bar + " propClick prop0", "wait 3", "show " + Bar);
         string[] shows = output.Split("> show ").Skip(1).ToArray();
