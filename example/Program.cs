@@ -121,7 +121,7 @@ namespace Example
         }
 
         // Makes the scene's objects first (all of them, with their tags and active flags), then puts the scripts
-        // on them in table order, so every object exists when the first Awake runs; Start follows on the next frame.
+        // on them in table order, so every object and script exists and is wired when the first Awake runs; Start follows on the next frame.
         static void Build(string scene)
         {
             Say("scene '" + scene + "': building its roots");
@@ -161,6 +161,8 @@ namespace Example
                 made.Add((o, go));
             }
             foreach (var (o, go) in made) if (!o.Active) go.SetActive(false);
+            // the scripts all made and their fields set before the first Awake, as a scene load does
+            var scripts = new List<(GameObject, Type, bool, Action<Component>, ICollection<string>)>();
             foreach (var (o, go) in made)
             {
                 foreach (var s in o.Scripts)
@@ -168,11 +170,11 @@ namespace Example
                     var t = FindType(s);
                     if (t == null || !typeof(Component).IsAssignableFrom(t)) { Say("  skipped " + s + " on " + o.Path + ": type not in the build"); continue; }
                     var owner = o;
-                    var added = EngineLoop.AddComponent(go, t, c => Deserialize(c, owner, prefabs), owner.Fields.Keys);
-                    if (o.Off.Contains(s)) ((Behaviour)added).enabled = false;
+                    scripts.Add((go, t, !o.Off.Contains(s), c => Deserialize(c, owner, prefabs), owner.Fields.Keys));
                     Say("  " + o.Path + ": " + t.FullName);
                 }
             }
+            EngineLoop.Load(scripts);
         }
 
         // The scene's serialized values for one script: its prefab references and the table's field values.

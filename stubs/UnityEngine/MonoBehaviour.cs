@@ -231,13 +231,29 @@ namespace UnityEngine
         public static Component AddComponent(GameObject go, Type type, Action<Component> deserialize, ICollection<string> given = null)
         {
             if (deserialize == null) return go.AddComponent(type);
-            var c = (Component)Activator.CreateInstance(type, true);
-            c.go = go;
-            go.components.Add(c);
-            deserialize(c);
-            if (go.placeholder && c is MonoBehaviour) Placeholders.FillFields(c, given);
-            if (!go.isAsset && go.activeInHierarchy) Awaken(c);
-            return c;
+            return Load(new[] { (go, type, true, deserialize, given) })[0];
+        }
+
+        /// <summary>As a scene load does with its scripts: all of them are made, then each one's serialized fields are set
+        /// (<c>deserialize</c>: its references reach any of them), then the active ones awake, in the order given (a script
+        /// switched off in the scene awakes without OnEnable).</summary>
+        public static Component[] Load(IList<(GameObject go, Type type, bool enabled, Action<Component> deserialize, ICollection<string> given)> scripts)
+        {
+            var made = new Component[scripts.Count];
+            for (int i = 0; i < made.Length; i++)
+            {
+                var c = made[i] = (Component)Activator.CreateInstance(scripts[i].type, true);
+                c.go = scripts[i].go;
+                c.go.components.Add(c);
+                if (c is Behaviour b) b.enabledFlag = scripts[i].enabled;
+            }
+            for (int i = 0; i < made.Length; i++)
+            {
+                scripts[i].deserialize(made[i]);
+                if (made[i].go.placeholder && made[i] is MonoBehaviour) Placeholders.FillFields(made[i], scripts[i].given);
+            }
+            foreach (var c in made) if (!c.destroyed && !c.go.isAsset && c.go.activeInHierarchy) Awaken(c);
+            return made;
         }
 
         /// <summary>Finds a scene object by path from a root ("UI Root/Camera/Panel"), active or not.</summary>
