@@ -174,23 +174,34 @@ public class BattleTests
     }
 
     [Fact]
-    public void APhraseCarriedFromTheHallIsSaidInTheMatchAndTheOpponentsCardTogglesTheFollow()
+    public void TwoPhrasesCarriedFromTheHallAreEachSaidInTheMatchAndTheOpponentsCardTogglesTheFollow()
     {
         using var server = Host.NewServer();
         const string Hav = Panel + "/Phrase/content/container_hav";
+        const string Grid = Panel + "/LevelUI/Phrase/content/Scroll View/grid/";
         string profile = Host.SeededProfile(100001);
-        // in the hall the owned phrase (你好, prop 1201 in the seed's bag) is carried, then the classic match
+        // in the hall 加油 is bought (300 gold) and carried with the owned 你好 (prop 1201 in the seed's bag), then the classic match;
+        // each is said in turn (five seconds between two)
         string output = Host.Run(server, profile, "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4", "call " + Panel + "/MainMenu onClickPhrase", "wait 2",
-            "call " + Panel + "/Phrase onClickHavTab", "wait 1", "call " + Hav + "/_left/Scroll View/river/item onClickBtn", "wait 1", "call " + Panel + "/Phrase onClickExit", "wait 1",
+            "call " + Panel + "/Phrase/content/container_buy/Scroll View/Grid/item0 onClickBtnBuy", "wait 2", "call " + Panel + "/PopupTip onClickCloseBtn", "wait 1",
+            "call " + Panel + "/Phrase onClickHavTab", "wait 1", "call " + Hav + "/_left/Scroll View/river/item(Clone) onClickBtn", "wait 1", "call " + Hav + "/_left/Scroll View/river/item onClickBtn", "wait 1",
+            "call " + Panel + "/Phrase onClickExit", "wait 1",
             "call " + Panel + "/MainMenu onClickStartContent", "wait 2", "call " + Panel + "/ModelChoose/content/modes/mode1 onClick", "wait 1", "call " + Panel + "/ModelGuide onClickConfirm", "wait 14",
-            "call " + Panel + "/LevelUI/Phrase Enter", "wait 1", "click \"" + Panel + "/LevelUI/Phrase/content/Scroll View/grid/item/bg\"", "wait 1", "show " + Panel + "/LevelUI/Phrase",
+            "call " + Panel + "/LevelUI/Phrase Enter", "wait 1", "show " + Panel + "/LevelUI/Phrase", "click \"" + Grid + "item/bg\"", "wait 6",
+            "call " + Panel + "/LevelUI/Phrase Enter", "wait 1", "click \"" + Grid + "item(Clone)/bg\"", "wait 1", "show " + Panel + "/LevelUI/Phrase",
             "call " + Panel + "/LevelUI/InfoCard onClickOpp", "wait 1", "call " + Panel + "/LevelUI/InfoCard onClickfollow", "wait 2", "show " + Panel + "/LevelUI/InfoCard");
-        Assert.Contains("lbl_name {UILabel} text=\"你好\"", output);
-        // SendChatMsgReq (target 2, the battle's phrases) answered, its push (609) says it in my bubble
+        string[] shows = output.Split("> show ").Skip(1).ToArray();
+        // the template item and its copy (made in Awake, its button wired as the template's), one phrase each
+        Assert.Contains("lbl_name {UILabel} text=\"你好\"", shows[0]);
+        Assert.Contains("lbl_name {UILabel} text=\"加油\"", shows[0]);
+        string copy = System.Text.RegularExpressions.Regex.Match(shows[0], "item\\(Clone\\)[^>]*?lbl_name \\{UILabel\\} text=\"(.+?)\"").Groups[1].Value;
+        // SendChatMsgReq (target 2, the battle's phrases) answered, its push (609) says each in my bubble; the copy's last
         Assert.Contains("ShowChatBubble 你好", output);
-        Assert.Contains("self {TextAdapter, UILabel, TweenAlpha} text=\"你好\"", output);
+        Assert.Contains("ShowChatBubble 加油", output);
+        Assert.Contains("ShowChatBubble " + copy, output.Substring(output.IndexOf("item(Clone)/bg")));
+        Assert.Contains("self {TextAdapter, UILabel, TweenAlpha} text=\"" + copy + "\"", shows[1]);
         // the opponent's card: its name and rank; 100001 follows 白云羊 in the seed, so the button unfollows
-        string card = output.Substring(output.LastIndexOf("> show "));
+        string card = shows[2];
         Assert.Matches("lbl_name \\{UILabel\\} text=\"白云羊\"\\s+lbl_level \\{UILabel\\} text=\"青铜1\"", card);
         Assert.Contains("取消关注", output.Substring(output.IndexOf("onClickOpp")));
         Assert.Matches("follow_btn [^\\n]*\\s+Label \\{UILabel\\} text=\"关注\"", card);

@@ -69,8 +69,8 @@ namespace GameServerStandIn
                     else n.msg = "没有这个道具";
                     return true;
                 case SendChatMsgReq c when c.target == Consts_Fields.CHAT_TARGET_SHORT_MSG && f != null:
-                    // a phrase said in the match: its text (by the phrase's prop id) to both players of the table
-                    if (!seed.Battle.phrases.TryGetValue(c.propId.ToString(), out var said))
+                    // a phrase the player owns said in the match: its text (by the phrase's prop id) to both players of the table
+                    if (!seed.Owns(c.propId) || !seed.Battle.phrases.TryGetValue(c.propId.ToString(), out var said))
                     {
                         n.result = ProtocolConsts_Fields.FAIL;
                         n.msg = "没有这个快捷语";
