@@ -139,9 +139,9 @@ namespace Example
                 new Obj("gameManager/overView", null, false), // the game-over view (its Enter shows it)
                 // Its four result animations: at the end of the one shown, the view goes on to the balance (stats and buttons).
                 OverAnim("anim_Rank_victory"), OverAnim("anim_Rank_defeat"), OverAnim("anim_Other_victory"), OverAnim("anim_Other_defeat"),
-                // The hand ("extra") sheep slots, two a team (HandSheepButton).
-                new Obj("left_team/extraSheep/0", null, true, "Sky.Privirex.HandSheepButton"),
-                new Obj("left_team/extraSheep/1", null, true, "Sky.Privirex.HandSheepButton"),
+                // The hand ("extra") sheep slots, two a team (HandSheepButton); a tap on one of mine (its button's onClick, as wired in the editor) runs its onClick.
+                HandSlot("left_team/extraSheep/0"),
+                HandSlot("left_team/extraSheep/1"),
                 new Obj("right_team/extraSheep/0", null, true, "Sky.Privirex.HandSheepButton"),
                 new Obj("right_team/extraSheep/1", null, true, "Sky.Privirex.HandSheepButton"),
                 // gameManager's inspector lists: the hand slots, the two hands (mine first), the buff tips, the trap effect (EffectMgr).
@@ -273,6 +273,11 @@ namespace Example
         {
             return new Obj("gameManager/overView/" + name, null, true, "UIPlayTween", "TweenScale")
                 .With("onFinished", () => new List<EventDelegate> { new EventDelegate(() => Find("gameManager/overView").GetComponent<Sky.Privirex.GameOverViewHandler>().nextOverStates()) });
+        }
+        static Obj HandSlot(string path)
+        {
+            return new Obj(path, null, true, "Sky.Privirex.HandSheepButton", "UIButton")
+                .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find(path).GetComponent<Sky.Privirex.HandSheepButton>(), "onClick") });
         }
         /// <summary>The child at path, put at (x, y) along its lane.</summary>
         static UnityEngine.GameObject Point(string path, float x, float y)
