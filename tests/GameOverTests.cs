@@ -42,13 +42,14 @@ public class GameOverTests
     }
 
     [Fact]
-    public void InTheHonourModeASheepIsKeptInAHandSlotAndARematchGoesBackToMatching()
+    public void InTheHonourModeASheepIsKeptInAHandSlotAndARematchGoesBackToMatchingWhoseExitLandsOnTheModes()
     {
         using var server = Host.NewServer();
         string output = Host.Match(server, 100091, "mode4", "show left_team/extraSheep", "click left_team/extraSheep/0", "wait 2", "show left_team/extraSheep",
             "click left_team/extraSheep/0", "wait 1", "show left_team/extraSheep",
             "drop left_team/list2", "wait 2", "show left_team/extraSheep", "show left_team/list2",
-            "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 8", "call gameManager/overView onClickReMatch", "wait 4", "show " + Panel + "/Match");
+            "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 8", "call gameManager/overView onClickReMatch", "wait 4", "show " + Panel + "/Match",
+            "wait 10", "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 8", "call gameManager/overView onClickExit", "wait 4", "show " + Panel);
         string[] shows = output.Split("> show ").Skip(1).ToArray();
         // the honour room shows the two hand slots, empty; a tap keeps the head card (type 1) in slot 0, a second selects it
         Assert.Contains("0 {HandSheepButton, UIButton, UISprite, TweenScale} sprite=extraSheepEnemy1", shows[0]);
@@ -60,8 +61,27 @@ public class GameOverTests
         Assert.Matches("0 \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1\\s+particleFull", shows[3]);
         Assert.DoesNotContain("sheepIcon_white", shows[3]);
         Assert.Matches("bubble \\{TweenAlpha\\}\\s+sheepIcon \\{UISprite\\} sprite=sheepIcon_white_1", shows[4]);
-        // the rematch goes back to matching in the same room
+        // the rematch goes back to matching in the same room; the exit of that second match lands on the modes
         Assert.Contains("EnterRoom RuntimeGameData.Room.roomType = 6", output.Substring(output.IndexOf("onClickReMatch")));
+        Assert.Contains("ModelChoose {ModelChooseView", shows[6]);
+        Assert.DoesNotContain("Match {MatchView", shows[6]);
+    }
+
+    [Fact]
+    public void InThePropModeARematchGoesBackToTheLoadoutAndTheExitOfItsMatchLandsOnTheModes()
+    {
+        using var server = Host.NewServer();
+        const string Surrender = "call " + Panel + "/LevelUI/Surrender onClickSurrend";
+        string output = Host.Run(server, Host.SeededProfile(100071), "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4", "call " + Panel + "/MainMenu onClickStartContent", "wait 2",
+            "call " + Panel + "/ModelChoose/content/modes/mode3 onClick", "wait 1", "call " + Panel + "/ModelGuide onClickConfirm", "wait 2", "call " + Panel + "/PropReady onClickMatchBtn", "wait 12",
+            Surrender, "wait 8", "call gameManager/overView onClickReMatch", "wait 4", "show " + Panel, "call " + Panel + "/PropReady onClickMatchBtn", "wait 12",
+            Surrender, "wait 8", "call gameManager/overView onClickExit", "wait 4", "show " + Panel);
+        string[] shows = output.Split("> show ").Skip(1).ToArray();
+        Assert.Contains("PropReady {PropReadyView", shows[0]);
+        Assert.Equal(2, output.Split("EnterRoom RuntimeGameData.Room.roomType = 3").Length - 1);
+        Assert.Contains("ModelChoose {ModelChooseView", shows[1]);
+        Assert.DoesNotContain("PropReady {PropReadyView", shows[1]);
+        Assert.DoesNotContain("Match {MatchView", shows[1]);
     }
 
     [Fact]

@@ -178,7 +178,7 @@ namespace Sky.Privirex
             mgr.CurRoom = mgr.m_Rooms[result];
             if (QSingleton<ModelChooseCtrl>.Instance.getCurrentMode().id == 4)
             {
-                ViewManager.JumpTo(PropReadyView.PrefabName);
+                ViewManager.JumpTo(PropReadyView.PrefabName, ViewType.levitate | ViewType.cantBack);
             }
             else
             {
@@ -195,7 +195,7 @@ namespace Sky.Privirex
 
             if (QSingleton<ModelChooseCtrl>.Instance.getCurrentMode().id == 4)
             {
-                ViewManager.JumpTo(PropReadyView.PrefabName);
+                ViewManager.JumpTo(PropReadyView.PrefabName, ViewType.levitate | ViewType.cantBack);
             }
             else
             {
@@ -219,7 +219,7 @@ namespace Sky.Privirex
             mgr.CurRoom = mgr.m_Rooms[im.index];
             if (QSingleton<ModelChooseCtrl>.Instance.getCurrentMode().id == 4)
             {
-                ViewManager.JumpTo(PropReadyView.PrefabName);
+                ViewManager.JumpTo(PropReadyView.PrefabName, ViewType.levitate | ViewType.cantBack);
             }
             else
             {

@@ -209,8 +209,8 @@ namespace Sky.Privirex
         reset = cantBack,
         capsule = 64,
         door_fly_out = 128 | cantBack,//进匹配界面的开门动画
-        MATCH_VIEW = normal,
-        VIEW_TYPE_CENTER = normal,
+        MATCH_VIEW = cantBack,
+        VIEW_TYPE_CENTER = cantBack,
         ViewTypeStage = normal,
     }
 }
