@@ -28,7 +28,7 @@ public class ReplayTests
         Assert.Matches("time1 {UILabel} text=\"0\"\\s+time2 {UILabel} text=\"2\"\\s+time3 {UILabel} text=\"5\"", shows[0]);
         // paused: the clock stands still, the button shows "play"
         Assert.Equal(Clock(shows[0]), Clock(shows[1]));
-        Assert.Contains("videoPlay {UISprite, UIButton} sprite=Level_play", shows[2]);
+        Assert.Contains("videoPlay {UIButton, UISprite} sprite=Level_play", shows[2]);
         // played on twice as fast
         Assert.Contains("speednum {UILabel} text=\"x2\"", shows[3]);
         Assert.Contains("  x2\n", shows[3]);
