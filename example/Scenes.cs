@@ -139,7 +139,7 @@ namespace Example
                 new Obj("gameManager/overView", null, false), // the game-over view (its Enter shows it)
                 // Its four result animations: at the end of the one shown, the view goes on to the balance (stats and buttons).
                 OverAnim("anim_Rank_victory"), OverAnim("anim_Rank_defeat"), OverAnim("anim_Other_victory"), OverAnim("anim_Other_defeat"),
-                // The hand ("extra") sheep slots, two a team (HandSheepButton); a tap on one of mine (its button's onClick, as wired in the editor) runs its onClick.
+                // The hand ("extra") sheep slots, two a team (HandSheepButton); mine are buttons.
                 HandSlot("left_team/extraSheep/0"),
                 HandSlot("left_team/extraSheep/1"),
                 new Obj("right_team/extraSheep/0", null, true, "Sky.Privirex.HandSheepButton"),
@@ -274,6 +274,7 @@ namespace Example
             return new Obj("gameManager/overView/" + name, null, true, "UIPlayTween", "TweenScale")
                 .With("onFinished", () => new List<EventDelegate> { new EventDelegate(() => Find("gameManager/overView").GetComponent<Sky.Privirex.GameOverViewHandler>().nextOverStates()) });
         }
+        /// <summary>One of my hand slots: tapping it (its button's onClick, as wired in the editor) runs HandSheepButton.onClick.</summary>
         static Obj HandSlot(string path)
         {
             return new Obj(path, null, true, "Sky.Privirex.HandSheepButton", "UIButton")
