@@ -147,9 +147,9 @@ namespace Example
                 // its two buttons' labels (a guided level's game over names them)
                 new Obj("gameManager/overView/reMatch/Label", null, true, "UILabel"),
                 new Obj("gameManager/overView/goBack/Label", null, true, "UILabel"),
-                // The hand ("extra") sheep slots, two a team (HandSheepButton).
-                new Obj("left_team/extraSheep/0", null, true, "Sky.Privirex.HandSheepButton"),
-                new Obj("left_team/extraSheep/1", null, true, "Sky.Privirex.HandSheepButton"),
+                // The hand ("extra") sheep slots, two a team (HandSheepButton); mine are buttons.
+                HandSlot("left_team/extraSheep/0"),
+                HandSlot("left_team/extraSheep/1"),
                 new Obj("right_team/extraSheep/0", null, true, "Sky.Privirex.HandSheepButton"),
                 new Obj("right_team/extraSheep/1", null, true, "Sky.Privirex.HandSheepButton"),
                 // gameManager's inspector lists: the hand slots, the two hands (mine first), the buff tips, the trap effect (EffectMgr).
@@ -281,6 +281,12 @@ namespace Example
         {
             return new Obj("gameManager/overView/" + name, null, true, "UIPlayTween", "TweenScale")
                 .With("onFinished", () => new List<EventDelegate> { new EventDelegate(() => Find("gameManager/overView").GetComponent<Sky.Privirex.GameOverViewHandler>().nextOverStates()) });
+        }
+        /// <summary>One of my hand slots: tapping it (its button's onClick, as wired in the editor) runs HandSheepButton.onClick.</summary>
+        static Obj HandSlot(string path)
+        {
+            return new Obj(path, null, true, "Sky.Privirex.HandSheepButton", "UIButton")
+                .With("onClick", () => new List<EventDelegate> { new EventDelegate(Find(path).GetComponent<Sky.Privirex.HandSheepButton>(), "onClick") });
         }
         /// <summary>The child at path, put at (x, y) along its lane.</summary>
         static UnityEngine.GameObject Point(string path, float x, float y)
