@@ -128,7 +128,7 @@ public class SeasonTests
         const string Challenge = "UI Root/Camera/Panel/Challenge/content/";
         string output = Host.Run(server, Host.SeededProfile(100067), "wait 8", "call " + Login + " onClickLoginLocalBtn", "wait 4",
             "call UI Root/Camera/Panel/MainMenu onClickChallenge", "wait 2", "click " + Challenge + "join/btn_join", "wait 26", "show gameManager/overView",
-            "call gameManager/overView onClickExit", "wait 1", "call UI Root/Camera/Panel/Match onClickExitRoomBtn", "wait 2", "show " + Challenge + "take",
+            "call gameManager/overView onClickExit", "wait 3", "show " + Challenge + "take",
             "click " + Challenge + "take/btn_take", "wait 2", "show UI Root/Camera/Panel/getAwardsTip/grid", "show " + Challenge + "free/btn_join",
             "click " + Challenge + "free/btn_join", "wait 2", "show " + Challenge + "join/btn_join", "show UI Root/Camera/Panel/Title/Content/fortune/gold",
             "click " + Challenge + "join/btn_join", "wait 2", "show UI Root/Camera/Panel");

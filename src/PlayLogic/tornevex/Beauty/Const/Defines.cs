@@ -211,6 +211,6 @@ namespace Sky.Privirex
         door_fly_out = 128 | cantBack,//进匹配界面的开门动画
         MATCH_VIEW = cantBack,
         VIEW_TYPE_CENTER = cantBack,
-        ViewTypeStage = normal,
+        ViewTypeStage = cantBack,
     }
 }
