@@ -148,14 +148,14 @@ namespace Example
                 new Obj("gameManager/overView/reMatch/Label", null, true, "UILabel"),
                 new Obj("gameManager/overView/goBack/Label", null, true, "UILabel"),
                 // The hand ("extra") sheep slots, two a team (HandSheepButton); mine are buttons.
-                HandSlot("left_team/extraSheep/0"),
-                HandSlot("left_team/extraSheep/1"),
-                new Obj("right_team/extraSheep/0", null, true, "Sky.Privirex.HandSheepButton"),
-                new Obj("right_team/extraSheep/1", null, true, "Sky.Privirex.HandSheepButton"),
+                HandSlot("left_team/extraSheep/sheep1"),
+                HandSlot("left_team/extraSheep/sheep2"),
+                new Obj("right_team/extraSheep/sheep1", null, true, "Sky.Privirex.HandSheepButton"),
+                new Obj("right_team/extraSheep/sheep2", null, true, "Sky.Privirex.HandSheepButton"),
                 // gameManager's inspector lists: the hand slots, the two hands (mine first), the buff tips, the trap effect (EffectMgr).
                 new Obj("gameManager", null, true, "Sky.Privirex.gameManager", "Sky.Privirex.EffectMgr")
-                    .With("myHandSheepButton", () => new List<Sky.Privirex.HandSheepButton> { Find("left_team/extraSheep/0").GetComponent<Sky.Privirex.HandSheepButton>(), Find("left_team/extraSheep/1").GetComponent<Sky.Privirex.HandSheepButton>() })
-                    .With("enemyHandSheepButton", () => new List<Sky.Privirex.HandSheepButton> { Find("right_team/extraSheep/0").GetComponent<Sky.Privirex.HandSheepButton>(), Find("right_team/extraSheep/1").GetComponent<Sky.Privirex.HandSheepButton>() })
+                    .With("myHandSheepButton", () => new List<Sky.Privirex.HandSheepButton> { Find("left_team/extraSheep/sheep1").GetComponent<Sky.Privirex.HandSheepButton>(), Find("left_team/extraSheep/sheep2").GetComponent<Sky.Privirex.HandSheepButton>() })
+                    .With("enemyHandSheepButton", () => new List<Sky.Privirex.HandSheepButton> { Find("right_team/extraSheep/sheep1").GetComponent<Sky.Privirex.HandSheepButton>(), Find("right_team/extraSheep/sheep2").GetComponent<Sky.Privirex.HandSheepButton>() })
                     .With("sheepCardCtrls", () => new[] { Find("left_team"), Find("right_team") })
                     .With("bufTip", () => new[] { Find("gameManager/bufTip/0"), Find("gameManager/bufTip/1") })
                     .With("effect", () => new List<UnityEngine.GameObject> { Find("gameManager/effect/trap") })

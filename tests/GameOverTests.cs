@@ -45,20 +45,20 @@ public class GameOverTests
     public void InTheHonourModeASheepIsKeptInAHandSlotAndARematchGoesBackToMatchingWhoseExitLandsOnTheModes()
     {
         using var server = Host.NewServer();
-        string output = Host.Match(server, 100091, "mode4", "show left_team/extraSheep", "click left_team/extraSheep/0", "wait 2", "show left_team/extraSheep",
-            "click left_team/extraSheep/0", "wait 1", "show left_team/extraSheep",
+        string output = Host.Match(server, 100091, "mode4", "show left_team/extraSheep", "click left_team/extraSheep/sheep1", "wait 2", "show left_team/extraSheep",
+            "click left_team/extraSheep/sheep1", "wait 1", "show left_team/extraSheep",
             "drop left_team/list2", "wait 2", "show left_team/extraSheep", "show left_team/list2",
             "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 8", "call gameManager/overView onClickReMatch", "wait 4", "show " + Panel + "/Match",
             "wait 10", "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 8", "call gameManager/overView onClickExit", "wait 4", "show " + Panel);
         string[] shows = output.Split("> show ").Skip(1).ToArray();
         // the honour room shows the two hand slots, empty; a tap keeps the head card (type 1) in slot 0, a second selects it
-        Assert.Contains("0 {HandSheepButton, UIButton, UISprite, TweenScale} sprite=extraSheepEnemy1", shows[0]);
-        Assert.Matches("0 \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1\\s+sheepIcon \\{UISprite\\} sprite=sheepIcon_white_1", shows[1]);
-        Assert.Contains("1 {HandSheepButton, UIButton, UISprite, TweenScale} sprite=extraSheepEnemy1", shows[1]);
+        Assert.Contains("sheep1 {HandSheepButton, UIButton, UISprite, TweenScale} sprite=extraSheepEnemy1", shows[0]);
+        Assert.Matches("sheep1 \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1\\s+sheepIcon \\{UISprite\\} sprite=sheepIcon_white_1", shows[1]);
+        Assert.Contains("sheep2 {HandSheepButton, UIButton, UISprite, TweenScale} sprite=extraSheepEnemy1", shows[1]);
         Assert.Contains("sprite=extraSheepMine2", shows[2]);
         // dropped on lane 2 (pressed and lifted there): the selected hand sheep goes down that lane and slot 0 is empty again
         Assert.Contains("Warning: listid_ 2", output.Substring(output.IndexOf("> drop left_team/list2")));
-        Assert.Matches("0 \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1\\s+particleFull", shows[3]);
+        Assert.Matches("sheep1 \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1\\s+particleFull", shows[3]);
         Assert.DoesNotContain("sheepIcon_white", shows[3]);
         Assert.Matches("bubble \\{TweenAlpha\\}\\s+sheepIcon \\{UISprite\\} sprite=sheepIcon_white_1", shows[4]);
         // the rematch goes back to matching in the same room; the exit of that second match lands on the modes

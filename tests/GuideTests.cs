@@ -95,7 +95,7 @@ public class GuideTests
             "click " + Guide + "/Mask/list3(Clone)", "wait 1", "show " + Words, "wait 6", "show " + Guide,
             // the room-900 match: given up, its game over names the guide's buttons; "再来一局" goes on to guide 2
             "wait 3", "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 8", "show gameManager/overView", "call gameManager/overView onClickReMatch", "wait 4",
-            "show " + Guide, "call " + Guide + "/Mask/1(Clone) onClick", "wait 8",
+            "show " + Guide, "click " + Guide + "/Mask/sheep2(Clone)", "wait 8",
             "call " + Panel + "/LevelUI/Surrender onClickSurrend", "wait 8", "call gameManager/overView onClickReMatch", "wait 6", "show " + Title,
             "call " + Title + " onClickFiveDay", "wait 2", "show " + Five, "call " + Five + " ClickGet", "wait 2", "show " + Five + "/content/day1",
             "call " + Five + " ClickGet", "wait 2", "show " + Title);
@@ -136,12 +136,12 @@ public class GuideTests
         // 100082 finished guide 1 and has not fought: the hall sends him into guide 2 (room 901)
         using var server = Host.NewServer();
         string output = Run(server, Host.SeededProfile(100082), "wait 4", "show " + Guide, "show " + Words, "show left_team/extraSheep",
-            "call " + Guide + "/Mask/1(Clone) onClick", "wait 1", "show " + Words, "wait 3", "show " + Guide);
+            "click " + Guide + "/Mask/sheep2(Clone)", "wait 1", "show " + Words, "wait 3", "show " + Guide);
         string[] shows = output.Split("> show ").Skip(1).ToArray();
         // the step keeps the head card (type 3) in hand slot 1 and lights that slot over the mask, the finger on it
-        Assert.Matches("Mask\\s+1\\(Clone\\) \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1(\\s+\\S.*)*?\\s+Finger", shows[0]);
+        Assert.Matches("Mask\\s+sheep2\\(Clone\\) \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1(\\s+\\S.*)*?\\s+Finger", shows[0]);
         Assert.Contains("text=\"点击手牌里的羊，需要时再把它放下\"", shows[1]);
-        Assert.Matches("1 \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1\\s+sheepIcon \\{UISprite\\} sprite=sheepIcon_white_3", shows[2]);
+        Assert.Matches("sheep2 \\{HandSheepButton[^}]*\\} sprite=extraSheepMine1\\s+sheepIcon \\{UISprite\\} sprite=sheepIcon_white_3", shows[2]);
         // the tap praises and ends the guide: marked FirstGuide1, the real match of room 901 entered
         Assert.Contains("{UILabel, TweenScale} text=\"漂亮\"", shows[3]);
         Assert.DoesNotContain("IngameGuide {IngameGuide}", shows[4]);

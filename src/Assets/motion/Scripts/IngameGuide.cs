@@ -335,7 +335,7 @@ namespace Sky.Privirex
             newCom.localRotation = Com.localRotation;
             newCom.localScale = Com.localScale;
             newCom.parent = Mask.transform;
-            if (ComName != "left_team/extraSheep/1")
+            if (ComName != "left_team/extraSheep/sheep2")
             {
                 newCom.GetComponent<HoverRelease>().ButtonBlink();
                 newCom.transform.localPosition = new Vector3(newCom.transform.localPosition.x, newCom.transform.localPosition.y, -1);
