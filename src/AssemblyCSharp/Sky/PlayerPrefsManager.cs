@@ -116,6 +116,8 @@ namespace Sky.Privirex{
 		public static void DeleteAll()
 		{
 			UnityEngine.PlayerPrefs.DeleteAll ();
+			if (Notify == null)
+				return;
 			foreach (KeyValuePair<string, Action<string>> action in Notify) {
 				if (Notify [action.Key] != null) {
 					Notify [action.Key] (action.Key);
