@@ -50,12 +50,17 @@ public class ufo : MonoBehaviour {
         Debuger.Log("SUCK_Enter");
 
         light.SetActive(true);
-        sheep _sheep = tagSheep.GetComponent<sheep>();
+        sheep _sheep = tagSheep != null ? tagSheep.GetComponent<sheep>() : null;
         if (tagSheep!=null && _sheep._sheepinfo.Owenr == sheepOwner.MySheep)
         {
             light.GetComponent<UISprite>().color = new Color(255, 0, 0, light.GetComponent<UISprite>().color.a);
         }
-        tagSheep.GetComponent<sheep>().playufoAni(delegate ()
+        if (_sheep == null)
+        {
+            fsm.ChangeState(UfoStates.LEAVE);
+            return;
+        }
+        _sheep.playufoAni(delegate ()
         {
             if (tagSheep!=null)
             {
