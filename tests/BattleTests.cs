@@ -251,6 +251,7 @@ public class BattleTests
         string[] shows = output.Split("> show ").Skip(1).ToArray();
         // the trap (2008): a trap on each lane on the enemy's half; the opponent's answer on lane 5 (sheep 6) runs into its trap
         Assert.Contains("处理道具PROP_TRAP", output);
+        Assert.Equal(5, output.Substring(output.IndexOf("处理陷阱")).Split("SetDownPropBDC id =").Length - 1); // each made once
         Assert.Contains("消羊6", output);
         Assert.Contains("trap(Clone)", shows[3]);
         Assert.Equal(4, shows[3].Split("prop(Clone) {PropObject, BoxCollider2D}").Length - 1); // the traps left on lanes 1-4

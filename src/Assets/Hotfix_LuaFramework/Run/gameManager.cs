@@ -533,7 +533,7 @@ namespace Sky.Privirex
             }
 
             GameObject mask = IngameGuide.instance.Mask;
-            mask.transform.localPosition = new Vector3(mask.transform.localPosition.x, mask.transform.localPosition.z, -(936f + dis));
+            mask.transform.localPosition = new Vector3(mask.transform.localPosition.x, mask.transform.localPosition.y, -(936f + dis));
             cameraDisDev = baseDis - dis;
             startCameraPositionZ = dis;
             uiCamera.localPosition = new Vector3(uiCamera.localPosition.x, uiCamera.localPosition.y, dis);
@@ -993,15 +993,15 @@ namespace Sky.Privirex
                 List<sheep> angrySheep = sheep.sheepList.FindAll(c => c.bubble_type != BUBBLE_RULE_TYPE.BUBBLE_RULE_TYPE_NULL);
                 angrySheep.Sort((left, right) =>
                 {
-                    if (left.BUBBLE_priority(left.bubble_type, right.bubble_type))
+                    if (!right.BUBBLE_priority(right.bubble_type, left.bubble_type))
                     {
                         return 1;
                     }
-                    if (right.BUBBLE_priority(left.bubble_type, right.bubble_type))
+                    if (!left.BUBBLE_priority(left.bubble_type, right.bubble_type))
                     {
                         return -1;
                     }
-                    return UnityEngine.Random.Range(-1, 2);
+                    return 0;
                 });
                 for (int i = 0; i < angrySheep.Count; i++)
                 {
@@ -2425,8 +2425,8 @@ namespace Sky.Privirex
             for (int i = 0; i < msg.groundProps.Count; i++)
             {
                 Debuger.Log("生成陷阱" + msg.groundProps[i].objectId);
-                PropObjectManager.GetInstance().creatPropFromGroundProp(msg.groundProps, msg.userId);
             }
+            PropObjectManager.GetInstance().creatPropFromGroundProp(msg.groundProps, msg.userId);
             return true;
         }
 
