@@ -80,6 +80,7 @@ namespace Sky.Privirex
                 }
             }
             allNum = -1;
+            curShowNum = -1;
             index = -1;
         }
         public void DestoryShowMgr()
@@ -150,6 +151,7 @@ namespace Sky.Privirex
             {
                 Destroy(flyObj[index]);
                 flyObj[index] = null;
+                curShowNum--;
             }
             flyObj[index] = NGUITools.AddChild(parent, MemoryPool.GetObjSeed("FlyLblNew"));
             flyObj[index].GetComponentInChildren<UILabel>().text = txt;
