@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using com.melretra.yangyang.protobuf;
 using GameServerStandIn;
 using Xunit;
 
@@ -130,9 +131,12 @@ public class MatchTests
     public void ALoadoutTakesNoPropWithoutAFreeSlotAndNoPropThePlayerCannotPayFor()
     {
         using var server = Host.NewServer();
+        var loadout = new SavePropHoleReq();
+        loadout.prop.AddRange(new[] { new Prop { id = 2001, num = 1 }, new Prop { id = 2001, num = 1 } }); // the bag's two 换牌, one in each slot
+        Assert.True(server.Seed.SaveHoles(100071, loadout));
         string output = Run(server, Choose("mode3").Concat(new[]
         {
-            "wait 2",
+            "wait 2", "show " + Props + "/left/prop0",
             "call " + Props + "/left/prop0 onClickBtn", "call " + Props + "/left/prop0 onClickBtn", "call " + Props + "/left/prop2 onClickBtn",
             // both open slots hold a prop: a third kind has no slot
             "call " + Props + "/left/prop1 onClickBtn", "wait 1", "show " + Panel,
@@ -141,6 +145,7 @@ public class MatchTests
             "call " + Ready + " onClickBtnBuy", "wait 1", "show " + Panel,
         }).ToArray());
 
+        Assert.Contains("lbl_num {UILabel} text=\"0\"", Block(output.Substring(0, output.IndexOf("call " + Props)), "prop0 {PropItemMsg"));
         Assert.Contains("该道具已到达携带上限", output);
         Assert.Contains("lbl_price {UILabel} text=\"1800\"", output);
         Assert.Contains("金币不足", output);

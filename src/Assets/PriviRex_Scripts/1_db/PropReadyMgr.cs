@@ -71,11 +71,24 @@ namespace Sky.Privirex
                 clon_prop.PropId = item.Value.PropId;
 				PropHole prop = this.m_slots.Find(delegate (PropHole c) { return c.propId == clon_prop.PropId; });
 				
-				clon_prop.Propnum = item.Value.Propnum - (prop == null? 0:prop.propnum);
+				clon_prop.Propnum = item.Value.Propnum - (prop == null? 0:SlotPropNum(clon_prop.PropId));
                 clon_prop.PropPrice = item.Value.PropPrice;
                 clon_prop.UnlockPrice = item.Value.UnlockPrice;
                 m_Props.Add(clon_prop);
             }
+        }
+
+        private int SlotPropNum(int propId)
+        {
+            int total = 0;
+            foreach (PropHole c in this.m_slots)
+            {
+                if (c.propId == propId)
+                {
+                    total += c.propnum;
+                }
+            }
+            return total;
         }
 
         /// <summary>
@@ -236,6 +249,7 @@ namespace Sky.Privirex
             if (notify.result == 200)
             {
                 InitSlots();
+                InitProps();
             }
 
             if (Notify.ContainsKey(MgrNotify.PropReadyMgr_OpenSlot))
@@ -266,7 +280,7 @@ namespace Sky.Privirex
                     bool isHasCurProp = QSingleton<PropManager>.Instance.myPropBag.TryGetValue((int)curPropId, out currProp);
                     PropInv cuprop = this.m_Props.Find(c => c.PropId == curPropId);
                     PropHole slot = this.m_slots.Find(c => c.propId == curPropId);
-                    cuprop.Propnum = currProp.Propnum - (slot == null ? 0 : slot.propnum);
+                    cuprop.Propnum = currProp.Propnum - (slot == null ? 0 : SlotPropNum((int)curPropId));
                 }
             }
             if (Notify.ContainsKey(MgrNotify.PropReadyMgr_buyProp))
@@ -289,7 +303,7 @@ namespace Sky.Privirex
                     bool isHasCurProp = QSingleton<PropManager>.Instance.myPropBag.TryGetValue((int)curPropId, out currProp);
                     PropInv cuprop = this.m_Props.Find(c => c.PropId == curPropId);
                     PropHole slot = this.m_slots.Find(c => c.propId == curPropId);
-                    cuprop.Propnum = currProp.Propnum - (slot == null? 0: slot.propnum);
+                    cuprop.Propnum = currProp.Propnum - (slot == null? 0: SlotPropNum((int)curPropId));
                     cuprop.isLock = currProp.isLock;
                 }
             }

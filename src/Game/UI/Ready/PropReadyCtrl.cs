@@ -112,6 +112,7 @@ namespace Sky.Privirex
 			{
 				curSIndex = mgr.unLockSlots - 1;
 				view.RefreshSlotItem (null);
+				view.RefreshPropItem (null);
 			}
 			else
 			{

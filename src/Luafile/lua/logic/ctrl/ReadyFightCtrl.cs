@@ -133,6 +133,7 @@ namespace Sky.Privirex
             if (pro.result == (int)yangyang.Type.Result.OK)
             {
                 view.RefreshSlotItem();
+                view.RefreshPropItems();
             }
             else
             {

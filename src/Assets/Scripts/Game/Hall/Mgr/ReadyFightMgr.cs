@@ -43,9 +43,10 @@ namespace Sky.Privirex
                     clon_prop.isLock = item.Value.isLock;
                     clon_prop.Name = item.Value.Name;
                     clon_prop.PropId = item.Value.PropId;
-                    PropHole dropHoleProp = m_slots.Find((PropHole c) => { return c.propId == clon_prop.PropId; });
+                    int holePropNum = 0;
+                    m_slots.ForEach((PropHole c) => { if (c.propId == clon_prop.PropId) holePropNum += c.propnum; });
 
-                    clon_prop.Propnum = item.Value.Propnum - (dropHoleProp==null?0:dropHoleProp.propnum);
+                    clon_prop.Propnum = item.Value.Propnum - holePropNum;
                     clon_prop.PropPrice = item.Value.PropPrice;
                     clon_prop.UnlockPrice = item.Value.UnlockPrice;
                     
@@ -162,6 +163,7 @@ namespace Sky.Privirex
             if (notify.result == 200)
             {
                 InitSlots();
+                InitProps();
             }
             if (Notify.ContainsKey(IMgr.MgrNotify.ReadyFightMgr_OpenSlot))
                 Notify[IMgr.MgrNotify.ReadyFightMgr_OpenSlot](notifyPro);
