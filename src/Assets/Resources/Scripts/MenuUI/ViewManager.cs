@@ -202,7 +202,7 @@ namespace Sky.Privirex
                 }
                 else
                 {
-                    while ((topView.viewType & ViewType.reset) > 0)//排除todesk类的界面,todesk类界面可以随意显示
+                    while ((topView.viewType & ViewType.reset) > 0 && ViewStack.Count > 0)//排除todesk类的界面,todesk类界面可以随意显示
                     {
                         topView = PopView();
                     }
