@@ -213,7 +213,7 @@ namespace Sky.Privirex
 			{
 				_go = InstanceCatche[name];
 
-				_go.transform.SetParent(parent.transform);
+				_go.transform.SetParent(parent == null ? null : parent.transform);
 				_go.transform.localPosition = _SeedGO.transform.localPosition;
 				_go.transform.localRotation = _SeedGO.transform.localRotation;
 				_go.transform.localScale = _SeedGO.transform.localScale;

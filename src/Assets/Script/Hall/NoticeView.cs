@@ -120,7 +120,7 @@ namespace Sky.Privirex
         public static NoticeView InitNewIns()
         {
             Transform parent = IView.Root == null ? null : IView.Root.transform;
-            GameObject obj = MemoryPool.GetObjInstanceForNGUI(NoticeView.PrefabName, parent.gameObject);
+            GameObject obj = MemoryPool.GetObjInstanceForNGUI(NoticeView.PrefabName, parent == null ? null : parent.gameObject);
             NoticeView msg = null;
             if (obj != null)
             {
