@@ -36,6 +36,8 @@ namespace Sky.Privirex
                 Debuger.Log("num_props_list count " + propsList.Count);
                 List<object> firstEntry = propsList[0] as List<object>;
                 PropInfoPage page = PropInfoPage.Create(Input.mousePosition);
+                if (page == null)
+                    return;
                 page.Id = id;
                 string desc = page.desc.text;
                 page.desc.text = desc.Replace("X", firstEntry[0].ToString()).Replace("Y", firstEntry[1].ToString());
@@ -43,6 +45,8 @@ namespace Sky.Privirex
             else
             {
                 PropInfoPage page = PropInfoPage.Create(Input.mousePosition);
+                if (page == null)
+                    return;
                 page.Id = id;
             }
         }

@@ -15,7 +15,12 @@ namespace Sky.Privirex
         public static PropInfoPage Create()
         {
             Transform parent = IView.Root == null ? null : IView.Root.transform;
-            PropInfoPage page = MemoryPool.GetObjInstanceForNGUI(PropInfoPage.PrefabName, parent.gameObject).GetComponent<PropInfoPage>();
+            var obj = MemoryPool.GetObjInstanceForNGUI(PropInfoPage.PrefabName, parent == null ? null : parent.gameObject);
+            if (obj == null)
+            {
+                return null;
+            }
+            PropInfoPage page = obj.GetComponent<PropInfoPage>();
             page.gameObject.SetActive(true);
             return page;
         }
