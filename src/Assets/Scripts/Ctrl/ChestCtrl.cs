@@ -291,7 +291,7 @@ namespace Sky.Privirex
 
 		public void SetChestItemMsg(int index, IMsg im)
 		{
-			if (index < 0 || index >= mgr.ChestInfoDic.Count)
+			if (index < 0 || index >= mgr.ChestList.Count)
 			{
 				im.gameObject.SetActive(false);
 				return;
