@@ -254,7 +254,7 @@ namespace Sky.Privirex
             List<Vector2> props = new List<Vector2>();
             foreach (KeyValuePair<int,PropInv> item in  QSingleton<PropManager>.Instance.myPropBag)
             {
-                if (!item.Value.isLock && item.Value.Propnum>0 &&!QSingleton<PropManager>.Instance.myPropHole[props.Count].isLock)
+                if (!item.Value.isLock && item.Value.Propnum>0 && props.Count < QSingleton<PropManager>.Instance.myPropHole.Count &&!QSingleton<PropManager>.Instance.myPropHole[props.Count].isLock)
                 {
                     props.Add( new Vector2(item.Value.PropId,1));
                 }
