@@ -101,7 +101,6 @@ namespace Sky.Privirex {
                 NGUITools.DestroyChildren(grid.transform);
 
                 for (int i = 0; i < QSingleton<BattleReportMgr>.Instance.BattleReportList.Count; i++) {
-                    QSingleton<BattleReportMgr>.Instance.BattleReportList[i].saveVideo = true;
                     if (QSingleton<BattleReportMgr>.Instance.BattleReportList[i].saveVideo == true) {
                         videoNumCount++;
                         GameObject temp = NGUITools.AddChild(grid.gameObject, item.gameObject);
