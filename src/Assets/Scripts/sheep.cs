@@ -283,8 +283,9 @@ namespace Sky.Privirex
             Vector3 localSaleTemp = upt.transform.localScale;
             Vector3 localPosTemp = upt.transform.localPosition;
 
-            localSaleTemp.x *= direction;
-            localPosTemp.x *= direction;
+            float flipFactor = direction * Mathf.Sign(localSaleTemp.x);
+            localSaleTemp.x *= flipFactor;
+            localPosTemp.x *= flipFactor;
 
             upt.transform.localScale = localSaleTemp;
             upt.transform.localPosition = localPosTemp;

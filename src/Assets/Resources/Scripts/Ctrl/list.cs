@@ -139,6 +139,7 @@ namespace Sky.Privirex
             sheepObj.transform.parent = transform.parent;
             sheepObj.transform.localScale = new Vector3(1, 1, 1);
             tempSheep = sheepObj.GetComponent<sheep>();
+            tempSheep.direction = direction;
             tempSheep.Init();
             return tempSheep;
         }
