@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using com.melretra.yangyang.protobuf;
 using Xunit;
 
 // Issue 12 job 1, the replay of a saved match, run as a player runs it: the host with typed commands.
@@ -42,6 +43,20 @@ public class ReplayTests
         // exit: back in the hall on the saved videos
         Assert.Contains("scene 'start': building its roots", After(output, "videoExit"));
         Assert.Contains("gamemode {UILabel} text=\"吃货模式\"", shows[6]);
+    }
+
+    [Fact]
+    public void ASavedMatchAlsoPlaysFromTheReportsList()
+    {
+        using var server = Host.NewServer();
+        server.Seed.Change<GetGameRoundRecordListResp, int>(m => m.gameRoundRecord.RemoveAll(r => r.roomId == 7001));
+        string output = Host.Run(server, Host.SeededProfile(100065), "wait 8", "call " + Panel + "/Login onClickLoginLocalBtn", "wait 4",
+            "call " + Panel + "/Title onClickHeadBtn", "wait 1", "click " + Panel + "/UserInfo/content/tabs/report", "wait 3",
+            "click " + Panel + "/UserInfo/content/report/Scroll View/Grid/item(Clone)/watch", "wait 3");
+
+        // round 7002 (his saved one, first in the reports) plays though the saved videos were never listed
+        Assert.Contains("scene 'level': building its roots", After(output, "item(Clone)/watch"));
+        Assert.DoesNotContain("NullReferenceException", output);
     }
 
     static string After(string output, string command) { return output.Substring(output.IndexOf(command)); }

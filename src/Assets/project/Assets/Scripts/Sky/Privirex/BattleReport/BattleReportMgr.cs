@@ -250,9 +250,9 @@ namespace Sky.Privirex
                 GetGameRecordVideoResp result = ret.getGameRecordVideoResp;
                 RuntimeGameData.Room = new EnterTableResp();
                 RoomChooseMgr.Instance.CurRoom = new RoomInfo();
-                BattleReport res = battleVideoList.Find(c=>c.roomid == result.roomId);
+                BattleReport res = battleVideoList.Find(c=>c.roomid == result.roomId) ?? battleReportList.Find(c => c.roomid == result.roomId);
                 RoomChooseMgr.Instance.CurRoom.id = res.gameMode;
-                PlayerInfo pi = battleVideoList.Find(c => c.roomid == result.roomId).enemy[0];
+                PlayerInfo pi = res.enemy[0];
                 RuntimeGameData.CreatLocalRunTimeData(res.team1[0], pi);
                 RuntimeGameData.Room.roomType = res.gameMode;
                 ViewManager.JumpToScene("level", false);
