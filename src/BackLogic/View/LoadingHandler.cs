@@ -77,6 +77,10 @@ namespace Sky.Privirex
                 ta.PlayForward();
                 tips.text = LoadingMgr.Instance.getTip();
             }
+            else if (callBack != null)
+            {
+                callBack();
+            }
             retain++;
         }
 
