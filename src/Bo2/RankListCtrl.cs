@@ -267,7 +267,7 @@ namespace Sky.Privirex
             head = Mathf.Min(head, count - 1);
             end = Mathf.Min(end, count - 1);
 
-            if (head == end)
+            if (maxIndex >= count)
             {
                 return;
             }
