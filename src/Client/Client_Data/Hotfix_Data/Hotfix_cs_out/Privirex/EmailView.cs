@@ -389,6 +389,10 @@ namespace Sky.Privirex
         }
         void OnUpdateItem(GameObject go, int index, int realIndex)
         {
+            if (realIndex < 0 || realIndex >= temp_tbl_email_info_Item.Count)
+            {
+                return;
+            }
             EmailItem item = go.GetComponent<EmailItem>();
             item.Item = temp_tbl_email_info_Item[realIndex];
         }
