@@ -85,7 +85,8 @@ namespace Sky.Privirex
 
         private void OpponenReadyBDC(object notifyPro)
         {
-            int result = 0;
+            com.melretra.yangyang.protobuf.NotifyProtocol pro = notifyPro as com.melretra.yangyang.protobuf.NotifyProtocol;
+            int result = pro.result;
             view.setOppostatuTips(result == 0 ? "对手尚未准备好" : "对手已经准备好");
         }
 
