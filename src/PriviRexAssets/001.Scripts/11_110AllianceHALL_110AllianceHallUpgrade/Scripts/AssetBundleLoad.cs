@@ -192,10 +192,10 @@ namespace Sky.Privirex
 
             for (int i = dependables.Length - 1; i >= 0; i--)
             {
-                AssetBundle abTemp = AssetBundle.LoadFromFile(LocalPath + "/" + dependables[i]);
+                AssetBundle abTemp = LoadLocalBundle(LocalPath + "/" + dependables[i]);
                 abTemp.LoadAllAssets();
             }
-            AssetBundle ab = AssetBundle.LoadFromFile(LocalPath + "/" + AssetName);
+            AssetBundle ab = LoadLocalBundle(LocalPath + "/" + AssetName);
             return ab;
         }
 
@@ -212,7 +212,9 @@ namespace Sky.Privirex
             {
                 //此处需要单独提出依赖关系树依赖关系树
                 //如若不然则会出现加载AssetName依赖文件ab包时，由于依赖关系树在加载根文件的时候释放，造成空引用
-                assetBundleManifestLocalLoad = AssetBundle.LoadFromFile(LocalPath + "/" + RootAssetsName).LoadAsset<AssetBundleManifest>("AssetBundleManifest");
+                if (AssetBundleLoad.SheepAbs == null)
+                    AssetBundleLoad.SheepAbs = LoadLocalBundle(LocalPath + "/" + RootAssetsName);
+                assetBundleManifestLocalLoad = AssetBundleLoad.SheepAbs.LoadAsset<AssetBundleManifest>("AssetBundleManifest");
             }
             //GetDirectDependencies 只是获取直接的依赖文件而非所有文件
             string[] depences = assetBundleManifestLocalLoad.GetDirectDependencies(AssetName);
@@ -220,12 +222,33 @@ namespace Sky.Privirex
             {
                 RecursionLoadAssetFromLocalFile(RootAssetsName, depences[i], LocalPath, RecursionCounter);
             }
-            AssetBundle ab = AssetBundle.LoadFromFile(LocalPath + "/" + AssetName);
+            AssetBundle ab = LoadLocalBundle(LocalPath + "/" + AssetName);
             //非直接加载文件仅仅做资源初始化，不进行资源加载工作
             ab.LoadAllAssets();
         }
 
         private AssetBundleManifest assetBundleManifestLocalLoad;
+
+        private static Dictionary<string, AssetBundle> loadedLocalBundles = new Dictionary<string, AssetBundle>();
+
+        private static AssetBundle GetLoadedLocalBundle(string path)
+        {
+            AssetBundle ab;
+            if (loadedLocalBundles.TryGetValue(path, out ab) && ab != null)
+                return ab;
+            return null;
+        }
+
+        private static AssetBundle LoadLocalBundle(string path)
+        {
+            AssetBundle ab = GetLoadedLocalBundle(path);
+            if (ab != null)
+                return ab;
+            ab = AssetBundle.LoadFromFile(path);
+            if (ab != null)
+                loadedLocalBundles[path] = ab;
+            return ab;
+        }
         /// <summary>
         /// 保存Assets到本地
         /// </summary>
@@ -325,22 +348,36 @@ namespace Sky.Privirex
             Debug.Log("enter 7");
             for (int i = dependables.Length - 1; i >= 0; i--)
             {
-                AssetBundleCreateRequest abTempAsyncLoad = AssetBundle.LoadFromFileAsync(LocalPath + "/" + dependables[i]);
-                yield return abTempAsyncLoad;
-                if (!abTempAsyncLoad.isDone)
-                    yield return 0;
-                AssetBundleRequest abTempAsync = abTempAsyncLoad.assetBundle.LoadAllAssetsAsync();
+                AssetBundle abTempBundle = GetLoadedLocalBundle(LocalPath + "/" + dependables[i]);
+                if (abTempBundle == null)
+                {
+                    AssetBundleCreateRequest abTempAsyncLoad = AssetBundle.LoadFromFileAsync(LocalPath + "/" + dependables[i]);
+                    yield return abTempAsyncLoad;
+                    if (!abTempAsyncLoad.isDone)
+                        yield return 0;
+                    abTempBundle = abTempAsyncLoad.assetBundle;
+                    if (abTempBundle != null)
+                        loadedLocalBundles[LocalPath + "/" + dependables[i]] = abTempBundle;
+                }
+                AssetBundleRequest abTempAsync = abTempBundle.LoadAllAssetsAsync();
                 yield return abTempAsync;
                 if (!abTempAsync.isDone)
                     yield return 0;
             }
-            AssetBundleCreateRequest abAsyncLoad = AssetBundle.LoadFromFileAsync(LocalPath + "/" + AssetName);
+            AssetBundle abMainBundle = GetLoadedLocalBundle(LocalPath + "/" + AssetName);
+            if (abMainBundle == null)
+            {
+                AssetBundleCreateRequest abAsyncLoad = AssetBundle.LoadFromFileAsync(LocalPath + "/" + AssetName);
 
-            yield return abAsyncLoad;
+                yield return abAsyncLoad;
+                if (!abAsyncLoad.isDone)
+                    yield return 0;
+                abMainBundle = abAsyncLoad.assetBundle;
+                if (abMainBundle != null)
+                    loadedLocalBundles[LocalPath + "/" + AssetName] = abMainBundle;
+            }
             Debug.Log("enter 8");
-            if (!abAsyncLoad.isDone)
-                yield return 0;
-            AssetBundleRequest abAsync = abAsyncLoad.assetBundle.LoadAllAssetsAsync<T>();
+            AssetBundleRequest abAsync = abMainBundle.LoadAllAssetsAsync<T>();
             yield return abAsync;
 
             if (abAsync.isDone)
@@ -400,11 +437,11 @@ namespace Sky.Privirex
             string[] dependables = am.GetAllDependencies(AssetName);
             for (int i = dependables.Length - 1; i >= 0; i--)
             {
-                AssetBundle abTemp = AssetBundle.LoadFromFile(LocalPath + "/" + dependables[i]);
+                AssetBundle abTemp = LoadLocalBundle(LocalPath + "/" + dependables[i]);
                 abTemp.LoadAllAssets();
             }
 
-            AssetBundle ab = AssetBundle.LoadFromFile(LocalPath + "/" + AssetName);
+            AssetBundle ab = LoadLocalBundle(LocalPath + "/" + AssetName);
         }
 
     }
