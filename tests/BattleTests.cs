@@ -110,6 +110,7 @@ public class BattleTests
     public void TheBattleStartsTheClockRunsAndATappedLaneSendsTheHeadCardsSheepDownIt()
     {
         using var server = Host.NewServer();
+        server.Seed.Battle.startCards = 3; // all three shown: the next card comes in after the first sheep's echo
         string output = Battle(server, "show gameManager/TitleObj", "show left_team/cards", "click left_team/list1", "wait 2", "show left_team/sheep_1", "show left_team/cards");
         Assert.Contains("scene 'level': building its roots", output);
         // the classic room's 3 minutes, a few seconds gone: 02:5x
@@ -121,6 +122,7 @@ public class BattleTests
         Assert.Matches("sheep_1 \\[sheep\\] \\{sheep, [^}]*BoxCollider2D", output);
         Assert.Contains("curCard.Type = 1", output);
         Assert.Contains("type is AddSheepInQueueBDC", output.Substring(output.IndexOf("> click left_team/list1")));
+        Assert.DoesNotContain("Exception:", output);
     }
 
     [Fact]

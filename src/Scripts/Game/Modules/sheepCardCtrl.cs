@@ -161,6 +161,10 @@ namespace Sky.Privirex
                     return null;
             }
 
+            if (index < 0 || index >= result.Count)
+            {
+                return null;
+            }
             return result[index];
         }
 
@@ -261,8 +265,11 @@ namespace Sky.Privirex
                 TweenPosition.Begin(front.gameObject, switchDuration, cs_end_pos);//switch icon2 icon0
             }
 
-            _goSheepIcon[CurSheepIndex].setTypeIcon(getCard(CardIconNum), PlayerName);
-            CardIconNum++;
+            if (CardIconNum < result.Count)
+            {
+                _goSheepIcon[CurSheepIndex].setTypeIcon(getCard(CardIconNum), PlayerName);
+                CardIconNum++;
+            }
             CurSheepIndex = (CurSheepIndex + 1) % 3;
         }
 
@@ -293,9 +300,13 @@ namespace Sky.Privirex
 
         void Update()
         {
-            if (sheep_virtual_ins != null)
+            if (sheep_virtual_ins != null && UICamera.currentCamera != null)
             {
-                sheep_virtual_ins.transform.localPosition = Input.touches[0].position;
+                Vector3 screenPos = Input.touchCount > 0 ? (Vector3)Input.touches[0].position : Input.mousePosition;
+                Vector3 worldPos = UICamera.currentCamera.ScreenToWorldPoint(screenPos);
+                Vector3 localPos = sheep_virtual_ins.transform.parent.InverseTransformPoint(worldPos);
+                localPos.z = 0f;
+                sheep_virtual_ins.transform.localPosition = localPos;
             }
         }
 
