@@ -191,7 +191,7 @@ namespace Sky.Privirex
             }
 
             string pName = List_havAndNoEuqip[im.index];
-            if (Dic_havPhrasePosInfo.ContainsKey(pName))
+            if (Dic_havPhrasePosInfo.ContainsKey(pName) && Dic_havPhrasePosInfo[pName] != null)
             {
                 Dic_havPhrasePosInfo[pName].pos_x = im.transform.localPosition.x;
                 Dic_havPhrasePosInfo[pName].pos_y = im.transform.localPosition.y;
@@ -199,7 +199,7 @@ namespace Sky.Privirex
             else
             {
                 var pos = (UnityEngine.Vector2)im.transform.localPosition;
-                Dic_havPhrasePosInfo.Add(pName, new PhraseMgr.PhraseItemInfo() { phraseName = pName, pos_x = pos.x, pos_y = pos.y });
+                Dic_havPhrasePosInfo[pName] = new PhraseMgr.PhraseItemInfo() { phraseName = pName, pos_x = pos.x, pos_y = pos.y };
             }
         }
 
