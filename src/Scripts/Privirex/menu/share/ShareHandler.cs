@@ -62,8 +62,9 @@ namespace Sky.Privirex
         {
             getAwardsTip_View.ShowGetAwardsTip_View(new awards_Prop[] { new awards_Prop() { propId = 1002, count = shareInfo.takeCount } });
             shareMsg.getShareRewardInfoReq();
+            bool hadRedPoint = PlayerPrefsManager.getVal<int>("shareRedPoint", 0) == 1;
             PlayerPrefsManager.setVal<int>("shareRedPoint", 0);
-            if (PlayerPrefsManager.getVal<int>("shareRedPoint", 0) == 1)
+            if (hadRedPoint)
             {
                 GameObject go = GameObject.Find("MainMenu");
                 if(go != null)
