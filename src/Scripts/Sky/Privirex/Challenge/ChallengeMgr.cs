@@ -137,9 +137,10 @@ namespace Sky.Privirex
                     myinfo.winCount = _resp.userChallengeInfo.winCount;
                     myinfo.failCount = _resp.userChallengeInfo.failCount;
 
-                    if (myinfo.winCount < 0 || myinfo.winCount > info.awards.Count)
+                    if (myinfo.winCount < 0 || myinfo.winCount >= info.awards.Count)
                     {
                         Debuger.LogError("胜场数异常");
+                        return false;
                     }
 
                     myinfo.curAwards = info.awards[myinfo.winCount];
