@@ -50,6 +50,7 @@ namespace Sky.Privirex
         public void logincall(UniEventDispatcher.Notification obj)
         {
             InitData();
+            RemoveBDC();
             RegisterBDC();
             OfflineMsgReSend();
         }
