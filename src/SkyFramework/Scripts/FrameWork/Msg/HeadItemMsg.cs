@@ -24,6 +24,7 @@ namespace Sky.Privirex
 			icon_mark = transform.Find("mark_icon").GetComponent<UISprite>();
 			icon_head = transform.Find("head_icon").GetComponent<UISprite>();
 			icon_select = transform.Find("select_icon").GetComponent<UISprite>();
+			icon_equiped = transform.Find("equiped_icon").GetComponent<UISprite>();
 			lbl_name = transform.Find("lbl_name").GetComponent<UILabel>();
 			lbl_buff = transform.Find("lbl_buff").GetComponent<UILabel>();
 			btn_buy = transform.Find("btn_buy").GetComponent<UIButton>();
