@@ -73,7 +73,7 @@ namespace Sky.Privirex
 			var fightStart = matchRoomInfo.matchFrightStartTime;
 			var fightEnd = matchRoomInfo.matchFrightEndTime;
 			var matchEnd = matchRoomInfo.matchEndTime;
-			long nowTime = 0;
+			long nowTime = GameUtil.CovertDateTimeInt(GameUtil.GetNowDateTime());
 
 			if (nowTime < enrollStart)
 			{
@@ -102,13 +102,15 @@ namespace Sky.Privirex
 				if (nowTime < fightStart)
 				{
 					var leftTime = fightStart - nowTime;
-					var span = new TimeSpan(0, 0, (int)leftTime);
+					var span = TimeSpan.FromMilliseconds(leftTime);
 					lbl_time.text = "即将开赛 " + span.TotalHours + ":" + span.TotalSeconds;
 					lbl_btninfo.text = "报名";
 					Notify = RoomChooseCtrl.Instance.SignUp;
 					btn.gameObject.SetActive(true);
 					StartCoroutine(CountTime(timeCount, leftTime, delegate
 					{
+						nowTime = GameUtil.CovertDateTimeInt(GameUtil.GetNowDateTime());
+						span = TimeSpan.FromMilliseconds(fightStart - nowTime);
 						if (fightStart - nowTime > 0)
 						{
 							lbl_time.text = "即将开赛 " + span.TotalHours + ":" + span.TotalSeconds;
