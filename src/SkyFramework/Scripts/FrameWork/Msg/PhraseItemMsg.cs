@@ -101,6 +101,7 @@ namespace Sky.Privirex
                 else
                 {
                     szTime = "永久";
+                    lbl_time.gameObject.SetActive(true);
                 }
 
                 lbl_leftTime.text = szTime;
