@@ -217,7 +217,7 @@ namespace Sky.Privirex
                 }
                 else
                 {
-                    FriendItemReq(maxIndex + 1, maxIndex + pageSize);
+                    FriendItemReq(maxIndex - pageSize + 1, maxIndex);
                 }
             }
         }
