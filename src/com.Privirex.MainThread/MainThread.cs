@@ -24,9 +24,9 @@ public class MainThreadCall:MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (callBack != null)
-            callBack();
-        callBack = null;
+        Action cb = System.Threading.Interlocked.Exchange(ref callBack, null);
+        if (cb != null)
+            cb();
     }
 }
 }
