@@ -127,6 +127,9 @@ namespace Sky.Privirex
             else
                 ChatList = new List<long>(mgr.CurAllFriend);
 
+            if (curUserId != null)
+                curIndex = ChatList.FindIndex(c => c == curUserId);
+
             view.SetWrapLimit(0, ChatList.Count);
             view.ResetScrollView();
         }
