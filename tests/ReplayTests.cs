@@ -3,7 +3,7 @@ using System.Linq;
 using com.melretra.yangyang.protobuf;
 using Xunit;
 
-// Issue 12 job 1, the replay of a saved match, run as a player runs it: the host with typed commands.
+// The replay of a saved match, run as a player runs it: the host with typed commands.
 public class ReplayTests
 {
     const string Panel = "UI Root/Camera/Panel";

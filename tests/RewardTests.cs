@@ -3,7 +3,7 @@ using System.Linq;
 using com.melretra.yangyang.protobuf;
 using Xunit;
 
-// The hall's reward jobs (issue 6), run as a player runs them: the start command's host with typed commands.
+// The hall's reward jobs, run as a player runs them: the start command's host with typed commands.
 // Each logs in as its own seeded player (100051 weekly sign-in and share, 100052 chests, 100053 five-day sign-in, 100054 missions and the rewarded ad).
 public class RewardTests
 {

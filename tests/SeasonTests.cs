@@ -4,7 +4,7 @@ using System.Linq;
 using Sky.Privirex;
 using Xunit;
 
-// Issue 9 (season and rank, grass warehouse, challenge mode, battle reports), run as a player runs them: the host with typed commands.
+// Season and rank, the grass warehouse, challenge mode and battle reports, run as a player runs them: the host with typed commands.
 public class SeasonTests
 {
     const string Login = "UI Root/Camera/Panel/Login";

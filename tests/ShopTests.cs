@@ -7,7 +7,7 @@ using com.melretra.yangyang.protobuf;
 using GameServerStandIn;
 using Xunit;
 
-// The shop jobs (issue 7), run as a player runs them: seeded player 100001 logs in through the start command's host
+// The shop jobs, run as a player runs them: seeded player 100001 logs in through the start command's host
 // and types at the shops. A test that changes a player's bag has its own stand-in.
 public class ShopTests
 {
