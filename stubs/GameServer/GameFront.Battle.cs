@@ -79,7 +79,7 @@ namespace GameServerStandIn
                     n.sendChatMsgResp = new SendChatMsgResp { text = said };
                     s.Send(n);
                     n = null;
-                    var phrase = new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_CHAT_MSG_BDC, result = 200, sendChatMsgBDC = new SendChatMsgBDC { msg = new ChatInfo
+                    var phrase = new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_CHAT_MSG_BDC, result = ProtocolConsts_Fields.SUCCESS, sendChatMsgBDC = new SendChatMsgBDC { msg = new ChatInfo
                     {
                         target = c.target,
                         time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
@@ -163,10 +163,10 @@ namespace GameServerStandIn
                 lock (gate)
                 {
                     // frame 2: the game starts, each player's first cards, the props on the ground
-                    pending.Add(new NotifyProtocol { protocolId = 505, result = 200, gameStartBDC = new GameStartBDC() });
+                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_START_BDC, result = ProtocolConsts_Fields.SUCCESS, gameStartBDC = new GameStartBDC() });
                     var deal = new AddSheepInQueueBDC();
                     foreach (var id in new[] { Me, Opp }) deal.addSheepInfo.Add(Deal(id, rules.startCards));
-                    pending.Add(new NotifyProtocol { protocolId = 506, result = 200, addSheepInQueueBDC = deal });
+                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_ADD_SHEEP_IN_QUEUE_BDC, result = ProtocolConsts_Fields.SUCCESS, addSheepInQueueBDC = deal });
                     if (rules.groundProps.Count > 0)
                     {
                         var down = new SetDownPropBDC();
@@ -176,7 +176,7 @@ namespace GameServerStandIn
                             ground.Add(p);
                             down.groundProps.Add(p);
                         }
-                        pending.Add(new NotifyProtocol { protocolId = 509, result = 200, setDownPropBDC = down });
+                        pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_SET_DOWN_PROP_BDC, result = ProtocolConsts_Fields.SUCCESS, setDownPropBDC = down });
                     }
                     Tick();
                 }
@@ -201,7 +201,7 @@ namespace GameServerStandIn
                         fruits.Add((fruit, team));
                         down.groundFruit.Add(fruit);
                     }
-                    pending.Add(new NotifyProtocol { protocolId = 525, result = 200, setDownFruitBDC = down });
+                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_SET_DOWN_FRUIT_BDC, result = ProtocolConsts_Fields.SUCCESS, setDownFruitBDC = down });
                 }
                 // the opponent answers the player's sheep: its head card down the same lane
                 while (answers.Count > 0 && answers[0].atMs <= elapsedMs && cards[Opp].Count > 0)
@@ -209,7 +209,7 @@ namespace GameServerStandIn
                     var card = cards[Opp][0];
                     cards[Opp].RemoveAt(0);
                     onField[card.id] = (Opp, card.type, answers[0].lineId);
-                    pending.Add(new NotifyProtocol { protocolId = 508, result = 200, setDownSheepBDC = new SetDownSheepBDC { userId = Opp, lineId = answers[0].lineId, sheepId = card.id } });
+                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_SET_DOWN_SHEEP_BDC, result = ProtocolConsts_Fields.SUCCESS, setDownSheepBDC = new SetDownSheepBDC { userId = Opp, lineId = answers[0].lineId, sheepId = card.id } });
                     answers.RemoveAt(0);
                     NewCard(Opp);
                 }
@@ -217,7 +217,7 @@ namespace GameServerStandIn
                 if (rules.opponentGivesUpSeconds > 0 && elapsedMs >= rules.opponentGivesUpSeconds * 1000L && giveUp == 0)
                     GiveUp(Opp);
                 bool settle = giveUp != 0 || elapsedMs >= FightMs;
-                if (settle) pending.Add(new NotifyProtocol { protocolId = 517, result = 200, settleRepotBDC = Settle() });
+                if (settle) pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_SETTLET_REPORT_BDC, result = ProtocolConsts_Fields.SUCCESS, settleRepotBDC = Settle() });
                 var frame = new GameFrameBDC
                 {
                     frameId = frameId,
@@ -227,7 +227,7 @@ namespace GameServerStandIn
                 frame.notifyProtocol.AddRange(pending);
                 pending.Clear();
                 sent.Add(frame);
-                s.Send(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_FRAME_BDC, result = 200, gameFrameBDC = frame });
+                s.Send(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_FRAME_BDC, result = ProtocolConsts_Fields.SUCCESS, gameFrameBDC = frame });
                 if (settle)
                 {
                     Stop();
@@ -252,7 +252,7 @@ namespace GameServerStandIn
                     var list = new List<NotifyProtocol>();
                     if (first < 0) return list;
                     foreach (var f in sent.Skip(first))
-                        list.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_FRAME_BDC, result = 200, gameFrameBDC = f });
+                        list.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_FRAME_BDC, result = ProtocolConsts_Fields.SUCCESS, gameFrameBDC = f });
                     return list;
                 }
             }
@@ -291,7 +291,7 @@ namespace GameServerStandIn
                         hand[slot] = null;
                     }
                     onField[card.id] = (Me, card.type, lineId);
-                    pending.Add(new NotifyProtocol { protocolId = 508, result = 200, setDownSheepBDC = new SetDownSheepBDC { userId = Me, lineId = lineId, sheepId = card.id } });
+                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_SET_DOWN_SHEEP_BDC, result = ProtocolConsts_Fields.SUCCESS, setDownSheepBDC = new SetDownSheepBDC { userId = Me, lineId = lineId, sheepId = card.id } });
                     if (fromQueue) NewCard(Me);
                     if (rules.opponentAnswerLines.Contains(lineId)) answers.Add((elapsedMs + rules.opponentAnswerMs, lineId));
                     int eaten = fruits.FindIndex(x => x.forTeam == MyTeam && x.fruit.lineId == lineId);
@@ -301,7 +301,7 @@ namespace GameServerStandIn
                         fruits.RemoveAt(eaten);
                         var effect = new FruitEffectInfo { buffType = 1, lineId = lineId };
                         effect.sheepId.Add(card.id);
-                        pending.Add(new NotifyProtocol { protocolId = 526, result = 200, fruitBuffEffectBDC = new FruitBuffEffectBDC { userId = Me, objectId = fruit.objectId, effectTime = rules.fruitEffectTime, fruitEffectInfo = effect } });
+                        pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_FRUIT_BUFF_EFFECT_BDC, result = ProtocolConsts_Fields.SUCCESS, fruitBuffEffectBDC = new FruitBuffEffectBDC { userId = Me, objectId = fruit.objectId, effectTime = rules.fruitEffectTime, fruitEffectInfo = effect } });
                     }
                     return ProtocolConsts_Fields.SUCCESS;
                 }
@@ -311,7 +311,7 @@ namespace GameServerStandIn
             {
                 var more = new AddSheepInQueueBDC();
                 more.addSheepInfo.Add(Deal(userId, 1));
-                pending.Add(new NotifyProtocol { protocolId = 506, result = 200, addSheepInQueueBDC = more });
+                pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_ADD_SHEEP_IN_QUEUE_BDC, result = ProtocolConsts_Fields.SUCCESS, addSheepInQueueBDC = more });
             }
 
             /// <summary>The player keeps the head card in an empty hand slot (0 or 1): echoed as 524, a new card comes in.</summary>
@@ -324,7 +324,7 @@ namespace GameServerStandIn
                     if (Over || gridId < 0 || gridId >= hand.Length || hand[gridId] != null || queue.Count == 0 || queue[0].id != sheepId) return ProtocolConsts_Fields.FAIL;
                     hand[gridId] = queue[0];
                     queue.RemoveAt(0);
-                    pending.Add(new NotifyProtocol { protocolId = 524, result = 200, setHandSheepBDC = new SetHandSheepBDC { userId = Me, gridId = gridId, sheepId = sheepId } });
+                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_SET_HAND_SHEEP_BDC, result = ProtocolConsts_Fields.SUCCESS, setHandSheepBDC = new SetHandSheepBDC { userId = Me, gridId = gridId, sheepId = sheepId } });
                     NewCard(Me);
                     return ProtocolConsts_Fields.SUCCESS;
                 }
@@ -358,12 +358,12 @@ namespace GameServerStandIn
                     // (room type 2) tells it as the grass lost (528), the others as the sheep's score (516)
                     int lost = gone.score;
                     if (RoomType == 2) gone.score = 0;
-                    pending.Add(new NotifyProtocol { protocolId = 516, result = 200, removeSheepBDC = gone });
+                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_REMOVE_SHEEP_BDC, result = ProtocolConsts_Fields.SUCCESS, removeSheepBDC = gone });
                     if (lost > 0 && RoomType == 2)
                     {
                         var blood = new GrassLoseBloodBDC();
                         blood.playerScoreInfo.Add(new PlayerScoreInfo { playerId = owner == Me ? Opp : Me, scoreChange = -lost });
-                        pending.Add(new NotifyProtocol { protocolId = 528, result = 200, grassLoseBloodBDC = blood });
+                        pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_MODE_GRASS_LOSE_BLOOD_BDC, result = ProtocolConsts_Fields.SUCCESS, grassLoseBloodBDC = blood });
                     }
                 }
             }
@@ -414,7 +414,7 @@ namespace GameServerStandIn
                         if (bdc.success) ground.Remove(prop);
                     }
                     bdc.leftProps.AddRange(Carried(owner));
-                    pending.Add(new NotifyProtocol { protocolId = 511, result = 200, collisionPropBDC = bdc });
+                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_COLLISION_PROP_BDC, result = ProtocolConsts_Fields.SUCCESS, collisionPropBDC = bdc });
                 }
             }
 
@@ -471,7 +471,7 @@ namespace GameServerStandIn
                             }
                             break;
                     }
-                    pending.Add(new NotifyProtocol { protocolId = 513, result = 200, usePropBDC = bdc });
+                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_USE_PROP_BDC, result = ProtocolConsts_Fields.SUCCESS, usePropBDC = bdc });
                     return ProtocolConsts_Fields.SUCCESS;
                 }
             }
@@ -483,7 +483,7 @@ namespace GameServerStandIn
                 {
                     if (Over || giveUp != 0) return;
                     giveUp = userId;
-                    pending.Add(new NotifyProtocol { protocolId = 520, result = 200, playerGiveUpBDC = new PlayerGiveUpBDC { userId = userId } });
+                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_GIVE_UP_BDC, result = ProtocolConsts_Fields.SUCCESS, playerGiveUpBDC = new PlayerGiveUpBDC { userId = userId } });
                 }
             }
 

@@ -38,7 +38,7 @@ namespace GameServerStandIn
                         text = c.text,
                         simpleUser = new SimpleUser { userId = s.Player.userId, headId = s.Player.headId, nickName = s.Player.nickName },
                     };
-                    var bdc = new NotifyProtocol { protocolId = 609, result = ProtocolConsts_Fields.SUCCESS, sendChatMsgBDC = new SendChatMsgBDC { msg = chat } };
+                    var bdc = new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_CHAT_MSG_BDC, result = ProtocolConsts_Fields.SUCCESS, sendChatMsgBDC = new SendChatMsgBDC { msg = chat } };
                     if (c.target == Consts_Fields.CHAT_TARGET_PRIVATE)
                     {
                         if (c.tagUserid != 0) Push(bdc, c.tagUserid);
@@ -75,7 +75,7 @@ namespace GameServerStandIn
         {
             return new NotifyProtocol
             {
-                protocolId = 310,
+                protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_INVITE_FIGHT_BDC,
                 result = ProtocolConsts_Fields.SUCCESS,
                 invitemessageBDC = new InvitemessageBDC { handleMsg = handleMsg, playerInfo = from, roomId = roomId },
             };

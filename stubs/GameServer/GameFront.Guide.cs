@@ -58,7 +58,7 @@ namespace GameServerStandIn
         internal void Recorded(Session s, List<GameFrameBDC> frames, GameRoundRecord round)
         {
             var table = TableOf(s);
-            var settle = frames.Count > 0 ? frames[frames.Count - 1].notifyProtocol.Find(p => p.protocolId == 517)?.settleRepotBDC : null;
+            var settle = frames.Count > 0 ? frames[frames.Count - 1].notifyProtocol.Find(p => p.protocolId == ProtocolConsts_Fields.PROTOCOL_GAME_SETTLET_REPORT_BDC)?.settleRepotBDC : null;
             if (table == null || table.Opponent == null || settle == null) return;
             var load = new ResourceLoadBDC { frameRate = table.Settings.frameRate, team1Score = table.Settings.team1Score, team2Score = table.Settings.team2Score };
             load.groundRock.AddRange(table.Settings.groundRock);
@@ -66,9 +66,9 @@ namespace GameServerStandIn
             load.playerInGame.Add(table.Me);
             load.playerInGame.Add(table.Opponent);
             var first = new GameFrameBDC { frameId = 1, validFrameId = 1, sysTime = frames.Count > 0 ? frames[0].sysTime - table.Settings.frameRate : 0 };
-            first.notifyProtocol.Add(new NotifyProtocol { protocolId = 503, result = 200, resourceLoadBDC = load });
-            var video = new List<NotifyProtocol> { new NotifyProtocol { protocolId = 500, result = 200, gameFrameBDC = first } };
-            video.AddRange(frames.Select(f => new NotifyProtocol { protocolId = 500, result = 200, gameFrameBDC = f }));
+            first.notifyProtocol.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_RESOURCSE_LOAD_BDC, result = ProtocolConsts_Fields.SUCCESS, resourceLoadBDC = load });
+            var video = new List<NotifyProtocol> { new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_FRAME_BDC, result = ProtocolConsts_Fields.SUCCESS, gameFrameBDC = first } };
+            video.AddRange(frames.Select(f => new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_GAME_FRAME_BDC, result = ProtocolConsts_Fields.SUCCESS, gameFrameBDC = f }));
 
             seed.KeepRound(round, video);
         }
@@ -182,7 +182,7 @@ namespace GameServerStandIn
                 if (awaySince == default)
                 {
                     awaySince = DateTime.UtcNow;
-                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_PLAYER_AFK_BDC, result = 200, playerAFKBDC = new PlayerAFKBDC { playerId = Me } });
+                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_PLAYER_AFK_BDC, result = ProtocolConsts_Fields.SUCCESS, playerAFKBDC = new PlayerAFKBDC { playerId = Me } });
                 }
                 if (DateTime.UtcNow - awaySince < TimeSpan.FromSeconds(AwaySeconds)) return false;
                 lock (front.tables) if (front.tables.TryGetValue(s, out var t) && t.Me.playerInfo.userId == Me) front.tables.Remove(s);
@@ -197,7 +197,7 @@ namespace GameServerStandIn
                 {
                     s = to;
                     awaySince = default;
-                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_PLAYER_RESUME_GAME_BDC, result = 200, playerResumeGameBDC = new PlayerResumeGameBDC { playerId = Me } });
+                    pending.Add(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_PLAYER_RESUME_GAME_BDC, result = ProtocolConsts_Fields.SUCCESS, playerResumeGameBDC = new PlayerResumeGameBDC { playerId = Me } });
                 }
             }
 

@@ -162,7 +162,7 @@ namespace GameServerStandIn
                     seed.Change(s.Player, p => { p.nickName = c.changeName; if (p.changeNameCard > 0) p.changeNameCard--; });
                     replyProp.SetValue(n, seed.Reply(replyProp.PropertyType));
                     s.Send(n);
-                    Push(new NotifyProtocol { protocolId = 210, result = ProtocolConsts_Fields.SUCCESS, playerInfoChangeBDC = new PlayerInfoChangeBDC { player = s.Player } }, s.Player.userId);
+                    Push(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_PLAYER_CHANGED_BDC, result = ProtocolConsts_Fields.SUCCESS, playerInfoChangeBDC = new PlayerInfoChangeBDC { player = s.Player } }, s.Player.userId);
                     return null;
                 case BuyMallPropReq b when s.Player != null:
                     var bought = new List<Prop>();
@@ -380,7 +380,7 @@ namespace GameServerStandIn
                     n.quickUpMyWareHouseLevelResp = new QuickUpMyWareHouseLevelResp();
                     s.Send(n);
                     // the upgrade is done: UpMyWareHouseLevelBDC (243)
-                    Push(new NotifyProtocol { protocolId = 243, result = ProtocolConsts_Fields.SUCCESS, upMyWareHouseLevelBDC = new UpMyWareHouseLevelBDC() }, s.Player.userId);
+                    Push(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_UP_MY_WAREHOUSE_LEVEL_BDC, result = ProtocolConsts_Fields.SUCCESS, upMyWareHouseLevelBDC = new UpMyWareHouseLevelBDC() }, s.Player.userId);
                     return null;
                 case MyChallengeInfoReq _ when s.Player != null:
                     n.myChallengeInfoResp = seed.Challenge(s.Player);
@@ -419,7 +419,7 @@ namespace GameServerStandIn
         /// (sent ahead of the reply to the request that changed it).</summary>
         void PushPlayer(PlayerInfo player)
         {
-            Push(new NotifyProtocol { protocolId = 210, result = ProtocolConsts_Fields.SUCCESS, playerInfoChangeBDC = new PlayerInfoChangeBDC { player = player } }, player.userId);
+            Push(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_PLAYER_CHANGED_BDC, result = ProtocolConsts_Fields.SUCCESS, playerInfoChangeBDC = new PlayerInfoChangeBDC { player = player } }, player.userId);
         }
 
         /// <summary>Why a new name is refused (SUCCESS when it is not): an empty name or one holding anything but letters

@@ -86,7 +86,7 @@ namespace GameServerStandIn
                 if (!follows.TryGetValue(from, out var l)) follows[from] = l = new List<long>();
                 l.Add(to);
                 Save();
-                pushes.Add((to, new NotifyProtocol { protocolId = 602, result = ProtocolConsts_Fields.SUCCESS, followBDC = new FollowBDC { followfriend = FriendOf(to, from, state) } }));
+                pushes.Add((to, new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_FRIEND_FOLLOW_BDC, result = ProtocolConsts_Fields.SUCCESS, followBDC = new FollowBDC { followfriend = FriendOf(to, from, state) } }));
                 InfoChanged(from, to, pushes, state);
                 return ProtocolConsts_Fields.SUCCESS;
             }
@@ -100,7 +100,7 @@ namespace GameServerStandIn
             {
                 if (!follows.TryGetValue(from, out var l) || !l.Remove(to)) return ProtocolConsts_Fields.FAIL;
                 Save();
-                pushes.Add((to, new NotifyProtocol { protocolId = 604, result = ProtocolConsts_Fields.SUCCESS, cancelFollowBDC = new CancelFollowBDC { followUserid = from } }));
+                pushes.Add((to, new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_FRIEND_UNFOLLOW_BDC, result = ProtocolConsts_Fields.SUCCESS, cancelFollowBDC = new CancelFollowBDC { followUserid = from } }));
                 InfoChanged(from, to, pushes, state);
                 return ProtocolConsts_Fields.SUCCESS;
             }
@@ -111,7 +111,7 @@ namespace GameServerStandIn
         {
             foreach (var changed in new[] { a, b })
                 foreach (var viewer in Follows(changed).Union(Fans(changed)).Where(v => v != a && v != b))
-                    pushes.Add((viewer, new NotifyProtocol { protocolId = 610, result = ProtocolConsts_Fields.SUCCESS, friendInfoChangeBDC = new FriendInfoChangeBDC { friend = FriendOf(viewer, changed, state) } }));
+                    pushes.Add((viewer, new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_FRIEND_CHANGE_INFO_BDC, result = ProtocolConsts_Fields.SUCCESS, friendInfoChangeBDC = new FriendInfoChangeBDC { friend = FriendOf(viewer, changed, state) } }));
         }
 
         /// <summary>The players a search finds: searchType 0 all players but the one searching, 1 those he follows, 2 his fans;
