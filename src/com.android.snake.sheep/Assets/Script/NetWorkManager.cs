@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using ProtoBuf;
 using UnityEngine;
+using com.melretra.server.yangyang.pub.util.consts;
 using com.melretra.yangyang.protobuf;
 
 namespace Sky.Privirex
@@ -195,7 +196,7 @@ namespace Sky.Privirex
                 if (fun != null)
                     fun(notify);
                 // 未登录(10005, 如断线重连后的新连接): Msg_commndBDC.read 用保存的账号重新登录
-                if (notify.result == 10005)
+                if (notify.result == ErrorCodes_Fields.FAIL_USER_NOT_LOGIN)
                     Msg_commndBDC.read(notify);
                 return;
             }
