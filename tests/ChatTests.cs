@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 using com.melretra.yangyang.protobuf;
 using GameServerStandIn;
 using Xunit;
@@ -25,8 +27,7 @@ public class ChatTests
 
     static string Profile()
     {
-        string profile = Host.SeededProfile(100001);
-        return profile;
+        return Host.SeededProfile(100001);
     }
 
     /// <summary>What another player says to a player (100001 unless named; or to all, in the world channel), as the stand-in pushes it after a while.</summary>
@@ -40,7 +41,7 @@ public class ChatTests
                 target = target, text = text, time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
                 simpleUser = new SimpleUser { userId = fromUserId, nickName = nickName, headId = 6902 },
             };
-            server.Push(new NotifyProtocol { protocolId = 609, result = 200, sendChatMsgBDC = new SendChatMsgBDC { msg = chat } }, target == 4 ? 0 : toUserId);
+            server.Push(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_CHAT_MSG_BDC, result = ProtocolConsts_Fields.SUCCESS, sendChatMsgBDC = new SendChatMsgBDC { msg = chat } }, target == Consts_Fields.CHAT_TARGET_WORLD ? 0 : toUserId);
         });
     }
 
@@ -50,7 +51,7 @@ public class ChatTests
     public async Task APrivateMessageShowsWithARedPointAndTheAnswerSentJoinsTheHistory()
     {
         using var server = Host.NewServer();
-        var push = Say(server, 16, 1, 100002, "白云羊", "一起玩吗？");
+        var push = Say(server, 16, Consts_Fields.CHAT_TARGET_PRIVATE, 100002, "白云羊", "一起玩吗？");
         string output = Run(server, Profile(), "wait 6", "show " + Panel + "/MainMenu/Right",
             "call " + Panel + "/MainMenu onClickSocial", "wait 1", "show " + Social + "/content/tabs",
             "call " + Social + " onClickBtn_RecentChat", "wait 2", "show " + Social,
@@ -77,7 +78,7 @@ public class ChatTests
         // a player of the server with that id: its FriendInfoReq answers him as it answers any player
         var far = server.Seed.Register(new RegisterReq { nickName = "远方羊" });
         server.Seed.Change(far, p => p.userId = farId);
-        var push = Say(server, 16, 1, farId, "远方羊", "你好");
+        var push = Say(server, 16, Consts_Fields.CHAT_TARGET_PRIVATE, farId, "远方羊", "你好");
         string output = Run(server, Profile(), "wait 6", "call " + Panel + "/MainMenu onClickSocial", "wait 1",
             "call " + Social + " onClickBtn_RecentChat", "wait 2", "call " + Chat + " talkClick 你好呀", "wait 2",
             "call " + Social + " onClickBtn_FindFriend", "wait 1", "call " + Social + " onClickBtn_RecentChat", "wait 2", "show " + Social);
@@ -92,7 +93,7 @@ public class ChatTests
     public async Task TheWorldChatShowsTheAnnouncementThePushedWordsAndWhatThePlayerSendsASecondLineWaitsForTheCoolDown()
     {
         using var server = Host.NewServer();
-        var push = Say(server, 16, 4, 100002, "白云羊", "世界你好");
+        var push = Say(server, 16, Consts_Fields.CHAT_TARGET_WORLD, 100002, "白云羊", "世界你好");
         string output = Run(server, Profile(), "wait 6", "show " + Panel + "/MainMenu",
             "call " + Panel + "/MainMenu onClickWorldChat", "wait 2", "show " + WorldChat,
             "call " + WorldChat + " SendChat 大家好", "wait 2", "show " + WorldChat,
@@ -136,7 +137,7 @@ public class ChatTests
     {
         using var server = Host.NewServer();
         string guest = Host.SeededProfile(100002);
-        var push = Say(server, 16, 1, 100001, "咩咩", "来一局？", 100002);
+        var push = Say(server, 16, Consts_Fields.CHAT_TARGET_PRIVATE, 100001, "咩咩", "来一局？", 100002);
         // 100002 opens the chat with 100001 and invites him from it, cancels, invites again (refused) and again (accepted)
         const string InviteBtn = "call " + RecentChat + " onClickBtn_invite";
         var inviter = Task.Run(() => Run(server, guest, "wait 6", "call " + Panel + "/MainMenu onClickSocial", "wait 1",

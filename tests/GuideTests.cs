@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
+using com.melretra.server.yangyang.client;
 using com.melretra.yangyang.protobuf;
 using GameServerStandIn;
 using Sky.Privirex;
@@ -48,7 +49,7 @@ public class GuideTests
     {
         using var server = Host.NewServer();
         // a new chest while the player is not connected: the stand-in keeps it
-        server.Push(new NotifyProtocol { protocolId = 232, result = 200, getNewTreasureBDC = new GetNewTreasureBDC { treasureTypeId = { 8001 } } }, 100001);
+        server.Push(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_PROP_GET_NEW_TREASURE_BDC, result = ProtocolConsts_Fields.SUCCESS, getNewTreasureBDC = new GetNewTreasureBDC { treasureTypeId = { 8001 } } }, 100001);
         string profile = Host.SeededProfile(100001);
         Run(server, profile, "call " + Panel + "/MainMenu onClickSetting", "wait 1", "call " + Setting + " onClickBtn_changeAccount", "wait 8",
             "call " + Login + " onClickLoginLocalBtn", "wait 4");
