@@ -287,14 +287,14 @@ namespace Sky.Privirex
         public void CopyStrToClipBoard(string content)
         {
             Debug.LogError("Copy ClipBoard " + content);
-            AndroidJavaObject socreMgr = new AndroidJavaObject("com.brimeza.yydzz.ClipboardTools");
+            AndroidJavaObject clipboardTools = new AndroidJavaObject("com.brimeza.yydzz.ClipboardTools");
             AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer");//获取主Activity  
             AndroidJavaObject currentActivity = player.GetStatic<AndroidJavaObject>("currentActivity");
             if (currentActivity == null)
             {
                 return;
             }
-            socreMgr.Call("copyTextToClipboard", currentActivity,content);
+            clipboardTools.Call("copyTextToClipboard", currentActivity,content);
 
             view.ShowFlyLbl( "复制成功" );
         }
