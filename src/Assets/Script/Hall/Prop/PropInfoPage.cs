@@ -46,12 +46,12 @@ namespace Sky.Privirex
                 Bounds bounds1 = NGUIMath.CalculateAbsoluteWidgetBounds(tran);
 
                 Vector3 min = new Vector3(tran.position.x - bounds1.size.x / 2, tran.position.y - bounds1.size.y / 2, 0);
-                Vector3 maxs = uiCamera.WorldToScreenPoint(min);
+                Vector3 minScreen = uiCamera.WorldToScreenPoint(min);
                 Vector3 max = new Vector3(tran.position.x + bounds1.size.x / 2, tran.position.y + bounds1.size.y / 2, 0);
-                Vector3 mint = uiCamera.WorldToScreenPoint(max);
+                Vector3 maxScreen = uiCamera.WorldToScreenPoint(max);
 
-                float xw = mint.x - maxs.x - 100;
-                float yw = mint.y - maxs.y - 100;
+                float xw = maxScreen.x - minScreen.x - 100;
+                float yw = maxScreen.y - minScreen.y - 100;
 
                 Vector3 minP = new Vector3(xw / 2, yw / 2, 0);
                 Vector3 maxP = new Vector3(Screen.width - xw / 2 - 100, Screen.height - yw / 2 - 100, 0);
