@@ -50,11 +50,15 @@ public class GuideTests
         using var server = Host.NewServer();
         // a new chest while the player is not connected: the stand-in keeps it
         server.Push(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_PROP_GET_NEW_TREASURE_BDC, result = ProtocolConsts_Fields.SUCCESS, getNewTreasureBDC = new GetNewTreasureBDC { treasureTypeId = { 8001 } } }, 100001);
+        // each login after the first asks for them once: the stand-in drops the connection at a third ask
+        server.Drop(100001, "MsgReGetCommndReq", 3);
         string profile = Host.SeededProfile(100001);
-        Run(server, profile, "call " + Panel + "/MainMenu onClickSetting", "wait 1", "call " + Setting + " onClickBtn_changeAccount", "wait 8",
-            "call " + Login + " onClickLoginLocalBtn", "wait 4");
+        string[] again = { "call " + Panel + "/MainMenu onClickSetting", "wait 1", "call " + Setting + " onClickBtn_changeAccount", "wait 8",
+            "call " + Login + " onClickLoginLocalBtn", "wait 4" };
+        string output = Run(server, profile, again.Concat(again).Append("show " + Panel).ToArray());
         Assert.Equal("8001", Prefs(profile, "100001#CHEST_NEWCHEST"));
         Assert.Empty(server.Seed.TakeMissed(100001));
+        Assert.DoesNotContain("网络连接已断开", output);
     }
 
     [Fact]
