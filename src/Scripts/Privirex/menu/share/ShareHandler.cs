@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using ZXing;
 using ZXing.Common;
@@ -210,6 +211,15 @@ namespace Sky.Privirex
 				Platform.WEIXIN
 				,Platform.WEIXIN_CIRCLE
 			};
+            MainThreadCall.GetInstance().StartCoroutine(OpenShareNextFrame(pfs, text, url, sharecallback));
+        }
+
+        /// <summary>
+        /// 截图在帧末才写入文件，下一帧再分享
+        /// </summary>
+        static IEnumerator OpenShareNextFrame(Platform[] pfs, string text, string url, Social.ShareDelegate sharecallback)
+        {
+            yield return null;
             Social.OpenShareWithImagePath(pfs, text, Application.persistentDataPath + "/Sceenshot.png", "羊羊大作战", url, sharecallback);
         }
     }
