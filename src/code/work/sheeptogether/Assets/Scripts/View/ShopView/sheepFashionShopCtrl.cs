@@ -260,6 +260,10 @@ namespace Sky.Privirex
             {
                 FashionMgr.Instance.UseOrUnUseClothes(propId);
             }
+            else if (proptype == 6)
+            {
+                ChangeHeadMgr.Instance.ChangeHeadReq(propId);
+            }
         }
 
         #endregion
