@@ -399,11 +399,9 @@ namespace Sky.Privirex
         /// <param name="AssetName">被依赖文件</param>
         /// <param name="LocalPath">本地路径</param>
         /// <returns></returns>
-        public AsyncOperation GetLoadAssetFromLocalFileAsync(string RootAssetsName, string AssetName, string LocalPath)
+        public Coroutine GetLoadAssetFromLocalFileAsync(string RootAssetsName, string AssetName, string LocalPath)
         {
-            AsyncOperation ao = new AsyncOperation();
-            StartCoroutine(GetLoadAssetFromLocalFileAsync_IEnumerator(RootAssetsName, AssetName, LocalPath));
-            return ao;
+            return StartCoroutine(GetLoadAssetFromLocalFileAsync_IEnumerator(RootAssetsName, AssetName, LocalPath));
         }
 
         /// <summary>
